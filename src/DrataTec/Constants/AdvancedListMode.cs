@@ -1,0 +1,9 @@
+namespace DrataTec.Constants
+{
+    internal enum AdvancedListMode
+    {
+        ACCESS = 0,
+        MSSQL = 1,
+        Default = 2,
+    }
+}

@@ -1,0 +1,7 @@
+using System;
+
+namespace DrataTec.Constants
+{
+    [Serializable]
+    internal delegate void AdvancedTrackBarEventHandler(object sender, AdvancedTrackBarEventArgs e);
+}

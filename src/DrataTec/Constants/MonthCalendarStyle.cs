@@ -1,0 +1,7 @@
+namespace DrataTec.Constants
+{
+    internal enum MonthCalendarStyle
+    {
+        Default = 0
+    }
+}

@@ -1,0 +1,8 @@
+namespace DrataTec.Constants
+{
+    internal enum MsgBoxTyp
+    {
+        EVRATIXOpen = 0,
+        MaxLocksPerFile = 1
+    }
+}

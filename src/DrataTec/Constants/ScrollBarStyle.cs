@@ -1,0 +1,8 @@
+namespace DrataTec.Constants
+{
+    internal enum ScrollBarStyle
+    {
+        Horizontal = 0,
+        Vertical = 1
+    }
+}

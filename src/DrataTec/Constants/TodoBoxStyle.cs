@@ -1,0 +1,7 @@
+namespace DrataTec.Constants
+{
+    internal enum TodoBoxStyle
+    {
+        Widget = 0
+    }
+}

@@ -1,0 +1,11 @@
+namespace DrataTec.Controls.ProjectList
+{
+    /// <summary>
+    /// Style1 is 0 and so the value of an unset field.
+    /// </summary>
+    enum ProjectListStyle
+    {
+        Style1,
+        Style2,
+    }
+}
