@@ -42,6 +42,62 @@ namespace DrataTec.My.Resources {
             }
         }
 
+        internal static global::System.Drawing.Bitmap _2021_Abwasser {
+            get {
+                object obj = ResourceManager.GetObject("2021_Abwasser", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap _2021_VERW {
+            get {
+                object obj = ResourceManager.GetObject("2021_VERW", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap _2023_ABS {
+            get {
+                object obj = ResourceManager.GetObject("2023_ABS", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap _2023_Abwasser {
+            get {
+                object obj = ResourceManager.GetObject("2023_Abwasser", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap _2023_EXTRAS {
+            get {
+                object obj = ResourceManager.GetObject("2023_EXTRAS", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap _2023_Verwaltung {
+            get {
+                object obj = ResourceManager.GetObject("2023_Verwaltung", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap _2023_Wasser {
+            get {
+                object obj = ResourceManager.GetObject("2023_Wasser", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap _2023Schnittstellen {
+            get {
+                object obj = ResourceManager.GetObject("2023Schnittstellen", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
         internal static global::System.Drawing.Bitmap _32_32_13276_Warenref {
             get {
                 object obj = ResourceManager.GetObject("32-32-13276_Warenref", resourceCulture);
@@ -63,6 +119,27 @@ namespace DrataTec.My.Resources {
             }
         }
 
+        internal static global::System.Drawing.Bitmap action_Cancel_16xLG {
+            get {
+                object obj = ResourceManager.GetObject("action_Cancel_16xLG", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap ad_window_close_dark {
+            get {
+                object obj = ResourceManager.GetObject("ad_window_close_dark", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap ad_window_close_gray {
+            get {
+                object obj = ResourceManager.GetObject("ad_window_close_gray", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
         internal static global::System.Drawing.Bitmap Add {
             get {
                 object obj = ResourceManager.GetObject("Add", resourceCulture);
@@ -80,6 +157,13 @@ namespace DrataTec.My.Resources {
         internal static global::System.Drawing.Bitmap AnlzTmpl {
             get {
                 object obj = ResourceManager.GetObject("AnlzTmpl", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap asterisk_32 {
+            get {
+                object obj = ResourceManager.GetObject("asterisk_32", resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -119,6 +203,41 @@ namespace DrataTec.My.Resources {
             }
         }
 
+        internal static global::System.Drawing.Bitmap CD_Drive {
+            get {
+                object obj = ResourceManager.GetObject("CD_Drive", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap checkmark {
+            get {
+                object obj = ResourceManager.GetObject("checkmark", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap clicker {
+            get {
+                object obj = ResourceManager.GetObject("clicker", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap cmdEdit_Image {
+            get {
+                object obj = ResourceManager.GetObject("cmdEdit_Image", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap cmdNeuL1 {
+            get {
+                object obj = ResourceManager.GetObject("cmdNeuL1", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
         internal static global::System.Drawing.Bitmap Comparison_6529 {
             get {
                 object obj = ResourceManager.GetObject("Comparison_6529", resourceCulture);
@@ -143,6 +262,20 @@ namespace DrataTec.My.Resources {
         internal static global::System.Drawing.Bitmap CTFImport {
             get {
                 object obj = ResourceManager.GetObject("CTFImport", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap data_spreadsheet {
+            get {
+                object obj = ResourceManager.GetObject("data_spreadsheet", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap data_visualization {
+            get {
+                object obj = ResourceManager.GetObject("data_visualization", resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -182,6 +315,13 @@ namespace DrataTec.My.Resources {
             }
         }
 
+        internal static global::System.Drawing.Bitmap Diagram_32XLG {
+            get {
+                object obj = ResourceManager.GetObject("Diagram_32XLG", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
         internal static global::System.Drawing.Bitmap Dialog {
             get {
                 object obj = ResourceManager.GetObject("Dialog", resourceCulture);
@@ -192,6 +332,13 @@ namespace DrataTec.My.Resources {
         internal static global::System.Drawing.Bitmap DocumentSceletal_2736 {
             get {
                 object obj = ResourceManager.GetObject("DocumentSceletal_2736", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap Dunkel {
+            get {
+                object obj = ResourceManager.GetObject("Dunkel", resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -210,6 +357,13 @@ namespace DrataTec.My.Resources {
             }
         }
 
+        internal static global::System.Drawing.Bitmap error_32 {
+            get {
+                object obj = ResourceManager.GetObject("error_32", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
         internal static global::System.Drawing.Bitmap Ersetzen {
             get {
                 object obj = ResourceManager.GetObject("Ersetzen", resourceCulture);
@@ -220,6 +374,27 @@ namespace DrataTec.My.Resources {
         internal static global::System.Drawing.Bitmap Eigenschaften {
             get {
                 object obj = ResourceManager.GetObject("Eigenschaften", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap exclam_300 {
+            get {
+                object obj = ResourceManager.GetObject("exclam_300", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap exclamation_32 {
+            get {
+                object obj = ResourceManager.GetObject("exclamation_32", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap Exclamination {
+            get {
+                object obj = ResourceManager.GetObject("Exclamination", resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -252,6 +427,13 @@ namespace DrataTec.My.Resources {
             }
         }
 
+        internal static global::System.Drawing.Bitmap Files_7954 {
+            get {
+                object obj = ResourceManager.GetObject("Files_7954", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
         internal static global::System.Drawing.Bitmap FilterData_32 {
             get {
                 object obj = ResourceManager.GetObject("FilterData_32", resourceCulture);
@@ -280,6 +462,20 @@ namespace DrataTec.My.Resources {
             }
         }
 
+        internal static global::System.Drawing.Bitmap fixed_hover {
+            get {
+                object obj = ResourceManager.GetObject("fixed_hover", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap fixed_selected {
+            get {
+                object obj = ResourceManager.GetObject("fixed_selected", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
         internal static global::System.Drawing.Bitmap font {
             get {
                 object obj = ResourceManager.GetObject("font", resourceCulture);
@@ -304,6 +500,27 @@ namespace DrataTec.My.Resources {
         internal static global::System.Drawing.Bitmap GotoSearch_6523 {
             get {
                 object obj = ResourceManager.GetObject("GotoSearch_6523", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap hand_32 {
+            get {
+                object obj = ResourceManager.GetObject("hand_32", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap Hard_Drive {
+            get {
+                object obj = ResourceManager.GetObject("Hard_Drive", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap Hell {
+            get {
+                object obj = ResourceManager.GetObject("Hell", resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -420,6 +637,13 @@ namespace DrataTec.My.Resources {
             }
         }
 
+        internal static global::System.Drawing.Bitmap information_32 {
+            get {
+                object obj = ResourceManager.GetObject("information_32", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
         internal static global::System.Drawing.Bitmap Information_3559 {
             get {
                 object obj = ResourceManager.GetObject("Information_3559", resourceCulture);
@@ -448,6 +672,13 @@ namespace DrataTec.My.Resources {
             }
         }
 
+        internal static global::System.Drawing.Bitmap ladebalken {
+            get {
+                object obj = ResourceManager.GetObject("ladebalken", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
         internal static global::System.Drawing.Bitmap Laufzeitinformationen {
             get {
                 object obj = ResourceManager.GetObject("Laufzeitinformationen", resourceCulture);
@@ -462,6 +693,20 @@ namespace DrataTec.My.Resources {
             }
         }
 
+        internal static global::System.Drawing.Bitmap leftarrow {
+            get {
+                object obj = ResourceManager.GetObject("leftarrow", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap leftarrow_hover {
+            get {
+                object obj = ResourceManager.GetObject("leftarrow_hover", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
         internal static global::System.Drawing.Bitmap Lock {
             get {
                 object obj = ResourceManager.GetObject("Lock", resourceCulture);
@@ -472,6 +717,27 @@ namespace DrataTec.My.Resources {
         internal static global::System.Drawing.Bitmap MaterialList_Plus {
             get {
                 object obj = ResourceManager.GetObject("MaterialList_Plus", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap Merken_16 {
+            get {
+                object obj = ResourceManager.GetObject("Merken_16", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap MerkenAlle_16 {
+            get {
+                object obj = ResourceManager.GetObject("MerkenAlle_16", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap MerkenOhne_16 {
+            get {
+                object obj = ResourceManager.GetObject("MerkenOhne_16", resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -504,6 +770,13 @@ namespace DrataTec.My.Resources {
             }
         }
 
+        internal static global::System.Drawing.Bitmap Network_Drive {
+            get {
+                object obj = ResourceManager.GetObject("Network_Drive", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
         internal static global::System.Drawing.Bitmap New_16x {
             get {
                 object obj = ResourceManager.GetObject("New_16x", resourceCulture);
@@ -514,6 +787,20 @@ namespace DrataTec.My.Resources {
         internal static global::System.Drawing.Bitmap New_6527 {
             get {
                 object obj = ResourceManager.GetObject("New_6527", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap NewConstant_6861 {
+            get {
+                object obj = ResourceManager.GetObject("NewConstant_6861", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap NewDocument_16x16 {
+            get {
+                object obj = ResourceManager.GetObject("NewDocument_16x16", resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -542,6 +829,13 @@ namespace DrataTec.My.Resources {
         internal static global::System.Drawing.Bitmap NextMessage_16x {
             get {
                 object obj = ResourceManager.GetObject("NextMessage_16x", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap Notepad_32x32 {
+            get {
+                object obj = ResourceManager.GetObject("Notepad_32x32", resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -630,6 +924,13 @@ namespace DrataTec.My.Resources {
             }
         }
 
+        internal static global::System.Drawing.Bitmap ProjektviewerTheme {
+            get {
+                object obj = ResourceManager.GetObject("ProjektviewerTheme", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
         internal static global::System.Drawing.Bitmap properties_16x {
             get {
                 object obj = ResourceManager.GetObject("properties_16x", resourceCulture);
@@ -640,6 +941,20 @@ namespace DrataTec.My.Resources {
         internal static global::System.Drawing.Bitmap properties_16xMD {
             get {
                 object obj = ResourceManager.GetObject("properties_16xMD", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap Proxy_32 {
+            get {
+                object obj = ResourceManager.GetObject("Proxy_32", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap question_32 {
+            get {
+                object obj = ResourceManager.GetObject("question_32", resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -735,6 +1050,13 @@ namespace DrataTec.My.Resources {
             }
         }
 
+        internal static global::System.Drawing.Bitmap Rolling_3_6s_200px {
+            get {
+                object obj = ResourceManager.GetObject("Rolling_3_6s_200px", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
         internal static global::System.Drawing.Bitmap RoteAmpel_32 {
             get {
                 object obj = ResourceManager.GetObject("RoteAmpel_32", resourceCulture);
@@ -763,9 +1085,23 @@ namespace DrataTec.My.Resources {
             }
         }
 
+        internal static global::System.Drawing.Bitmap Save_6530 {
+            get {
+                object obj = ResourceManager.GetObject("Save_6530", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
         internal static global::System.Drawing.Bitmap ScanOverlay_11133 {
             get {
                 object obj = ResourceManager.GetObject("ScanOverlay_11133", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap search_glyph {
+            get {
+                object obj = ResourceManager.GetObject("search_glyph", resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -917,6 +1253,12 @@ namespace DrataTec.My.Resources {
             }
         }
 
+        internal static string Test1MB {
+            get {
+                return ResourceManager.GetString("Test1MB", resourceCulture);
+            }
+        }
+
         internal static global::System.Drawing.Bitmap Testprotokoll {
             get {
                 object obj = ResourceManager.GetObject("Testprotokoll", resourceCulture);
@@ -934,6 +1276,13 @@ namespace DrataTec.My.Resources {
         internal static global::System.Drawing.Bitmap TFVersion {
             get {
                 object obj = ResourceManager.GetObject("TFVersion", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap TIFF_Loading2_Small_10s {
+            get {
+                object obj = ResourceManager.GetObject("TIFF_Loading2_Small_10s", resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1043,9 +1392,30 @@ namespace DrataTec.My.Resources {
             }
         }
 
+        internal static global::System.Drawing.Bitmap view_default_16 {
+            get {
+                object obj = ResourceManager.GetObject("view_default_16", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap view_details_16 {
+            get {
+                object obj = ResourceManager.GetObject("view_details_16", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
         internal static global::System.Drawing.Bitmap ViewCode_5576 {
             get {
                 object obj = ResourceManager.GetObject("ViewCode_5576", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap warning_32 {
+            get {
+                object obj = ResourceManager.GetObject("warning_32", resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
@@ -1060,6 +1430,13 @@ namespace DrataTec.My.Resources {
         internal static global::System.Drawing.Bitmap WarnungQuadratisch {
             get {
                 object obj = ResourceManager.GetObject("WarnungQuadratisch", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap WindowsForm_817_32x {
+            get {
+                object obj = ResourceManager.GetObject("WindowsForm_817_32x", resourceCulture);
                 return ((global::System.Drawing.Bitmap)(obj));
             }
         }
