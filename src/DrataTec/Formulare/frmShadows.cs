@@ -12,14 +12,14 @@ using DrataTec.Constants;
 using DrataTec.Constants.Native;
 using DrataTec.Function;
 
-namespace IxlaVia.Formulare
+namespace DrataTec.Formulare
 {
     /// <summary>
     /// This is a borderless, layered, click-through window that draws a translucent grey layer over
     /// the owner below its close button.
     /// </summary>
     [global::Microsoft.VisualBasic.CompilerServices.DesignerGenerated()]
-    public class frmMainShadows : System.Windows.Forms.Form
+    internal class frmShadows : System.Windows.Forms.Form
     {
         //Das Formular überschreibt den Löschvorgang, um die Komponentenliste zu bereinigen.
         [DebuggerNonUserCode()]
@@ -52,10 +52,10 @@ namespace IxlaVia.Formulare
         [DebuggerStepThrough()]
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmMainShadows));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmShadows));
             this.SuspendLayout() ;
             //
-            //frmMainShadows
+            //frmShadows
             //
             this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f) ;
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font ;
@@ -75,8 +75,8 @@ namespace IxlaVia.Formulare
         }
         #region Deklarationen
 
-        private const string cProjectName = "IxlaVia.Formulare";
-        private const string cClassName = "frmMainShadows";
+        private const string cProjectName = "DrataTec.Formulare";
+        private const string cClassName = "frmShadows";
 
         private AdvancedForm _Owner ;
         /// <summary>
@@ -98,7 +98,7 @@ namespace IxlaVia.Formulare
 
         #region Konstruktor
 
-        public frmMainShadows(Form frm) : base()
+        public frmShadows(Form frm) : base()
         {
             try
             {
@@ -479,9 +479,9 @@ namespace IxlaVia.Formulare
                 Text = "EVRATIX Installation";
                 if (Owner != null)
                 {
-                    // After reparenting, Location is relative to the main form's client area, so X
+                    // After reparenting, Location is relative to the owner's client area, so X
                     // stays 0.
-                    User32.SetParent((int)Handle, (int)IxlaVia.Function.mVariablen.gfrmMain.Handle);
+                    User32.SetParent((int)Handle, (int)Owner.Handle);
                     SetLocation();
                     SetSize();
                     SetBitmap();
