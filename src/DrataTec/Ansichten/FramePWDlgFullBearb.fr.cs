@@ -203,11 +203,11 @@ namespace DrataTec.Ansichten
                 string strGrpList = "";
                 string sHandle = "00509";
                 // Only bit 0 of the result counts as "handle available".
-                bool bHandle = (Native.TF0001.SKTF0001_GetHandle(ref sHandle, 0) & 1) != 0;
+                bool bHandle = (MAllgemein.SKTF0001_GetHandle(ref sHandle, 0) & 1) != 0;
                 sHandle = "00926";
                 // The non-short-circuit "|" means the second handle is always queried. Either
                 // handle alone enables ABS.
-                if (bHandle | (Native.TF0001.SKTF0001_GetHandle(ref sHandle, 0) & 1) != 0)
+                if (bHandle | (MAllgemein.SKTF0001_GetHandle(ref sHandle, 0) & 1) != 0)
                 {
                     SetMenuEnabled("AMIABS", true);
                     if (MAllgemein.dwDB.OpenDBShared(ref cnn, frmParent.ProjektPfad + frmParent.ProjektName + ".mdb", frmParent.Username, frmParent.Password, frmParent.MDWFile))
