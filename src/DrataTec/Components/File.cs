@@ -1,6 +1,5 @@
 using Microsoft.VisualBasic;
 using System;
-using DrataTec.Helper;
 using System.Collections.Generic;
 using DrataTec.Constants;
 using System.ComponentModel;

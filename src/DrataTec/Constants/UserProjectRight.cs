@@ -1,4 +1,3 @@
-using DrataTec.Classes;
 
 namespace DrataTec.Constants
 {

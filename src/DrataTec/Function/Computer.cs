@@ -7,7 +7,6 @@ using System.Runtime.CompilerServices;
 
 using constants = DrataTec.Constants;
 using Natives = DrataTec.Constants.Native.User32;
-using Tools = DrataTec.Tools;
 using System.IO;
 using System.Data.SqlClient;
 using Microsoft.VisualBasic.CompilerServices;

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Management;
-using static DrataTec.Constants;
+using DrataTec.Constants;
 using System.Security;
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;

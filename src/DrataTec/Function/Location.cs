@@ -71,7 +71,7 @@ namespace DrataTec.Function
             catch (System.Exception ex)
             {
                 System.Exception _ex = ex;
-                DrataTec.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.ErrorF.GetCalledMethod(cClassName, 1), _ex, "DEV-STATION");
+                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), _ex, "DEV-STATION");
             }
         }
 
@@ -110,7 +110,7 @@ namespace DrataTec.Function
             catch (System.Exception ex)
             {
                 System.Exception _ex = ex;
-                DrataTec.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.ErrorF.GetCalledMethod(cClassName, 1), _ex, "DEV-STATION");
+                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), _ex, "DEV-STATION");
             }
         }
 
@@ -155,7 +155,7 @@ namespace DrataTec.Function
             catch (System.Exception ex)
             {
                 System.Exception _ex = ex;
-                DrataTec.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.ErrorF.GetCalledMethod(cClassName, 1), _ex, "DEV-STATION");
+                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), _ex, "DEV-STATION");
             }
         }
 
@@ -646,7 +646,7 @@ namespace DrataTec.Function
             catch (System.Exception ex)
             {
                 System.Exception _ex = ex;
-                DrataTec.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.ErrorF.GetCalledMethod(cClassName, 1), _ex, "DEV-STATION");
+                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), _ex, "DEV-STATION");
             }
         }
 
@@ -689,7 +689,7 @@ namespace DrataTec.Function
             catch (System.Exception ex)
             {
                 System.Exception _ex = ex;
-                DrataTec.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.ErrorF.GetCalledMethod(cClassName, 1), _ex, "DEV-STATION");
+                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), _ex, "DEV-STATION");
             }
         }
 
@@ -734,7 +734,7 @@ namespace DrataTec.Function
             catch (System.Exception ex)
             {
                 System.Exception _ex = ex;
-                DrataTec.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.ErrorF.GetCalledMethod(cClassName, 1), _ex, "DEV-STATION");
+                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), _ex, "DEV-STATION");
             }
         }
 
@@ -1020,7 +1020,7 @@ namespace DrataTec.Function
             catch (System.Exception ex)
             {
                 System.Exception _ex = ex;
-                DrataTec.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.ErrorF.GetCalledMethod(cClassName, 1), _ex, "DEV-STATION");
+                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), _ex, "DEV-STATION");
             }
         }
 
@@ -1043,7 +1043,7 @@ namespace DrataTec.Function
             catch (System.Exception ex)
             {
                 System.Exception _ex = ex;
-                DrataTec.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.ErrorF.GetCalledMethod(cClassName, 1), _ex, "DEV-STATION");
+                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), _ex, "DEV-STATION");
             }
 
             return "";

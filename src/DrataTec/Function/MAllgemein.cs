@@ -1,7 +1,6 @@
 using ADODB;
 using DrataTec.Constants;
 using DrataTec.Formulare;
-using DrataTec.Windows;
 using Microsoft.Win32.SafeHandles;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
@@ -185,6 +184,14 @@ namespace DrataTec.Function
 		private const string cProjectName = "DrataTec.Function";
 
 		private const string cClassName = "MAllgemein";
+
+		/// <summary>
+		/// The caption of the dialogs' messages, and the name of the database a dialog works on
+		/// (its messages' caption while it is set).
+		/// </summary>
+		public const string cProjectNameCaption = "MELNOLIO-EVRATIX";
+
+		public static string gstrDB = "";
 
 		public const string cRegBWBRoot = "Software\\EvreRel\\Evratix\\BWB";
 

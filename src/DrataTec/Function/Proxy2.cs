@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Text;
-using static DrataTec.Constants;
+using DrataTec.Constants;
 using DrataTec.Components;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;

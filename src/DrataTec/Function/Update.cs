@@ -7,13 +7,12 @@ using System.IO;
 using System.Net;
 using System.Text;
 using System.Windows.Forms;
-using DrataTec.MAllgemein;
-using Quellcode;
+using static DrataTec.Function.MAllgemein;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using Registry = DrataTec.MAllgemein.Registry;
+using Registry = DrataTec.Function.Registry;
 using File = System.IO.File;
-using Datei = DrataTec.MAllgemein.Datei;
+using Datei = DrataTec.Function.Datei;
 using DrataTec.Components;
 using DrataTec.Constants;
 
@@ -692,7 +691,7 @@ namespace DrataTec.Function
             return "";
         }
 
-        private static bool IsInternetSiteAvaiable(Proxy2 Proxy, string strAddress = "https://www.google.de")
+        internal static bool IsInternetSiteAvaiable(Proxy2 Proxy, string strAddress = "https://www.google.de")
         {
             HttpWebRequest _HttpWebRequest;
             HttpWebResponse _HttpWebResponse;
@@ -1044,12 +1043,12 @@ namespace DrataTec.Function
         public static bool CheckInternetSiteAvailable(string strAdresse = "http://www.google.de")
         {
             HttpWebRequest _HttpWebRequest;
-            Proxy _Proxy;
+            Proxy2 _Proxy;
             HttpWebResponse _HttpWebResponse;
             try
             {
                 _HttpWebRequest = (HttpWebRequest)WebRequest.Create(strAdresse);
-                _Proxy = new Proxy(dwRP.tfUser);
+                _Proxy = new Proxy2();
                 _Proxy.SetProxyToObject(ref _HttpWebRequest, strAdresse);
                 _HttpWebRequest.Method = "HEAD";
                 _HttpWebResponse = (HttpWebResponse)_HttpWebRequest.GetResponse();
@@ -1324,7 +1323,7 @@ namespace DrataTec.Function
         {
             try
             {
-                var _Proxy = new Proxy(dwRP.tfUser);
+                var _Proxy = new Proxy2();
                 string tmpURL = "";
                 ErrorMessage = "";
                 string tmpSYSPfad = dwRP.tfSYSPfad;
@@ -1412,7 +1411,7 @@ namespace DrataTec.Function
                                     Status = "Das Update-Paket wird entpackt...";
                                     StatusChanged?.Invoke(null, new EventArgs());
                                     List<string> tmpFiles = null;
-                                    ZIP.Entpacken(tmpTemp, tmpFolderPath, "", true, true, ref tmpFiles);
+                                    ZIP.Entpacken(tmpTemp, tmpFolderPath, "", true, true, tmpFiles);
                                     if (File.Exists(tmpTemp))
                                         File.Delete(tmpTemp);
                                     Status = "Das Update-Paket wird kopiert...";
@@ -1498,7 +1497,7 @@ namespace DrataTec.Function
         {
             try
             {
-                var _Proxy = new Proxy(dwRP.tfUser);
+                var _Proxy = new Proxy2();
                 string tmpURL = "";
                 ErrorMessage = "";
                 string tmpTIFFPfad = dwRP.tfProgPfad;
@@ -1579,7 +1578,7 @@ namespace DrataTec.Function
                                     Status = "Das Update-Paket wird entpackt...";
                                     StatusChanged?.Invoke(null, new EventArgs());
                                     List<string> tmpFiles = null;
-                                    ZIP.Entpacken(tmpTemp, tmpFolderPath, "", true, true, ref tmpFiles);
+                                    ZIP.Entpacken(tmpTemp, tmpFolderPath, "", true, true, tmpFiles);
                                     if (File.Exists(tmpTemp))
                                         File.Delete(tmpTemp);
                                     Status = "Das Update-Paket wird kopiert...";
@@ -3314,7 +3313,7 @@ namespace DrataTec.Function
                             if (File.Exists(strInfoPath))
                             {
                                 List<string> tmpFiles = null;
-                                if (ZIP.Entpacken(strInfoPath, tmpResult, "", false, true, ref tmpFiles))
+                                if (ZIP.Entpacken(strInfoPath, tmpResult, "", false, true, tmpFiles))
                                 {
                                     switch (Modul)
                                     {

@@ -48,7 +48,7 @@ namespace DrataTec.Function
         /// zero-byte source still returns true without extracting anything. Returns false once a
         /// single entry keeps failing for about 30 seconds; entries after it are not extracted.
         /// </summary>
-        public static bool Entpacken(string strSourcefile, string strDestinationPath, string strPassword, bool bLoeschen = true, bool bLoeschenDatei = true, [System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue(null)] List<string> List)
+        public static bool Entpacken(string strSourcefile, string strDestinationPath, string strPassword, bool bLoeschen = true, bool bLoeschenDatei = true, List<string> List = null)
         {
             try
             {
@@ -188,7 +188,7 @@ namespace DrataTec.Function
         /// without extracting. Here bLoeschenDatei defaults to false, and password errors do go
         /// through the retry loop.
         /// </summary>
-        public static bool Entpacken(MemoryStream Stream, string strDestinationPath, string strPassword, bool bLoeschen = true, bool bLoeschenDatei = false, [System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue(null)] List<string> List)
+        public static bool Entpacken(MemoryStream Stream, string strDestinationPath, string strPassword, bool bLoeschen = true, bool bLoeschenDatei = false, List<string> List = null)
         {
             try
             {

@@ -791,7 +791,7 @@ namespace IxlaVia.Ansichten
                     bool bSubfolders = true;
                     bool bSubFoldersData = true;
                     List<string> lstExtensions = null;
-                    ZIP.Entpacken(strPath, strToAppDir, strEntpackenPW, bSubfolders, bSubFoldersData, ref lstExtensions);
+                    ZIP.Entpacken(strPath, strToAppDir, strEntpackenPW, bSubfolders, bSubFoldersData, lstExtensions);
                     mAllgemein.WriteProtLine("START", "Anwendung wird entpackt.");
                     Invoke(new DelegateProcessFunction(ChangeProcess), 100, 25);
                     if (Directory.Exists(strPathTo))
