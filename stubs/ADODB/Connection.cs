@@ -1,0 +1,111 @@
+// Stand-in for Microsoft's ADO (COM): Connection, on System.Data.SQLite. The Jet connection
+// string's "Data Source=" (or the bare path handed to Open) names the database file, which holds a
+// SQLite database. The workgroup user and password are a sign-in of the Jet engine: not checked.
+using System;
+using System.Collections.Generic;
+using System.Data.SQLite;
+using System.IO;
+
+namespace ADODB
+{
+    public class Connection
+    {
+        internal SQLiteConnection Db;
+        private readonly Properties _Properties = new Properties();
+
+        public string ConnectionString { get; set; } = "";
+
+        public string Provider { get; set; } = "";
+
+        public ConnectModeEnum Mode { get; set; }
+
+        public Properties Properties
+        {
+            get { return _Properties; }
+        }
+
+        public int State
+        {
+            get { return (int)(Db == null ? ObjectStateEnum.adStateClosed : ObjectStateEnum.adStateOpen); }
+        }
+
+        public void Open(object ConnectionString = null, object UserID = null, object Password = null, int Options = -1)
+        {
+            if (ConnectionString is string strConnection && strConnection != "")
+                this.ConnectionString = strConnection;
+            string strFile = DataSource(this.ConnectionString);
+            // Jet opens only an existing database; SQLite would create an empty one.
+            if (!File.Exists(strFile))
+                throw new FileNotFoundException("Die Datenbank '" + strFile + "' wurde nicht gefunden.", strFile);
+            var builder = new SQLiteConnectionStringBuilder { DataSource = strFile, FailIfMissing = true };
+            Db = new SQLiteConnection(builder.ToString());
+            Db.Open();
+        }
+
+        public void Close()
+        {
+            if (Db != null)
+                Db.Dispose();
+            Db = null;
+        }
+
+        public Recordset Execute(string CommandText, out object RecordsAffected, int Options = -1)
+        {
+            return Recordset.Run(this, CommandText, null, out RecordsAffected);
+        }
+
+        public int BeginTrans()
+        {
+            Recordset.Run(this, "BEGIN", null, out _);
+            return 1;
+        }
+
+        public void CommitTrans()
+        {
+            Recordset.Run(this, "COMMIT", null, out _);
+        }
+
+        // A Jet connection string holds "Data Source=<file>"; a string without "=" is the file itself.
+        private static string DataSource(string strConnection)
+        {
+            string strFile = strConnection ?? "";
+            if (strFile.Contains("="))
+            {
+                strFile = "";
+                foreach (string strPart in strConnection.Split(';'))
+                {
+                    int i = strPart.IndexOf('=');
+                    if (i > 0 && string.Equals(strPart.Substring(0, i).Trim(), "Data Source", StringComparison.OrdinalIgnoreCase))
+                        strFile = strPart.Substring(i + 1).Trim();
+                }
+            }
+            return Path.DirectorySeparatorChar == '/' ? strFile.Replace('\\', '/') : strFile;
+        }
+    }
+
+    public class ConnectionClass : Connection
+    {
+    }
+
+    // The provider properties (system database, database password) are kept, not acted on.
+    public class Properties
+    {
+        private readonly Dictionary<string, Property> _Items = new Dictionary<string, Property>(StringComparer.OrdinalIgnoreCase);
+
+        public Property this[object Index]
+        {
+            get
+            {
+                string strName = Convert.ToString(Index);
+                if (!_Items.TryGetValue(strName, out Property objProperty))
+                    _Items[strName] = objProperty = new Property();
+                return objProperty;
+            }
+        }
+    }
+
+    public class Property
+    {
+        public object Value { get; set; }
+    }
+}
