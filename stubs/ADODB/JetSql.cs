@@ -1,5 +1,5 @@
 // Stand-in for Microsoft's ADO (COM): turns the Jet SQL that the code sends, and that SQLite
-// refuses, into SQLite's: DELETE *, DISTINCTROW, #date# literals, * in LIKE patterns, IsNull().
+// refuses, into SQLite's: DELETE *, DISTINCTROW, #date# literals, * in LIKE patterns, IsNull(), Val().
 // String literals are left alone, except the pattern after LIKE.
 using System;
 using System.Globalization;
@@ -13,6 +13,7 @@ namespace ADODB
         private static readonly Regex DeleteStar = new Regex(@"\bDELETE\s+\*\s*FROM\b", RegexOptions.IgnoreCase);
         private static readonly Regex DistinctRow = new Regex(@"\bDISTINCTROW\b", RegexOptions.IgnoreCase);
         private static readonly Regex IsNullCall = new Regex(@"\bIsNull\s*\(([^()]*)\)", RegexOptions.IgnoreCase);
+        private static readonly Regex ValCall = new Regex(@"\bVal\s*\(([^()]*)\)", RegexOptions.IgnoreCase);
         private static readonly Regex DateLiteral = new Regex(@"#([^#]+)#");
         private static readonly Regex EndsWithLike = new Regex(@"\bLIKE\s*$", RegexOptions.IgnoreCase);
 
@@ -53,6 +54,7 @@ namespace ADODB
             strCode = DeleteStar.Replace(strCode, "DELETE FROM");
             strCode = DistinctRow.Replace(strCode, "DISTINCT");
             strCode = IsNullCall.Replace(strCode, "($1 IS NULL)");
+            strCode = ValCall.Replace(strCode, "CAST($1 AS REAL)");
             return DateLiteral.Replace(strCode, m => "'" + ParseDate(m.Groups[1].Value).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "'");
         }
 

@@ -84,6 +84,13 @@ namespace DrataTec.Components
         private SQLiteTransaction SQLiteTransaction;
         private List<SQLiteDataReader> ListSQLiteDataReader;
         private List<SQLiteCommand> ListSQLiteCommand;
+        private EventHandler IsOpenChangedEvent;
+        private EventHandler AutoReconnectChangedEvent;
+        private EventHandler ErrorTextChangedEvent;
+        private EventHandler ErrorExceptionChangedEvent;
+        private EventHandler TagChangedEvent;
+        private EventHandler ProviderChangedEvent;
+        private EventHandler ADOUserChangedEvent;
         private const string cProjectName = "DrataTec.Components";
         private const string cClassName = "DBEngine";
 
@@ -638,36 +645,52 @@ namespace DrataTec.Components
         /// assigned.
         /// </summary>
         [Browsable(true), ReadOnly(false)]
-        public event EventHandler IsOpenChanged;
+        public event EventHandler IsOpenChanged
+        {
+            add { IsOpenChangedEvent += value; }
+            remove { IsOpenChangedEvent -= value; }
+        }
 
         [Browsable(true), ReadOnly(false)]
-        public event EventHandler AutoReconnectChanged;
+        public event EventHandler AutoReconnectChanged
+        {
+            add { AutoReconnectChangedEvent += value; }
+            remove { AutoReconnectChangedEvent -= value; }
+        }
 
         [Browsable(true), ReadOnly(false)]
-        public event EventHandler ErrorTextChanged;
+        public event EventHandler ErrorTextChanged
+        {
+            add { ErrorTextChangedEvent += value; }
+            remove { ErrorTextChangedEvent -= value; }
+        }
 
         [Browsable(true), ReadOnly(false)]
-        public event EventHandler ErrorExceptionChanged;
+        public event EventHandler ErrorExceptionChanged
+        {
+            add { ErrorExceptionChangedEvent += value; }
+            remove { ErrorExceptionChangedEvent -= value; }
+        }
 
         [Browsable(true), ReadOnly(false)]
-        public event EventHandler TagChanged;
+        public event EventHandler TagChanged
+        {
+            add { TagChangedEvent += value; }
+            remove { TagChangedEvent -= value; }
+        }
 
         [Browsable(true), ReadOnly(false)]
-        public event EventHandler ProviderChanged;
+        public event EventHandler ProviderChanged
+        {
+            add { ProviderChangedEvent += value; }
+            remove { ProviderChangedEvent -= value; }
+        }
 
         [Browsable(true), ReadOnly(false)]
-        public event EventHandler ADOUserChanged;
-
-        [Browsable(true), ReadOnly(false)]
-        public event EventHandler ADOPassChanged;
-
-        [Browsable(true), ReadOnly(false)]
-        public event EventHandler ADOMDAChanged;
-
-        [Browsable(true), ReadOnly(false)]
-        public event EventHandler ADOPathChanged;
-
-        [Browsable(true), ReadOnly(false)]
-        public event EventHandler ADODBPasswordChanged;
+        public event EventHandler ADOUserChanged
+        {
+            add { ADOUserChangedEvent += value; }
+            remove { ADOUserChangedEvent -= value; }
+        }
     }
 }

@@ -13,5 +13,7 @@ namespace DrataTec.Constants
         OLENET2010Only = 5,
         SQLITE = 6,
         Unknown = 7,
+        MSJETOLEDB4100 = OLENET2000,
+        ACE12 = OLENET2010,
     }
 }
