@@ -16,7 +16,7 @@ internal class APIServer
 {
     private const string cProjectName = "DrataTec.Function";
     private const string cClassName = nameof (APIServer);
-    private const string cAPIURL = "https://www.vendor.example/api/api.php";
+    private static string cAPIURL => ServerAdresse.URL("https://www.vendor.example/api/api.php");
     public static Proxy2 Proxy = new Proxy2();
     /// <summary>
     /// Set by CheckResult for code 600 or on its own exception, by LoginToServer on an exception,
@@ -146,7 +146,7 @@ internal class APIServer
             }
             // Action and value are each sent as Base64 of their UTF-8 bytes. The encoded value is
             // wrapped in literal double quotes.
-            string url = "https://www.vendor.example/api/api.php?hash=" + str1 + "&action=" + Convert.ToBase64String(Encoding.UTF8.GetBytes(s)) + "&value=\"" + Convert.ToBase64String(Encoding.UTF8.GetBytes(Value)) + "\"";
+            string url = cAPIURL + "?hash=" + str1 + "&action=" + Convert.ToBase64String(Encoding.UTF8.GetBytes(s)) + "&value=\"" + Convert.ToBase64String(Encoding.UTF8.GetBytes(Value)) + "\"";
             // Session-bound actions also send the hash obtained by LoginToServer. Status, Login
             // and ServerHashValidated run without it, which lets the availability check and the
             // login itself work before a session exists.
@@ -440,7 +440,7 @@ internal class APIServer
             Constants.APIServerStatus status;
             // The general reachability check comes first. A missing connection then reports
             // NoInternetConnection, and an unreachable API reports ServerOffline.
-            if (Network.IsInternetAvailable(APIServer.Proxy, "https://www.google.de"))
+            if (Network.IsInternetAvailable(APIServer.Proxy, ServerAdresse.Probe("https://www.google.de")))
             {
                 if (Network.IsInternetAvailable(APIServer.Proxy, cAPIURL))
                 {

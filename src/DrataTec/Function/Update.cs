@@ -71,19 +71,19 @@ namespace DrataTec.Function
         const string cProjectName = "DrataTec.Function";
         const string cClassName = "Update";
         const string cFileEXTENSION = ".dwz";
-        const string cURL = "https://www.vendor.example/patch2024/";
-        const string cURL64 = "https://www.vendor.example/patch2024_64/";
-        const string cURLTFCloud = "https://www.vendor.example/patchTFCloud/";
+        static string cURL => ServerAdresse.URL("https://www.vendor.example/patch2024/");
+        static string cURL64 => ServerAdresse.URL("https://www.vendor.example/patch2024_64/");
+        static string cURLTFCloud => ServerAdresse.URL("https://www.vendor.example/patchTFCloud/");
 
         public const string cCheckEVRATIXInfoFile = "InfoCD.exe";
         public const string cCheckDVDInfoFile = @"TIFF32\InfoCD.exe";
         const string cRegEVRATIXUPDATEPath = @"Software\EvreRel\EVRATIX\5.0\Update";
         const string cRegEVRATIXUPDATELastDateValue = "LetztesDatum";
-        const string cAPIURL = "https://www.vendor.example/api/api.php";
+        static string cAPIURL => ServerAdresse.URL("https://www.vendor.example/api/api.php");
         const string cRegEVRATIXInstallationPath = @"SOFTWARE\EvreRel\Installation\";
         const string cRegEVRATIXDownloadValue = "DownloadPath";
-        const string cDOWNLOADAPIURL = "https://www.vendor.example/api/download.php";
-        const string cGLOBALURL = "https://www.vendor.example/";
+        static string cDOWNLOADAPIURL => ServerAdresse.URL("https://www.vendor.example/api/download.php");
+        static string cGLOBALURL => ServerAdresse.URL("https://www.vendor.example/");
         const string cPCHFolder = "KUNDE/";
         const string CDVDFolder = "DVD/";
 
@@ -261,7 +261,7 @@ namespace DrataTec.Function
             return false;
         }
 
-        private static List<Components.File> GetFolderSizeDetails(string strPath, Proxy2 Proxy, string ServerHash, bool bDVD = true)
+        internal static List<Components.File> GetFolderSizeDetails(string strPath, Proxy2 Proxy, string ServerHash, bool bDVD = true)
         {
             try
             {
@@ -317,13 +317,13 @@ namespace DrataTec.Function
             return null;
         }
 
-        private static ServerStatus IsDatabaseAvaiable(Proxy2 Proxy)
+        internal static ServerStatus IsDatabaseAvaiable(Proxy2 Proxy)
         {
             string strResult;
             ServerStatus functionReturnValue = default;
             try
             {
-                if (IsInternetSiteAvaiable(Proxy, "https://www.google.de"))
+                if (IsInternetSiteAvaiable(Proxy, ServerAdresse.Probe("https://www.google.de")))
                 {
                     if (IsInternetSiteAvaiable(Proxy, cAPIURL))
                     {
@@ -653,7 +653,7 @@ namespace DrataTec.Function
             return "";
         }
 
-        private static string GetResult(DBAction Action, string Value, string ServerHash, Proxy2 Proxy, bool bForce = false)
+        internal static string GetResult(DBAction Action, string Value, string ServerHash, Proxy2 Proxy, bool bForce = false)
         {
             string strResult;
             try
@@ -718,7 +718,7 @@ namespace DrataTec.Function
             return false;
         }
 
-        private static ServerStatus CheckResult(string strResult, ref string ErrorText)
+        internal static ServerStatus CheckResult(string strResult, ref string ErrorText)
         {
             ServerStatus functionReturnValue = default;
             try
@@ -3738,7 +3738,7 @@ namespace DrataTec.Function
                 {
                     UpdateState = UpdateState.NoUpdateAvailable;
                 }
-                else if (!CheckInternetSiteAvailable("http://www.vendor.example"))
+                else if (!CheckInternetSiteAvailable(ServerAdresse.URL("http://www.vendor.example")))
                 {
                     UpdateState = UpdateState.NoInternet;
                     ErrorMessage = e.Error.Message.ToString();

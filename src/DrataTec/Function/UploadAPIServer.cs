@@ -27,7 +27,7 @@ namespace DrataTec.Function
 		private static CookieContainer CookieContainer;
 		private const string cProjectName = "DrataTec.Function";
 		private const string cClassName = "UploadAPIServer";
-		private const string cAPIURL = "https://www.vendor.example/api/upload.php";
+		private static string cAPIURL => ServerAdresse.URL("https://www.vendor.example/api/upload.php");
 		/// <summary>
 		/// Empty until LoginToServer succeeds.
 		/// </summary>
@@ -123,7 +123,7 @@ namespace DrataTec.Function
 				}
 				// Action and value are sent as Base64 of their UTF-8 bytes, with the value wrapped
 				// in literal double quotes. An empty value gives an empty pair of quotes.
-				string strRequest = "https://www.vendor.example/api/upload.php?hash=" + secretHash + "&action=" + Convert.ToBase64String(Encoding.UTF8.GetBytes(cAction)) + "&value=\"" + Convert.ToBase64String(Encoding.UTF8.GetBytes(Value)) + "\"";
+				string strRequest = cAPIURL + "?hash=" + secretHash + "&action=" + Convert.ToBase64String(Encoding.UTF8.GetBytes(cAction)) + "&value=\"" + Convert.ToBase64String(Encoding.UTF8.GetBytes(Value)) + "\"";
 				// Session-bound actions also carry the hash stored by LoginToServer. Before a
 				// login this is empty.
 				if (isServerHashVisible)
@@ -311,7 +311,7 @@ namespace DrataTec.Function
 			{
 				// The general check comes first so that a missing connection is reported as
 				// NoInternetConnection rather than ServerOffline.
-				if (Network.IsInternetAvailable(Proxy, "https://www.google.de"))
+				if (Network.IsInternetAvailable(Proxy, ServerAdresse.Probe("https://www.google.de")))
 				{
 					if (Network.IsInternetAvailable(Proxy, cAPIURL))
 					{
