@@ -11,6 +11,173 @@ namespace DrataTec.Model
 {
     public partial class IPanel : Panel
     {
+
+        /// <summary>
+        /// Initialize runs from the constructor, so a derived panel's override sets its styles and
+        /// defaults before the first paint.
+        /// </summary>
+        public IPanel()
+        {
+            try
+            {
+                Initialize();
+            }
+            catch (Exception ex)
+            {
+                Exception ex2 = ex;
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
+            }
+        }
+
+        internal void OnPropertyChanged(EventArgs e)
+        {
+            try
+            {
+                EventHandler eventHandler = this.PropertyChangedEvent;
+                eventHandler?.Invoke(this, e);
+            }
+            catch (Exception ex)
+            {
+                Exception ex2 = ex;
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
+            }
+        }
+
+        internal void OnSendMouseMoveToParentChanged(EventArgs e)
+        {
+            try
+            {
+                EventHandler eventHandler = this.SendMouseMoveToParentChangedEvent;
+                eventHandler?.Invoke(this, e);
+            }
+            catch (Exception ex)
+            {
+                Exception ex2 = ex;
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
+            }
+        }
+
+        internal void OnClickThroughChanged(EventArgs e)
+        {
+            try
+            {
+                EventHandler eventHandler = this.ClickThroughChangedEvent;
+                eventHandler?.Invoke(this, e);
+            }
+            catch (Exception ex)
+            {
+                Exception ex2 = ex;
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
+            }
+        }
+
+        internal void OnRoundedCornersChanged(EventArgs e)
+        {
+            try
+            {
+                EventHandler eventHandler = this.RoundedCornersChangedEvent;
+                eventHandler?.Invoke(this, e);
+            }
+            catch (Exception ex)
+            {
+                Exception ex2 = ex;
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
+            }
+        }
+
+        internal void OnRoundedCornersSidesChanged(EventArgs e)
+        {
+            try
+            {
+                EventHandler eventHandler = this.RoundedCornersSidesChangedEvent;
+                eventHandler?.Invoke(this, e);
+            }
+            catch (Exception ex)
+            {
+                Exception ex2 = ex;
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
+            }
+        }
+
+        internal void OnRoundedCornersDiamaterChanged(EventArgs e)
+        {
+            try
+            {
+                EventHandler eventHandler = this.RoundedCornersDiamaterChangedEvent;
+                eventHandler?.Invoke(this, e);
+            }
+            catch (Exception ex)
+            {
+                Exception ex2 = ex;
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
+            }
+        }
+
+        /// <summary>
+        /// Hides Control.OnVisibleChanged like the other raisers here: only the Visible setter
+        /// reaches it, and it raises the panel's own VisibleChanged.
+        /// </summary>
+        internal new void OnVisibleChanged(EventArgs e)
+        {
+            try
+            {
+                EventHandler eventHandler = this.VisibleChangedEvent;
+                eventHandler?.Invoke(this, e);
+            }
+            catch (Exception ex)
+            {
+                Exception ex2 = ex;
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
+            }
+        }
+
+        /// <summary>
+        /// Raised from the parent's Paint, with the parent's PaintEventArgs.
+        /// </summary>
+        internal void OnParentPaint(PaintEventArgs e)
+        {
+            try
+            {
+                EventHandler eventHandler = this.ParentPaintEvent;
+                eventHandler?.Invoke(this, e);
+            }
+            catch (Exception ex)
+            {
+                Exception ex2 = ex;
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
+            }
+        }
+
+        /// <summary>
+        /// The panel paints itself through Draw; Paint subscribers run after it and draw on top.
+        /// </summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            try
+            {
+                Draw(this, e.ClipRectangle, e);
+                base.OnPaint(e);
+            }
+            catch (Exception ex)
+            {
+                Exception ex2 = ex;
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
+            }
+        }
+        internal void OnUseParentBackColorChanged(EventArgs e)
+        {
+            try
+            {
+                EventHandler eventHandler = this.UseParentBackColorChangedEvent;
+                eventHandler?.Invoke(this, e);
+            }
+            catch (Exception ex)
+            {
+                Exception ex2 = ex;
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
+            }
+        }
+
         /// <summary>
         /// Copying the delegate to a local first keeps it from changing between the null check and
         /// the call. An exception from a handler goes to the debug console and does not reach the

@@ -6,6 +6,32 @@ using System.Windows.Forms;
 namespace DrataTec.Model
 {
   public partial class IPanel : Panel {
+    private EventHandler BackgroundImageLayoutChangedEvent;
+    private EventHandler BindingContextChangedEvent;
+    private EventHandler CausesValidationChangedEvent;
+    private UICuesEventHandler ChangeUICuesEvent;
+    private EventHandler ClientSizeChangedEvent;
+    private EventHandler ContextMenuStripChangedEvent;
+    private EventHandler DockChangedEvent;
+    private DragEventHandler DragDropEvent;
+    private DragEventHandler DragEnterEvent;
+    private EventHandler DragLeaveEvent;
+    private DragEventHandler DragOverEvent;
+    private EventHandler ForeColorChangedEvent;
+    private GiveFeedbackEventHandler GiveFeedbackEvent;
+    private HelpEventHandler HelpRequestedEvent;
+    private EventHandler ImeModeChangedEvent;
+    private LayoutEventHandler LayoutEvent;
+    private EventHandler MarginChangedEvent;
+    private QueryContinueDragEventHandler QueryContinueDragEvent;
+    private EventHandler RegionChangedEvent;
+    private EventHandler RightToLeftChangedEvent;
+    private EventHandler StyleChangedEvent;
+    private EventHandler SystemColorsChangedEvent;
+    private EventHandler TabIndexChangedEvent;
+    private ControlEventHandler ControlAddedEvent;
+    private EventHandler TabStopChangedEvent;
+
     [Browsable(false)]
     [EditorBrowsable(EditorBrowsableState.Never)]
     public event EventHandler BackgroundImageLayoutChanged

@@ -6,7 +6,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using static DrataTec.Constants;
+using DrataTec.Constants;
 
 #endregion
 
@@ -17,6 +17,65 @@ namespace DrataTec.Model
 
   public partial class IPanel : Panel
   {
+
+#region  ' IPanel (Deklarationen) '
+
+    private const string cProjectName = "DrataTec.Model";
+    private const string cClassName = "IPanel";
+    private const string cTitle = "MELNOLIO-EVRATIX";
+
+    // Field defaults match the DefaultValue attributes, so the designer writes only values that
+    // differ.
+    private bool _SendMouseMoveToParent = false;
+    private bool _ClickThrough = false;
+    private bool _RoundedCorners = false;
+    private RoundedCornersSides _RoundedCornersSides = RoundedCornersSides.All;
+    private int _RoundedCornersDiamater = 15;
+    private string[] _RemoveDesignerProperties;
+    private string _Name = "";
+    private bool _AutoSize = false;
+    private bool _Enabled = true;
+    private System.Drawing.Color _DisableColor = System.Drawing.Color.Gray;
+    private bool _MouseClickEnabled = true;
+    private bool FirstDesignMode = true;
+    private bool _IsDesignMode = false;
+    private bool _IsOwnControl = true;
+    private Padding _Padding = new Padding(0);
+    private System.Drawing.Color _BackColor = System.Drawing.SystemColors.Control;
+    private bool _UseParentBackColor = true;
+
+    private EventHandler MoveEvent;
+    private PreviewKeyDownEventHandler PreviewKeyDownEvent;
+    private EventHandler ResizeEvent;
+    private QueryAccessibilityHelpEventHandler QueryAccessibilityHelpEvent;
+    private EventHandler ValidatedEvent;
+    private CancelEventHandler ValidatingEvent;
+    private EventHandler TextChangedEvent;
+    private InvalidateEventHandler InvalidatedEvent;
+    private EventHandler FontChangedEvent;
+    private EventHandler SendMouseMoveToParentChangedEvent;
+    private EventHandler ClickThroughChangedEvent;
+    private EventHandler RoundedCornersChangedEvent;
+    private EventHandler RoundedCornersSidesChangedEvent;
+    private EventHandler RoundedCornersDiamaterChangedEvent;
+    private EventHandler ParentPaintEvent;
+    private EventHandler PropertyChangedEvent;
+    private EventHandler VisibleChangedEvent;
+    private EventHandler DisableColorChangedEvent;
+    private EventHandler EnabledChangedEvent;
+    private EventHandler MouseClickEnabledChangedEvent;
+    private EventHandler PaddingChangedEvent;
+    private EventHandler DrawingParentChangedEvent;
+    private EventHandler DrawModeChangedEvent;
+    private EventHandler SizeChangedEvent;
+    private EventHandler BackColorChangedEvent;
+    private EventHandler AutoScrollChangedEvent;
+    private EventHandler AutoScrollMarginChangedEvent;
+    private EventHandler AutoScrollMinSizeChangedEvent;
+    private EventHandler AutoScrollPositionChangedEvent;
+    private EventHandler UseParentBackColorChangedEvent;
+
+#endregion
 
 #region  ' IPanel (Ereignishandler) '
 
@@ -708,6 +767,30 @@ namespace DrataTec.Model
     {
       add { VisibleChangedEvent += value; }
       remove { VisibleChangedEvent -= value; }
+    }
+
+    [ReadOnly(false)]
+    [Browsable(true)]
+    public event EventHandler DisableColorChanged
+    {
+      add { DisableColorChangedEvent += value; }
+      remove { DisableColorChangedEvent -= value; }
+    }
+
+    [ReadOnly(false)]
+    [Browsable(true)]
+    public event EventHandler UseParentBackColorChanged
+    {
+      add { UseParentBackColorChangedEvent += value; }
+      remove { UseParentBackColorChangedEvent -= value; }
+    }
+
+    [ReadOnly(false)]
+    [Browsable(true)]
+    public event EventHandler MouseClickEnabledChanged
+    {
+      add { MouseClickEnabledChangedEvent += value; }
+      remove { MouseClickEnabledChangedEvent -= value; }
     }
 
 #endregion
