@@ -7,13 +7,12 @@ using System.IO;
 using System.Net;
 using System.Text;
 using System.Windows.Forms;
-using DrataTec.MAllgemein;
-using Quellcode;
+using static DrataTec.Function.MAllgemein;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using Registry = DrataTec.MAllgemein.Registry;
+using Registry = DrataTec.Function.Registry;
 using File = System.IO.File;
-using Datei = DrataTec.MAllgemein.Datei;
+using Datei = DrataTec.Function.Datei;
 using DrataTec.Components;
 using DrataTec.Constants;
 
@@ -71,19 +70,19 @@ namespace DrataTec.Function
         const string cProjectName = "DrataTec.Function";
         const string cClassName = "Update";
         const string cFileEXTENSION = ".dwz";
-        const string cURL = "https://www.vendor.example/patch2024/";
-        const string cURL64 = "https://www.vendor.example/patch2024_64/";
-        const string cURLTFCloud = "https://www.vendor.example/patchTFCloud/";
+        static string cURL => ServerAdresse.URL("https://www.vendor.example/patch2024/");
+        static string cURL64 => ServerAdresse.URL("https://www.vendor.example/patch2024_64/");
+        static string cURLTFCloud => ServerAdresse.URL("https://www.vendor.example/patchTFCloud/");
 
         public const string cCheckEVRATIXInfoFile = "InfoCD.exe";
         public const string cCheckDVDInfoFile = @"TIFF32\InfoCD.exe";
         const string cRegEVRATIXUPDATEPath = @"Software\EvreRel\EVRATIX\5.0\Update";
         const string cRegEVRATIXUPDATELastDateValue = "LetztesDatum";
-        const string cAPIURL = "https://www.vendor.example/api/api.php";
+        static string cAPIURL => ServerAdresse.URL("https://www.vendor.example/api/api.php");
         const string cRegEVRATIXInstallationPath = @"SOFTWARE\EvreRel\Installation\";
         const string cRegEVRATIXDownloadValue = "DownloadPath";
-        const string cDOWNLOADAPIURL = "https://www.vendor.example/api/download.php";
-        const string cGLOBALURL = "https://www.vendor.example/";
+        static string cDOWNLOADAPIURL => ServerAdresse.URL("https://www.vendor.example/api/download.php");
+        static string cGLOBALURL => ServerAdresse.URL("https://www.vendor.example/");
         const string cPCHFolder = "KUNDE/";
         const string CDVDFolder = "DVD/";
 
@@ -261,7 +260,7 @@ namespace DrataTec.Function
             return false;
         }
 
-        private static List<Components.File> GetFolderSizeDetails(string strPath, Proxy2 Proxy, string ServerHash, bool bDVD = true)
+        internal static List<Components.File> GetFolderSizeDetails(string strPath, Proxy2 Proxy, string ServerHash, bool bDVD = true)
         {
             try
             {
@@ -317,13 +316,13 @@ namespace DrataTec.Function
             return null;
         }
 
-        private static ServerStatus IsDatabaseAvaiable(Proxy2 Proxy)
+        internal static ServerStatus IsDatabaseAvaiable(Proxy2 Proxy)
         {
             string strResult;
             ServerStatus functionReturnValue = default;
             try
             {
-                if (IsInternetSiteAvaiable(Proxy, "https://www.google.de"))
+                if (IsInternetSiteAvaiable(Proxy, ServerAdresse.Probe("https://www.google.de")))
                 {
                     if (IsInternetSiteAvaiable(Proxy, cAPIURL))
                     {
@@ -653,7 +652,7 @@ namespace DrataTec.Function
             return "";
         }
 
-        private static string GetResult(DBAction Action, string Value, string ServerHash, Proxy2 Proxy, bool bForce = false)
+        internal static string GetResult(DBAction Action, string Value, string ServerHash, Proxy2 Proxy, bool bForce = false)
         {
             string strResult;
             try
@@ -692,7 +691,7 @@ namespace DrataTec.Function
             return "";
         }
 
-        private static bool IsInternetSiteAvaiable(Proxy2 Proxy, string strAddress = "https://www.google.de")
+        internal static bool IsInternetSiteAvaiable(Proxy2 Proxy, string strAddress = "https://www.google.de")
         {
             HttpWebRequest _HttpWebRequest;
             HttpWebResponse _HttpWebResponse;
@@ -718,7 +717,7 @@ namespace DrataTec.Function
             return false;
         }
 
-        private static ServerStatus CheckResult(string strResult, ref string ErrorText)
+        internal static ServerStatus CheckResult(string strResult, ref string ErrorText)
         {
             ServerStatus functionReturnValue = default;
             try
@@ -1044,12 +1043,12 @@ namespace DrataTec.Function
         public static bool CheckInternetSiteAvailable(string strAdresse = "http://www.google.de")
         {
             HttpWebRequest _HttpWebRequest;
-            Proxy _Proxy;
+            Proxy2 _Proxy;
             HttpWebResponse _HttpWebResponse;
             try
             {
                 _HttpWebRequest = (HttpWebRequest)WebRequest.Create(strAdresse);
-                _Proxy = new Proxy(dwRP.tfUser);
+                _Proxy = new Proxy2();
                 _Proxy.SetProxyToObject(ref _HttpWebRequest, strAdresse);
                 _HttpWebRequest.Method = "HEAD";
                 _HttpWebResponse = (HttpWebResponse)_HttpWebRequest.GetResponse();
@@ -1324,7 +1323,7 @@ namespace DrataTec.Function
         {
             try
             {
-                var _Proxy = new Proxy(dwRP.tfUser);
+                var _Proxy = new Proxy2();
                 string tmpURL = "";
                 ErrorMessage = "";
                 string tmpSYSPfad = dwRP.tfSYSPfad;
@@ -1412,7 +1411,7 @@ namespace DrataTec.Function
                                     Status = "Das Update-Paket wird entpackt...";
                                     StatusChanged?.Invoke(null, new EventArgs());
                                     List<string> tmpFiles = null;
-                                    ZIP.Entpacken(tmpTemp, tmpFolderPath, "", true, true, ref tmpFiles);
+                                    ZIP.Entpacken(tmpTemp, tmpFolderPath, "", true, true, tmpFiles);
                                     if (File.Exists(tmpTemp))
                                         File.Delete(tmpTemp);
                                     Status = "Das Update-Paket wird kopiert...";
@@ -1498,7 +1497,7 @@ namespace DrataTec.Function
         {
             try
             {
-                var _Proxy = new Proxy(dwRP.tfUser);
+                var _Proxy = new Proxy2();
                 string tmpURL = "";
                 ErrorMessage = "";
                 string tmpTIFFPfad = dwRP.tfProgPfad;
@@ -1579,7 +1578,7 @@ namespace DrataTec.Function
                                     Status = "Das Update-Paket wird entpackt...";
                                     StatusChanged?.Invoke(null, new EventArgs());
                                     List<string> tmpFiles = null;
-                                    ZIP.Entpacken(tmpTemp, tmpFolderPath, "", true, true, ref tmpFiles);
+                                    ZIP.Entpacken(tmpTemp, tmpFolderPath, "", true, true, tmpFiles);
                                     if (File.Exists(tmpTemp))
                                         File.Delete(tmpTemp);
                                     Status = "Das Update-Paket wird kopiert...";
@@ -3314,7 +3313,7 @@ namespace DrataTec.Function
                             if (File.Exists(strInfoPath))
                             {
                                 List<string> tmpFiles = null;
-                                if (ZIP.Entpacken(strInfoPath, tmpResult, "", false, true, ref tmpFiles))
+                                if (ZIP.Entpacken(strInfoPath, tmpResult, "", false, true, tmpFiles))
                                 {
                                     switch (Modul)
                                     {
@@ -3738,7 +3737,7 @@ namespace DrataTec.Function
                 {
                     UpdateState = UpdateState.NoUpdateAvailable;
                 }
-                else if (!CheckInternetSiteAvailable("http://www.vendor.example"))
+                else if (!CheckInternetSiteAvailable(ServerAdresse.URL("http://www.vendor.example")))
                 {
                     UpdateState = UpdateState.NoInternet;
                     ErrorMessage = e.Error.Message.ToString();
