@@ -256,7 +256,7 @@ namespace DrataTec.Controls
                 }
 
                 if (Mode.Border.Visible)
-                    Mode.Border.Draw(this, Area, g);
+                    Mode.Border.Draw(this, Area, g, Constants.DrawMode.None);
             }
             catch (Exception ex)
             {

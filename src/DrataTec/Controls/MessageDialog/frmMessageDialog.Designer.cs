@@ -4,7 +4,7 @@ using Microsoft.VisualBasic.CompilerServices;
 namespace DrataTec.Controls.MessageDialog
 {
     [DesignerGenerated()]
-    internal partial class frmMessageDialog : DrataTec.Controls.MessageDialog.AdvancedForm
+    internal partial class frmMessageDialog : DrataTec.Controls.AdvancedForm
     {
 
         // Das Formular überschreibt den Löschvorgang, um die Komponentenliste zu bereinigen.
