@@ -226,12 +226,15 @@ namespace DrataTec.Controls
             try
             {
                 var Mode = CurrentMode;
-                var Area = IsOwnControl ? new Rectangle(0, 0, Size.Width, Size.Height) : new Rectangle(Location, Size);
-                // A transparent look lets the parent's colour show, as the base does.
-                if (Mode.Color == Color.Transparent)
-                    base.DrawBackColor(sender, Rectangle, g);
-                else
-                    g.FillRectangle(new SolidBrush(Enabled ? Mode.Color : DisableColor), Area);
+                // In its own Paint the button draws at 0,0; an owner that paints it into its own
+                // Graphics gets it at Location.
+                var Area = ReferenceEquals(sender, this) ? new Rectangle(0, 0, Size.Width, Size.Height) : new Rectangle(Location, Size);
+                // A transparent look shows the parent's colour, or BackColor without UseParentBackColor.
+                var Back = Mode.Color;
+                if (Back == Color.Transparent)
+                    Back = UseParentBackColor && Parent != null ? Parent.BackColor : BackColor;
+                if (Back != Color.Transparent)
+                    g.FillRectangle(new SolidBrush(Back), Area);
 
                 CheckSizeAndLocation(Mode, Area);
                 var e = new PaintEventArgs(g, Area);
