@@ -1,4 +1,3 @@
-using DrataTec.Controls.Button;
 using System;
 using System.Drawing;
 using System.Drawing.Design;

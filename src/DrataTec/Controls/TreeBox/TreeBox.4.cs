@@ -1,14 +1,10 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using DrataTec.DesignerSupport;
-using DrataTec.Tools;
 using DrataTec.Function;
 using DrataTec.Model;
 using DrataTec.Constants;
 using DrataTec.Components;
-using DrataTec.Controls.InfoBox;
-using DrataTec.Function.Settings;
 
 namespace DrataTec.Controls.TreeBox
 {

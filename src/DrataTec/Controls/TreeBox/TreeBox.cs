@@ -1,6 +1,5 @@
 using DrataTec.Constants;
 using DrataTec.Components;
-using DrataTec.Drawing2D;
 using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
@@ -12,7 +11,7 @@ namespace DrataTec.Controls.TreeBox
     [Designer(typeof(TreeBoxDesigner))]
     internal partial class TreeBox : Model.IControl
     {
-        private enum TreeBoxMode { Default, ChangeScrollbar }
+        private enum TreeBoxMode { Default, ChangeScrollbar, Hover, HoverButton }
 
         #region Meta-Information
         private const string cProjectName = "DrataTec.Controls.TreeBox";
