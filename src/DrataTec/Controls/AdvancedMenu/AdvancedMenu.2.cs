@@ -1,7 +1,6 @@
 using DrataTec.Components;
 using DrataTec.Constants;
 using DrataTec.Constants.AdvancedMenu;
-using DrataTec.Helper;
 using DrataTec.Model;
 using System;
 using System.Collections.Generic;

@@ -1,10 +1,8 @@
 using DrataTec.Constants;
 using DrataTec.Constants.AdvancedMenu;
 using DrataTec.Designer.AdvancedMenu;
-using DrataTec.Enums;
 using DrataTec.Function;
 using DrataTec.Model;
-using DrataTec.Properties;
 using Microsoft.VisualBasic.CompilerServices;
 using System;
 using System.ComponentModel;

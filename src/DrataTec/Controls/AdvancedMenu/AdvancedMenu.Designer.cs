@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using DrataTec.Components;
 using DrataTec.Constants;
 using DrataTec.Constants.AdvancedMenu;
-using DrataTec.Controls.Project;
 using DrataTec.Designer.AdvancedMenu;
 using DrataTec.Function;
 using DrataTec.Model;
@@ -17,7 +16,6 @@ using Microsoft.VisualBasic.CompilerServices;
 namespace DrataTec.Controls.AdvancedMenu
 {
     [Designer(typeof(AdvancedMenuDesigner))]
-    [DesignTimeVisible(true)]
     internal partial class AdvancedMenu : IControl
     {
         private void DrawStyle1(Graphics g, bool bSpecial, Point Location, Size Size, Rectangle Rectangle)

@@ -1,12 +1,8 @@
 using DrataTec;
 using DrataTec.Constants;
 using DrataTec.Constants.AdvancedMenu;
-using DrataTec.Constants.ScrollableControl;
 using DrataTec.Designer;
-using DrataTec.Events;
-using DrataTec.ExEvents;
 using DrataTec.Function;
-using DrataTec.Language;
 using DrataTec.Model;
 using Microsoft.VisualBasic;
 using System;
