@@ -84,6 +84,10 @@ namespace ADODB
                     table.BaseColumn[i] = r["BaseColumnName"] as string;
                     table.Size[i] = r["ColumnSize"] is int iSize ? iSize : 0;
                 }
+                // Like Jet, a name that the result holds twice is told apart by its table.
+                for (int i = 0; i < n; i++)
+                    if (table.BaseTable[i] != null && table.Names.Count(s => string.Equals(s, reader.GetName(i), StringComparison.OrdinalIgnoreCase)) > 1)
+                        table.Names[i] = table.BaseTable[i] + "." + table.Names[i];
                 while (reader.Read())
                 {
                     var row = new object[n];

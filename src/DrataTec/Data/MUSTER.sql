@@ -1,0 +1,74 @@
+-- Project database (MUSTER.MDB, copied for each new project such as DEMO): the tables that the
+-- library's project dialogs read and write. Columns as the library's own SQL names them.
+CREATE TABLE HSTE (
+    SCHART INT,
+    SCHADENZ VARCHAR(10)
+);
+
+CREATE TABLE KBS1 (
+    BEZ VARCHAR(50),
+    BEWTYP VARCHAR(50),
+    BEMERK VARCHAR(255)
+);
+
+CREATE TABLE G_TOPO (
+    FileName VARCHAR(255)
+);
+
+CREATE TABLE G_BLK_DEF (
+    OBJ_NR INT,
+    PNT_NR INT,
+    BLK_NAME VARCHAR(50),
+    BLK_ERL VARCHAR(255),
+    Bereich VARCHAR(50)
+);
+
+CREATE TABLE HSTR (
+    STRINTN INTEGER PRIMARY KEY,
+    stschl VARCHAR(50)
+);
+
+CREATE TABLE ABSystem (
+    Name VARCHAR(50),
+    DisplayName VARCHAR(255),
+    ABSPW VARCHAR(50),
+    Intern BIT DEFAULT 0
+);
+
+CREATE TABLE ABSystemVerbindungen (
+    Gruppe VARCHAR(50),
+    BearbSystem VARCHAR(50)
+);
+
+CREATE TABLE ABOptionen (
+    Option INT,
+    Benutzer VARCHAR(50),
+    Bereich VARCHAR(50)
+);
+
+CREATE TABLE HilfeTexteBereich (
+    HTBID INTEGER PRIMARY KEY,
+    HTBNAME VARCHAR(255),
+    HTBKENNER VARCHAR(50),
+    HTLÄNGE INT,
+    HTBSYS VARCHAR(50)
+);
+
+CREATE TABLE HilfeTexte (
+    HTID INTEGER PRIMARY KEY,
+    HTKENNER VARCHAR(50),
+    HTEINTRAG VARCHAR(50),
+    HTLANGTEXT VARCHAR(255)
+);
+
+CREATE TABLE HilfeMinMax (
+    HMMID INTEGER PRIMARY KEY,
+    HMMKENNER VARCHAR(50),
+    HMMBEREICH VARCHAR(255),
+    HMMBSYS VARCHAR(50),
+    HMMMIN DOUBLE,
+    HMMMAX DOUBLE,
+    HMMEINHEIT VARCHAR(50),
+    HMMVORKOMMA INT,
+    HMMNACHKOMMA INT
+);

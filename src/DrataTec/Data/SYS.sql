@@ -1,0 +1,105 @@
+-- System database (SYS.MDB): the descriptions of the project tables, fields, queries and forms,
+-- the reserve fields and the help texts. Columns as the library's own SQL reads them.
+CREATE TABLE SYSTEMTabellen (
+    SYSTABID INTEGER PRIMARY KEY,
+    Tabellenname VARCHAR(64),
+    TabDisplayName VARCHAR(255),
+    Besonderheiten VARCHAR(255),
+    TFLOOKUP VARCHAR(64),
+    TFLOOKUPFLD VARCHAR(64),
+    TFLOOKUPID VARCHAR(64),
+    Sichtbar BIT DEFAULT 0
+);
+
+CREATE TABLE SYSTEMFelder (
+    SYSFELDID INTEGER PRIMARY KEY,
+    RELZUTAB INT,
+    Feldname VARCHAR(64),
+    Langtext VARCHAR(255),
+    Kurztext VARCHAR(50),
+    Feldtyp VARCHAR(50),
+    Feldgröße INT,
+    NACH INT,
+    INH_TYP VARCHAR(1),
+    Hilfeverzweigung VARCHAR(50),
+    Besonderheiten VARCHAR(255),
+    DUPLMAN BIT DEFAULT 0,
+    SUBSTMAN BIT DEFAULT 0,
+    RsvFld BIT DEFAULT 0,
+    Sichtbar BIT DEFAULT 0
+);
+
+CREATE TABLE SYSTEMAbfragen (
+    SYSABFID INTEGER PRIMARY KEY,
+    ABFRAGENAME VARCHAR(64),
+    ABFRDISPLAY VARCHAR(255),
+    Besonderheiten VARCHAR(255),
+    SelectAnweisung TEXT,
+    FromAnweisung TEXT,
+    FILT BIT DEFAULT 0,
+    SUBSTMAN BIT DEFAULT 0,
+    Sichtbar BIT DEFAULT 0
+);
+
+CREATE TABLE SYSTEMFormulare (
+    SYSFORMID INTEGER PRIMARY KEY,
+    FORMULARNAME VARCHAR(64),
+    DispName VARCHAR(255),
+    Besonderheiten VARCHAR(255),
+    VIEWMAN1 BIT DEFAULT 0,
+    VIEWMAN2 BIT DEFAULT 0,
+    SORTMAN BIT DEFAULT 0,
+    DUPLMAN BIT DEFAULT 0,
+    Sichtbar BIT DEFAULT 0
+);
+
+CREATE TABLE SYSTEMFormularZuAbfrage (
+    ZUFormular INT,
+    ZUAbfrage INT
+);
+
+CREATE TABLE SYSTEMAbfrageZuTabelle (
+    ZUAbfrage INT,
+    ZUTabelle INT
+);
+
+CREATE TABLE SYSTEMFormularZuFelder (
+    RELZUFORM INT,
+    RELZUFELD INT
+);
+
+CREATE TABLE RESERVEFelder (
+    SYSFELDID INTEGER PRIMARY KEY,
+    KURZTEXT VARCHAR(50),
+    LANGTEXT VARCHAR(50),
+    TITEL1 VARCHAR(50),
+    TITEL2 VARCHAR(50),
+    BREITE INT
+);
+
+CREATE TABLE HilfeTexteBereich (
+    HTBID INTEGER PRIMARY KEY,
+    HTBNAME VARCHAR(255),
+    HTBKENNER VARCHAR(50),
+    HTLÄNGE INT,
+    HTBSYS VARCHAR(50)
+);
+
+CREATE TABLE HilfeTexte (
+    HTID INTEGER PRIMARY KEY,
+    HTKENNER VARCHAR(50),
+    HTEINTRAG VARCHAR(50),
+    HTLANGTEXT VARCHAR(255)
+);
+
+CREATE TABLE HilfeMinMax (
+    HMMID INTEGER PRIMARY KEY,
+    HMMKENNER VARCHAR(50),
+    HMMBEREICH VARCHAR(255),
+    HMMBSYS VARCHAR(50),
+    HMMMIN DOUBLE,
+    HMMMAX DOUBLE,
+    HMMEINHEIT VARCHAR(50),
+    HMMVORKOMMA INT,
+    HMMNACHKOMMA INT
+);
