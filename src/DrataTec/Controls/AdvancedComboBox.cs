@@ -9,7 +9,6 @@ using DrataTec.Constants;
 using DrataTec.Designer;
 using DrataTec.Function;
 using DrataTec.Model;
-using DrataTec.Models.AnimationModels;
 #endregion
 
 namespace DrataTec.Controls

@@ -6,6 +6,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using BorderStyle = System.Windows.Forms.BorderStyle;
 
 namespace DrataTec.Controls
 {
