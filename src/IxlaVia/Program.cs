@@ -2,11 +2,23 @@ using System;
 
 namespace IxlaVia
 {
-	internal static class Program
+	internal static partial class Program
 	{
 		[STAThread]
 		public static void Main(string[] args)
 		{
+			Starten();
 		}
+
+		/// <summary>
+		/// Der Start des Programms (Program.Start.cs): die globalen Werte, das Protokoll, die
+		/// Startparameter, die Prüfung des Betriebssystems und das Startfenster.
+		/// </summary>
+		static partial void Starten();
+
+		/// <summary>
+		/// Das Hauptfenster nach dem Startfenster (Program.Main.cs, mit frmMain).
+		/// </summary>
+		static partial void HauptfensterStarten();
 	}
 }

@@ -16,6 +16,7 @@ using DrataTec.Function;
 using Microsoft.VisualBasic;
 
 using IxlaVia.Constants;
+using ServerStatus = DrataTec.Function.Update.ServerStatus;
 using IxlaVia.Formulare;
 using IxlaVia.Function;
 

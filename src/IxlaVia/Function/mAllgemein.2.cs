@@ -9,10 +9,11 @@ using System.Text;
 using System.Text.RegularExpressions;
 using IxlaVia.Components;
 using IxlaVia.Constants;
+using ServerStatus = DrataTec.Function.Update.ServerStatus;
 
 namespace IxlaVia.Function
 {
-    internal sealed partial class mAllgemein
+    internal static partial class mAllgemein
     {
         /// <summary>
         /// Runs the unattended installation from a settings file of KEY:=value lines. An optional
