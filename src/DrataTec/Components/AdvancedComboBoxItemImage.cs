@@ -5,6 +5,7 @@ using System.Drawing;
 using Microsoft.VisualBasic.CompilerServices;
 using DrataTec.Constants;
 using DrataTec.Function;
+using Image = System.Drawing.Image;
 
 namespace DrataTec.Components
 {

@@ -5,6 +5,7 @@ using Microsoft.VisualBasic.CompilerServices;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Image = System.Drawing.Image;
 
 namespace DrataTec.Controls
 {
