@@ -37,21 +37,36 @@ namespace DrataTec.Controls
         public bool AllowResize
         {
             get { return _AllowResize; }
-            set { _AllowResize = value; }
+            set { _AllowResize = value; OnPropertyChanged(null); }
         }
 
         [ReadOnly(false), Browsable(true), NotifyParentProperty(true), DefaultValue(true), Category("Verhalten"), Description("Bestimmt, ob das Fenster mit der Maus verschoben werden kann.")]
         public bool AllowMove
         {
             get { return _AllowMove; }
-            set { _AllowMove = value; }
+            set { _AllowMove = value; OnPropertyChanged(null); }
         }
 
         [ReadOnly(false), Browsable(true), NotifyParentProperty(true), DefaultValue(false), Category("Verhalten"), Description("Bestimmt, ob das Fenster nur an der oberen Leiste verschoben werden kann.")]
         public bool UseTopBar
         {
             get { return _UseTopBar; }
-            set { _UseTopBar = value; }
+            set { _UseTopBar = value; OnPropertyChanged(null); }
+        }
+
+        [ReadOnly(false), Browsable(true)]
+        public event EventHandler PropertyChanged;
+
+        internal void OnPropertyChanged(EventArgs e)
+        {
+            try
+            {
+                PropertyChanged?.Invoke(this, e);
+            }
+            catch (Exception ex)
+            {
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex);
+            }
         }
 
         public AdvancedForm() : base()

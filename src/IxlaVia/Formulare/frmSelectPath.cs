@@ -10,6 +10,7 @@ namespace IxlaVia.Formulare
     using DrataTec.Constants;
     using DrataTec.Function;
     using DrataTec.Controls;
+    using BorderStyle = System.Windows.Forms.BorderStyle;
 
 
     using Microsoft.VisualBasic;
@@ -17,7 +18,7 @@ namespace IxlaVia.Formulare
     using Microsoft.Win32;
 
     [DesignerGenerated()]
-    public class frmSelectPath : AdvancedForm
+    internal class frmSelectPath : AdvancedForm
     {
         private IContainer components;
         private PictureBox _pbColorArea;

@@ -3,7 +3,7 @@ namespace IxlaVia.Formulare
 {
 	using Microsoft.VisualBasic.CompilerServices;
 	[DesignerGenerated]
-	public class frmStart : DrataTec.Controls.AdvancedForm
+	internal class frmStart : DrataTec.Controls.AdvancedForm
 	{
 		public enum Frames
 		{

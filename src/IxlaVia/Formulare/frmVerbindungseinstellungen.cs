@@ -18,7 +18,7 @@ namespace IxlaVia.Formulare
     /// Speichern is clicked; Abbrechen closes without saving.
     /// </summary>
     [DesignerGenerated()]
-    public class frmVerbindungseinstellungen : AdvancedForm
+    internal class frmVerbindungseinstellungen : AdvancedForm
     {
         private System.ComponentModel.IContainer components;
 
