@@ -83,6 +83,27 @@ namespace Tests
         }
 
         [Fact]
+        public void AdvancedForm_CloseButtonSitsTopRight_AndClosesTheForm()
+        {
+            var frm = new AdvancedForm { Size = new Size(400, 300), StartPosition = FormStartPosition.Manual };
+            bool closed = false;
+            frm.FormClosed += (s, e) => closed = true;
+            frm.Show();
+            Application.DoEvents();
+
+            var btn = frm.CloseButton;
+            Assert.Equal(frm.ClientSize.Width - frm.Border.GetAbsoluteLocation().X, btn.Right);
+            Assert.Equal(frm.Border.GetAbsoluteLocation().Y, btn.Top);
+
+            var p = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            typeof(AdvancedButton).GetMethod("OnMouseDown", flags).Invoke(btn, new object[] { p });
+            typeof(AdvancedButton).GetMethod("OnMouseUp", flags).Invoke(btn, new object[] { p });
+            Application.DoEvents();
+            Assert.True(closed);
+        }
+
+        [Fact]
         public void AdvancedCheckBox_ClickToggles_AndDisabledBoxStays()
         {
             var box = new ProbeCheckBox { Size = new Size(120, 20) };
