@@ -201,6 +201,24 @@ namespace Tests
         }
 
         [Fact]
+        public void BorderStatesPassTheirChangesOnUntilReplaced()
+        {
+            var borders = new IBorder();
+            int changes = 0;
+            borders.PropertyChanged += (s, e) => changes++;
+            borders.Hover.Color = Color.Red;
+            Assert.Equal(1, changes);
+
+            Border old = borders.Hover;
+            borders.Hover = new Border(false);
+            changes = 0;
+            old.Color = Color.Blue;
+            Assert.Equal(0, changes);
+            borders.Hover.Wide = 3;
+            Assert.Equal(1, changes);
+        }
+
+        [Fact]
         public void ListViewItemComparerSortsNumbersByValueAndTextWithoutCase()
         {
             var comparer = new ListViewItemComparer();

@@ -22,7 +22,7 @@ namespace DrataTec.Model
 
         // Rahmen
         private Components.Border _Default;
-        [ReadOnly(false), Browsable(true), NotifyParentProperty(true), Category("Darstellung"), Description("Bestimmt die Rahmen")]
+        [ReadOnly(false), Browsable(true), NotifyParentProperty(true), Category("Darstellung"), Description("Bestimmt den Rahmen")]
         public Components.Border Default
         {
             get
@@ -34,6 +34,7 @@ namespace DrataTec.Model
                 // Every assignment raises PropertyChanged and then DefaultChanged, even when the
                 // same border is assigned again. Both pass null instead of EventArgs, so handlers
                 // must not read e.
+                Hook(_Default, value);
                 _Default = value;
                 OnPropertyChanged(null);
                 OnDefaultChanged(null);
@@ -89,6 +90,7 @@ namespace DrataTec.Model
             {
                 // Hover follows the same order as Default: PropertyChanged first, then
                 // HoverChanged, both with null args.
+                Hook(_Hover, value);
                 _Hover = value;
                 OnPropertyChanged(null);
                 OnHoverChanged(null);
@@ -138,6 +140,7 @@ namespace DrataTec.Model
             {
                 // Selected follows the same order as Default: PropertyChanged first, then
                 // SelectedChanged, both with null args.
+                Hook(_Selected, value);
                 _Selected = value;
                 OnPropertyChanged(null);
                 OnSelectedChanged(null);
@@ -187,6 +190,7 @@ namespace DrataTec.Model
             {
                 // SelectedHover follows the same order as Default: PropertyChanged first, then
                 // SelectedHoverChanged, both with null args.
+                Hook(_SelectedHover, value);
                 _SelectedHover = value;
                 OnPropertyChanged(null);
                 OnSelectedHoverChanged(null);
@@ -272,6 +276,10 @@ namespace DrataTec.Model
             _Hover = new Components.Border(false);
             _Selected = new Components.Border(false);
             _SelectedHover = new Components.Border(false);
+            Hook(null, _Default);
+            Hook(null, _Hover);
+            Hook(null, _Selected);
+            Hook(null, _SelectedHover);
         }
 
         /// <summary>
@@ -286,6 +294,10 @@ namespace DrataTec.Model
             _Hover = new Components.Border(false);
             _Selected = new Components.Border(false);
             _SelectedHover = new Components.Border(false);
+            Hook(null, _Default);
+            Hook(null, _Hover);
+            Hook(null, _Selected);
+            Hook(null, _SelectedHover);
 
             try
             {
@@ -300,6 +312,23 @@ namespace DrataTec.Model
                 // assigned before the failure are kept, and the rest stay at the default.
                 Function.ErrorF.Show(Constants.MessageTyp.MessageBox, cProjectName, cClassName, Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "DEV-WORKSTATION");
             }
+        }
+
+        /// <summary>
+        /// A change inside a state's border is passed on as this object's PropertyChanged, so the
+        /// owner repaints as for a new border.
+        /// </summary>
+        private void Hook(Components.Border OldBorder, Components.Border NewBorder)
+        {
+            if (OldBorder != null)
+                OldBorder.PropertyChanged -= State_PropertyChanged;
+            if (NewBorder != null)
+                NewBorder.PropertyChanged += State_PropertyChanged;
+        }
+
+        private void State_PropertyChanged(object sender, System.EventArgs e)
+        {
+            OnPropertyChanged(e);
         }
 
         /// <summary>
