@@ -111,6 +111,34 @@ namespace Tests
         }
 
         [Fact]
+        public void OwnedImageBoxDrawsItsImageAtImageSizeWhereAlignPutsIt()
+        {
+            using (var red = new Bitmap(4, 4))
+            using (var bitmap = new Bitmap(60, 60))
+            using (Graphics g = Graphics.FromImage(bitmap))
+            {
+                using (Graphics r = Graphics.FromImage(red))
+                    r.Clear(Color.Red);
+                var box = new ImageBox(false) { Location = new Point(10, 10), Size = new Size(30, 30), Image = red, ImageChangeSize = true, ImageSize = new Size(10, 10), Align = ContentAlignment.BottomRight };
+                box.Border.Visible = false;
+                g.Clear(Color.White);
+                box.Draw(this, g);
+                Assert.True(Same(bitmap.GetPixel(35, 35), Color.Red));
+                Assert.True(Same(bitmap.GetPixel(31, 31), Color.Red));
+                Assert.True(Same(bitmap.GetPixel(28, 35), Color.White));
+                Assert.True(Same(bitmap.GetPixel(15, 15), Color.White));
+
+                // Without ImageChangeSize and UseAlign the image keeps its size at the top left.
+                box.ImageChangeSize = false;
+                box.UseAlign = false;
+                g.Clear(Color.White);
+                box.Draw(this, g);
+                Assert.True(Same(bitmap.GetPixel(12, 12), Color.Red));
+                Assert.True(Same(bitmap.GetPixel(15, 15), Color.White));
+            }
+        }
+
+        [Fact]
         public void PanelFillsItsBackColorAndNothingWithoutAParent()
         {
             using (var form = new Form { ClientSize = new Size(120, 80) })
