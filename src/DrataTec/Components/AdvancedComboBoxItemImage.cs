@@ -19,7 +19,7 @@ namespace DrataTec.Components
         private string _Name;
         private string _Text;
         private string _Description;
-        private Image _Image;
+        private System.Drawing.Image _Image;
         private object _Tag;
 
         private const string cProjectName = "DrataTec.Components";
@@ -106,7 +106,7 @@ namespace DrataTec.Components
         [NotifyParentProperty(true)]
         [Category("Darstellung")]
         [Description("Bestimmt das Bild des Elementes oder legt diese fest.")]
-        public Image Image
+        public System.Drawing.Image Image
         {
             set
             {

@@ -18,7 +18,7 @@ namespace DrataTec.Components
         private int _ID;
         private string _Text;
         private object _Tag;
-        private Image _Image;
+        private System.Drawing.Image _Image;
         private Point _CurrentLocation;
         private Size _CurrentSize;
 
@@ -67,7 +67,7 @@ namespace DrataTec.Components
         [NotifyParentProperty(true)]
         [Category("Darstellung")]
         [Description("Bestimmt das benutzerspezifische Bild für die Spalte ab.")]
-        public Image Image
+        public System.Drawing.Image Image
         {
             set
             {

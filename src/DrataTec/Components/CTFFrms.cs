@@ -6,7 +6,7 @@ using Microsoft.VisualBasic.CompilerServices;
 using ADODB;
 using DrataTec.Constants;
 using DrataTec.Function;
-using DrataTec.Function.MAllgemein;
+using static DrataTec.Function.MAllgemein;
 
 namespace DrataTec.Components
 {

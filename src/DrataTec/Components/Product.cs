@@ -610,7 +610,7 @@ namespace DrataTec.Components
         [NotifyParentProperty(true)]
         [Category("Verhalten")]
         [Description("Bestimmt  das Icon des Produktes.")]
-        public Image Icon
+        public System.Drawing.Image Icon
         {
             get
             {
@@ -902,7 +902,7 @@ namespace DrataTec.Components
 
         private string _PCHFilex64;
 
-        private Image _Icon;
+        private System.Drawing.Image _Icon;
 
         private string _PCHFilePath;
 

@@ -160,10 +160,10 @@ namespace DrataTec.Components
         /// Unlike the other properties, this one has no DefaultValue attribute; the constructor
         /// starts it at null.
         /// </summary>
-        private Image _Image;
+        private System.Drawing.Image _Image;
         [ReadOnly(false), Browsable(true), NotifyParentProperty(true)]
         [Category("Darstellung"), Description("Bestimmt das Bild des Elementes.")]
-        public Image Image
+        public System.Drawing.Image Image
         {
             get
             {

@@ -514,7 +514,7 @@ namespace DrataTec.Function
 				// requests with start/end 0–1,048,576, 1,048,576–2,097,152 and
 				// 2,097,152–2,621,440, where "end" is exclusive.
 				int lSendBatchSize = 0x100000;
-				if (File.Exists(strFilePath))
+				if (System.IO.File.Exists(strFilePath))
 				{
 					UploadAPIServerStatus status = UploadAPIServer.IsDatabaseAvailable();
 					if (status == UploadAPIServerStatus.Success)
