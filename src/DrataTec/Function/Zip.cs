@@ -30,10 +30,10 @@ namespace DrataTec.Function
             try
             {
                 var strBasis = Path.GetFullPath(strPfad);
-                // The trailing backslash keeps a sibling such as "C:\App2\a.dll" from matching the
+                // The trailing separator keeps a sibling such as "C:\App2\a.dll" from matching the
                 // prefix "C:\App".
-                if (!strBasis.EndsWith(@"\"))
-                    strBasis += @"\";
+                if (!strBasis.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                    strBasis += Path.DirectorySeparatorChar;
                 var strZiel = Path.GetFullPath(Path.Combine(strPfad, strFileName));
                 return strZiel.StartsWith(strBasis, StringComparison.OrdinalIgnoreCase);
             }

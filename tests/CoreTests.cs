@@ -1,0 +1,75 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using DrataTec.Function;
+using Ionic.Zip;
+using Xunit;
+
+namespace Tests
+{
+	public class CoreTests : IDisposable
+	{
+		private readonly string _Dir;
+
+		public CoreTests()
+		{
+			_Dir = Path.Combine(Path.GetTempPath(), "CoreTests_" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(_Dir);
+		}
+
+		public void Dispose()
+		{
+			try { Directory.Delete(_Dir, true); } catch (Exception) { }
+		}
+
+		[Fact]
+		public void ZipPackenEntpackenRoundTrip()
+		{
+			string strSource = Path.Combine(_Dir, "bericht.txt");
+			File.WriteAllText(strSource, "Inhalt des Berichts");
+			string strZipDir = Path.Combine(_Dir, "zip");
+			Directory.CreateDirectory(strZipDir);
+
+			Assert.True(ZIP.Packen(strSource, strZipDir, ""));
+			string strZip = Path.Combine(strZipDir, "bericht.zip");
+			Assert.True(File.Exists(strZip));
+
+			string strZiel = Path.Combine(_Dir, "ziel");
+			var lstFiles = new List<string>();
+			Assert.True(ZIP.Entpacken(strZip, strZiel, "", true, true, lstFiles));
+			Assert.Equal("Inhalt des Berichts", File.ReadAllText(Path.Combine(strZiel, "bericht.txt")));
+			Assert.Single(lstFiles);
+		}
+
+		[Fact]
+		public void ZipEntpackenSkipsEntriesOutsideTheTarget()
+		{
+			string strZip = Path.Combine(_Dir, "boese.zip");
+			using (var zip = new ZipFile())
+			{
+				zip.AddEntry("gut.txt", "gut");
+				zip.AddEntry("../boese.txt", "boese");
+				zip.Save(strZip);
+			}
+			string strZiel = Path.Combine(_Dir, "ziel");
+			var lstFiles = new List<string>();
+
+			Assert.True(ZIP.Entpacken(strZip, strZiel, "", true, true, lstFiles));
+			Assert.True(File.Exists(Path.Combine(strZiel, "gut.txt")));
+			Assert.False(File.Exists(Path.Combine(_Dir, "boese.txt")));
+			Assert.False(File.Exists(Path.Combine(strZiel, "boese.txt")));
+			Assert.Single(lstFiles);
+		}
+
+		[Fact]
+		public void GetParameterReadsValueByNameInAnyCase()
+		{
+			var dwString = new GString();
+			string strListe = "TYP:=3;Server:=proxy.local;Port:=8080";
+
+			Assert.Equal("proxy.local", dwString.glGetParameter(strListe, "server", ":=", ";"));
+			Assert.Equal("8080", dwString.glGetParameter(strListe, "Port", ":=", ";"));
+			Assert.Equal("", dwString.glGetParameter(strListe, "Username", ":=", ";"));
+		}
+	}
+}
