@@ -33,6 +33,12 @@ namespace DrataTec.Function
 			}
 		}
 
+		/// <summary>Shows a message of the caller's own in place of an exception's.</summary>
+		public static void Show(MessageTyp typ, string strProjectName, string strClassName, string strMethod, string strText, string strTitle = "")
+		{
+			Show(typ, strProjectName, strClassName, strMethod, new Exception(strText), strTitle);
+		}
+
 		/// <summary>The name of the method that called, skipping skip frames above it.</summary>
 		public static string GetCalledMethod(string strClassName, int skip = 0)
 		{
