@@ -6,7 +6,7 @@ using Microsoft.VisualBasic.CompilerServices;
 using ADODB;
 using DrataTec.Constants;
 using DrataTec.Function;
-using DrataTec.Function.MAllgemein;
+using static DrataTec.Function.MAllgemein;
 
 namespace DrataTec.Components
 {
@@ -223,7 +223,7 @@ namespace DrataTec.Components
         /// In dieser Prozedur soll die Realisation liegen in welcher Form die Information angezeigt wird
         /// </summary>
         /// <param name="FuerAuswahl"></param>
-        public void ShowLst(bool FuerAuswahl)
+        public void ShowLst(bool FuerAuswahl = false)
         {
             try
             {

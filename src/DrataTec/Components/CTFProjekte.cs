@@ -146,9 +146,9 @@ namespace DrataTec.Components
 								strDestFile = strDataPath + "DEMO\\DEMO.mdb";
 								// An existing DEMO.mdb is kept as it is; the template is copied
 								// only when it is missing. The project row is rebuilt either way.
-								if (!File.Exists(strDestFile)) {
+								if (!System.IO.File.Exists(strDestFile)) {
 										strSourceFile = strPath + "MUSTER\\MUSTER.mdb";
-										if (!File.Exists(strSourceFile)) {
+										if (!System.IO.File.Exists(strSourceFile)) {
 												Interaction.MsgBox("EVRATIX-Demoprojekt kann nicht angelegt werden." + Environment.NewLine + Environment.NewLine + "(Musterprojekt ist nicht mehr im Programmverzeichnis" + Environment.NewLine + "vorhanden.)" + Environment.NewLine + Environment.NewLine + mInfoAdresse.BitteWendenSieSichAn(null), MsgBoxStyle.Exclamation, cAppTitle);
 												return bCreate;
 										}
@@ -156,10 +156,10 @@ namespace DrataTec.Components
 										// follows decides whether setup goes on.
 										try {
 												Directory.CreateDirectory((strDataPath + "DEMO"));
-												File.Copy(strSourceFile, strDestFile);
+												System.IO.File.Copy(strSourceFile, strDestFile);
 										} catch (Exception) {
 										}
-										if (!File.Exists(strDestFile)) {
+										if (!System.IO.File.Exists(strDestFile)) {
 												Interaction.MsgBox("EVRATIX-Demoprojekt kann nicht angelegt werden." + Environment.NewLine + Environment.NewLine + "(Musterprojekt konnte nicht kopiert werden.)" + Environment.NewLine + Environment.NewLine + mInfoAdresse.BitteWendenSieSichAn(null), MsgBoxStyle.Exclamation, cAppTitle);
 												return bCreate;
 										}
@@ -168,9 +168,9 @@ namespace DrataTec.Components
 										strDestFile = strDataPath + "DEMO\\TOPO";
 										Directory.CreateDirectory(strDestFile);
 										strSourceFile = strPath + "MUSTER\\Layer.txt";
-										if (File.Exists(strSourceFile)) {
+										if (System.IO.File.Exists(strSourceFile)) {
 												strDestFile = strDataPath + "DEMO\\Layer.txt";
-												File.Copy(strSourceFile, strDestFile);
+												System.IO.File.Copy(strSourceFile, strDestFile);
 										}
 								}
 
@@ -330,7 +330,7 @@ namespace DrataTec.Components
 										if (!(strPath.EndsWith("\\")))
 												strPath = strPath + "\\";
 										strPath = strPath + rsTraverse.Fields["P_NAME"].Value.ToString() + ".MDB";
-										if (File.Exists(strPath)) {
+										if (System.IO.File.Exists(strPath)) {
 												// The list is never cleared, so a second call to
 												// Create appends the same projects again.
 												ltfItem = new CTFProjekt();
@@ -357,7 +357,7 @@ namespace DrataTec.Components
 		/// Opens the project dialog for this list. When SelectedItem is empty, glngProjektID is
 		/// first set from the user's PNR in TIFF_BENUTZER.
 		/// </summary>
-		public void ShowLst(bool FuerAuswahl, bool MultiSelect = false, bool PWDlg = false, bool PWSensitive = false, string SelectedItem = "", bool bFavoriten = true)
+		public void ShowLst(bool FuerAuswahl = true, bool MultiSelect = false, bool PWDlg = false, bool PWSensitive = false, string SelectedItem = "", bool bFavoriten = true)
 		{
 				try {
 
@@ -403,7 +403,7 @@ namespace DrataTec.Components
 		/// <summary>
 		/// Same as the other overload, but the dialog becomes modal to frmParent when one is given.
 		/// </summary>
-		public void ShowLst(Form frmParent, bool FuerAuswahl, bool MultiSelect = false, bool PWDlg = false, bool PWSensitive = false, string SelectedItem = "", bool bFavoriten = true)
+		public void ShowLst(Form frmParent, bool FuerAuswahl = true, bool MultiSelect = false, bool PWDlg = false, bool PWSensitive = false, string SelectedItem = "", bool bFavoriten = true)
 		{
 				try {
 						frmProjLst frmDlg = null;

@@ -199,7 +199,7 @@ namespace DrataTec.Components
             }
 		}
 
-		public void ShowLst(bool FuerAuswahl)
+		public void ShowLst(bool FuerAuswahl = false)
 		{
 			try
 			{

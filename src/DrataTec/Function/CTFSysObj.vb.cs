@@ -30,6 +30,10 @@ namespace DrataTec.Function
 		/// </summary>
 		public enum RestrFieldList
 		{
+			restAlleFlds = 0,
+			FldNothing = 0,
+			FldAll = 0,
+			FldAllwd = 0,
 			FldOnlySubstMan = 2,
 			FldNotSubstMan = 4,
 			FldOnlyDuplMan = 8,
@@ -40,12 +44,16 @@ namespace DrataTec.Function
 
 		public enum RestrTabList
 		{
+			TabNothing = 0,
 			tabonlysubstman = 2,
 			TabNotSubstMan = 4
 		}
 
 		public enum RestrDatList
 		{
+			restAlleDats = 0,
+			DatAll = 0,
+			DatAllwd = 0,
 			DatOnlySubstMan = 2,
 			DatNotSubstMan = 4,
 			DatOnlyFiltMan = 8,
@@ -54,6 +62,7 @@ namespace DrataTec.Function
 
 		public enum RestrFormList
 		{
+			FrmNothing = 0,
 			FrmOnlySortMan = 2,
 			FrmNotSortMan = 4,
 			FrmOnlyColMan = 8,

@@ -13,6 +13,7 @@ using System.Drawing;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+using File = System.IO.File;
 
 /// <summary>
 /// Dialog, login and project helpers for the inspection database. The login methods fill gUser,
