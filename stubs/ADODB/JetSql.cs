@@ -1,5 +1,5 @@
 // Stand-in for Microsoft's ADO (COM): turns the Jet SQL that the code sends, and that SQLite
-// refuses, into SQLite's: DELETE *, DISTINCTROW, #date# literals, * in LIKE patterns, IsNull(), Val().
+// refuses, into SQLite's: DELETE *, DISTINCTROW, #date# literals, * in LIKE patterns, IsNull(), Val(), MSysRelationships.
 // String literals are left alone, except the pattern after LIKE.
 using System;
 using System.Globalization;
@@ -14,6 +14,7 @@ namespace ADODB
         private static readonly Regex DistinctRow = new Regex(@"\bDISTINCTROW\b", RegexOptions.IgnoreCase);
         private static readonly Regex IsNullCall = new Regex(@"\bIsNull\s*\(([^()]*)\)", RegexOptions.IgnoreCase);
         private static readonly Regex ValCall = new Regex(@"\bVal\s*\(([^()]*)\)", RegexOptions.IgnoreCase);
+        private static readonly Regex Relationships = new Regex(@"\bMSysRelationships\b", RegexOptions.IgnoreCase);
         private static readonly Regex DateLiteral = new Regex(@"#([^#]+)#");
         private static readonly Regex EndsWithLike = new Regex(@"\bLIKE\s*$", RegexOptions.IgnoreCase);
 
@@ -55,6 +56,8 @@ namespace ADODB
             strCode = DistinctRow.Replace(strCode, "DISTINCT");
             strCode = IsNullCall.Replace(strCode, "($1 IS NULL)");
             strCode = ValCall.Replace(strCode, "CAST($1 AS REAL)");
+            // Jet's table of relations: here the foreign keys of the tables.
+            strCode = Relationships.Replace(strCode, "(SELECT fk.\"table\" AS szReferencedObject, m.name AS szObject, fk.\"from\" AS szColumn, fk.\"to\" AS szReferencedColumn FROM sqlite_master AS m, pragma_foreign_key_list(m.name) AS fk WHERE m.type = 'table')");
             return DateLiteral.Replace(strCode, m => "'" + ParseDate(m.Groups[1].Value).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "'");
         }
 
