@@ -357,7 +357,7 @@ namespace DrataTec.Components
 		/// Opens the project dialog for this list. When SelectedItem is empty, glngProjektID is
 		/// first set from the user's PNR in TIFF_BENUTZER.
 		/// </summary>
-		public void ShowLst(bool FuerAuswahl, bool MultiSelect = false, bool PWDlg = false, bool PWSensitive = false, string SelectedItem = "", bool bFavoriten = true)
+		public void ShowLst(bool FuerAuswahl = true, bool MultiSelect = false, bool PWDlg = false, bool PWSensitive = false, string SelectedItem = "", bool bFavoriten = true)
 		{
 				try {
 
@@ -403,7 +403,7 @@ namespace DrataTec.Components
 		/// <summary>
 		/// Same as the other overload, but the dialog becomes modal to frmParent when one is given.
 		/// </summary>
-		public void ShowLst(Form frmParent, bool FuerAuswahl, bool MultiSelect = false, bool PWDlg = false, bool PWSensitive = false, string SelectedItem = "", bool bFavoriten = true)
+		public void ShowLst(Form frmParent, bool FuerAuswahl = true, bool MultiSelect = false, bool PWDlg = false, bool PWSensitive = false, string SelectedItem = "", bool bFavoriten = true)
 		{
 				try {
 						frmProjLst frmDlg = null;
