@@ -1,4 +1,5 @@
 using System;
+using DrataTec.Controls.Menu;
 
 namespace DrataTec.Constants.Ribbon
 {
