@@ -12,7 +12,7 @@ using System.Runtime.CompilerServices;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 using System.Windows.Forms;
-using static DrataTec.Constants;
+using DrataTec.Constants;
 using static DrataTec.Function.ErrorF;
 using static Microsoft.VisualBasic.CompilerServices.ProjectData;
 
