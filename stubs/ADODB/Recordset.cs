@@ -29,6 +29,7 @@ namespace ADODB
         private object[] _Edit;
         private bool[] _Dirty;
         private bool _New;
+        private bool _Deleted;
         private object _Filter = "";
 
         public object ActiveConnection { get; set; }
@@ -107,6 +108,7 @@ namespace ADODB
             _View = new List<object[]>(table.Rows);
             _Pos = 0;
             _Edit = null;
+            _Deleted = false;
         }
 
         // Jet knows no 64-bit integers: its Long comes back as Int32.
@@ -179,10 +181,13 @@ namespace ADODB
 
         public void MoveNext()
         {
-            if (EOF)
+            if (EOF && !_Deleted)
                 throw new InvalidOperationException("BOF oder EOF ist True, oder der aktuelle Datensatz wurde gelöscht.");
+            bool bDeleted = _Deleted;
             Leave();
-            _Pos++;
+            if (!bDeleted)
+                _Pos++;
+            _Deleted = false;
         }
 
         // ADO writes a pending edit when the position moves.
@@ -190,6 +195,7 @@ namespace ADODB
         {
             if (_Edit != null)
                 Update();
+            _Deleted = false;
         }
 
         public object Bookmark
@@ -297,8 +303,8 @@ namespace ADODB
             Run(_Table.Conn, "DELETE FROM [" + strTable + "] WHERE rowid = " + RowId(strTable, row, listParams), listParams, out _);
             _Table.Rows.Remove(row);
             _View.Remove(row);
-            // The next MoveNext lands on the row after the deleted one.
-            _Pos--;
+            // The deleted row stays current until the next move; MoveNext lands on the row after it.
+            _Deleted = true;
         }
 
         private string FirstTable()
@@ -324,7 +330,7 @@ namespace ADODB
 
         private object[] Current()
         {
-            if (BOF || EOF)
+            if (BOF || EOF || _Deleted)
                 throw new InvalidOperationException("BOF oder EOF ist True, oder der aktuelle Datensatz wurde gelöscht.");
             return _View[_Pos];
         }
