@@ -385,6 +385,29 @@ namespace DrataTec.Controls
             }
         }
 
+        /// <summary>
+        /// Draws onto the owner's Graphics at Location, as an owner that paints its labels itself
+        /// calls it; drawBackColor fills the label's area with BackColor first.
+        /// </summary>
+        public void Draw(object sender, Graphics g, bool drawBackColor)
+        {
+            try
+            {
+                if (drawBackColor && BackColor != Color.Transparent)
+                    using (var brush = new SolidBrush(BackColor))
+                        g.FillRectangle(brush, new Rectangle(Location, Size));
+
+                DrawContent(g);
+            }
+            catch (Exception ex)
+            {
+                ProjectData.SetProjectError(ex);
+                var exception = ex;
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+                ProjectData.ClearProjectError();
+            }
+        }
+
         public override void Draw(object sender, Rectangle Rectangle, PaintEventArgs g)
         {
             Draw(sender, Rectangle, g, true);
