@@ -1,0 +1,72 @@
+using System;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using DrataTec.Controls.TreeBox;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The composite controls: the tree, the menu and the text box with its watermark.
+    /// </summary>
+    public class CompositeTests
+    {
+        /// <summary>
+        /// Puts the cursor over the point and raises the control's MouseClick there, as a click
+        /// does; the controls read the cursor position in their hit tests.
+        /// </summary>
+        private static void Click(Control control, Point point)
+        {
+            Cursor.Position = control.PointToScreen(point);
+            Application.DoEvents();
+            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0) });
+            Application.DoEvents();
+        }
+
+        private static Point Middle(Point location, Size size)
+        {
+            return new Point(location.X + size.Width / 2, location.Y + size.Height / 2);
+        }
+
+        [Fact]
+        public void TreeBoxOpensAnItemWithChildrenOnAClickOfItsArrow()
+        {
+            using (var form = new Form { ClientSize = new Size(300, 240) })
+            {
+                var tree = new TreeBox { Location = new Point(0, 0), Size = new Size(300, 240) };
+                form.Controls.Add(tree);
+                var parent = new TreeBoxItem("Projekte");
+                var child = new TreeBoxItem("Projekt 1");
+                parent.Items.Add(child);
+                tree.Items.Add(parent);
+                tree.Items.Add(new TreeBoxItem("Benutzer"));
+                TreeBoxItem clicked = null;
+                tree.ItemClicked += (s, e, m) => clicked = e.Item;
+                form.Show();
+                tree.Refresh();
+                Application.DoEvents();
+
+                // Closed, the child is not laid out; a click on the arrow opens the item.
+                Assert.False(parent.Expanded);
+                Assert.True(parent.CurrentArrowSize.Width > 0);
+                Click(tree, Middle(parent.CurrentArrowLocation, new Size(parent.CurrentArrowSize.Width, parent.CurrentArrowSize.Height)));
+                Assert.True(parent.Expanded);
+                Assert.Null(clicked);
+
+                // Painted again, the child now stands below its parent; a click on it selects it.
+                tree.Refresh();
+                Application.DoEvents();
+                Assert.True(child.CurrentLocation.Y > parent.CurrentLocation.Y);
+                Click(tree, new Point(child.CurrentLocation.X + child.CurrentSize.Width - 20, child.CurrentLocation.Y + child.CurrentSize.Height / 2));
+                Assert.Same(child, clicked);
+                Assert.Same(child, tree.SelectedItem);
+
+                // A second click on the arrow closes the item again.
+                Click(tree, Middle(parent.CurrentArrowLocation, parent.CurrentArrowSize));
+                Assert.False(parent.Expanded);
+            }
+        }
+    }
+}
