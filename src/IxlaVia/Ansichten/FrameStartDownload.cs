@@ -19,6 +19,7 @@ using IxlaVia.Constants;
 using ServerStatus = DrataTec.Function.Update.ServerStatus;
 using IxlaVia.Formulare;
 using IxlaVia.Function;
+using File = System.IO.File;
 
 namespace IxlaVia.Ansichten
 {
@@ -699,8 +700,8 @@ namespace IxlaVia.Ansichten
                 mAllgemein.WriteProtLine("START", "Server Version: " + strVersion.ToString());
                 if ((strVersion ?? "") != "")
                 {
-                    var srVVersion = new Version(strVersion);
-                    var sr2Version = new Version(strCurVersion);
+                    var srVVersion = new System.Version(strVersion);
+                    var sr2Version = new System.Version(strCurVersion);
                     if (srVVersion.CompareTo(sr2Version) == 1)
                     {
                         _bDownload = true;

@@ -14,7 +14,7 @@ using IxlaVia.My;
 
 namespace IxlaVia.Formulare
 {
-    public class frmEVRATIXBenutzerZugriff : AdvancedForm
+    internal class frmEVRATIXBenutzerZugriff : AdvancedForm
     {
         IContainer components;
 

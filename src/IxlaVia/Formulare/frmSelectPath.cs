@@ -17,7 +17,7 @@ namespace IxlaVia.Formulare
     using Microsoft.Win32;
 
     [DesignerGenerated()]
-    public class frmSelectPath : AdvancedForm
+    internal class frmSelectPath : AdvancedForm
     {
         private IContainer components;
         private PictureBox _pbColorArea;

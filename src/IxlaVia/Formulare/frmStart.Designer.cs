@@ -3,7 +3,7 @@ namespace IxlaVia.Formulare
 {
 	using Microsoft.VisualBasic.CompilerServices;
 	[DesignerGenerated]
-	public class frmStart : DrataTec.Controls.AdvancedForm
+	internal class frmStart : DrataTec.Controls.AdvancedForm
 	{
 		public enum Frames
 		{
@@ -350,6 +350,7 @@ namespace IxlaVia.Formulare
 					IxlaVia.Function.mAllgemein.WriteProtLine("INSTALL", "Offline-Installation aktiviert");
 					IxlaVia.Function.mVariablen.gOfflineInstallation = true;
 					IxlaVia.Function.mVariablen.gOfflineInstallPath = frmSelectPath.SelectedPath;
+					DrataTec.Function.Registry.SetRegData(Microsoft.Win32.RegistryHive.CurrentUser, IxlaVia.Function.mAllgemein.cRegInstallPath, IxlaVia.Function.mAllgemein.cRegInstallDownloadPathValue, frmSelectPath.SelectedPath);
 					btnAbbrechen.Text = "Schließen";
 					Close();
 				}

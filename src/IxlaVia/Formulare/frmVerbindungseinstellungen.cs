@@ -11,14 +11,14 @@ namespace IxlaVia.Formulare
     using Microsoft.VisualBasic;
     using Microsoft.VisualBasic.CompilerServices;
     using Microsoft.Win32;
-    using DrataTec.Function.Proxy2;
+    using static DrataTec.Function.Proxy2;
 
     /// <summary>
     /// Dialog that shows and edits the shared gProxy settings. Nothing is written back until
     /// Speichern is clicked; Abbrechen closes without saving.
     /// </summary>
     [DesignerGenerated()]
-    public class frmVerbindungseinstellungen : AdvancedForm
+    internal class frmVerbindungseinstellungen : AdvancedForm
     {
         private System.ComponentModel.IContainer components;
 
