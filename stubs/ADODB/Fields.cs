@@ -92,6 +92,9 @@ namespace ADODB
                 return JetSql.ParseDate(s.Trim('#'));
             if (string.Equals(s, "NULL", StringComparison.OrdinalIgnoreCase))
                 return DBNull.Value;
+            // Jet's True is -1.
+            if (string.Equals(s, "TRUE", StringComparison.OrdinalIgnoreCase) || string.Equals(s, "FALSE", StringComparison.OrdinalIgnoreCase))
+                return string.Equals(s, "TRUE", StringComparison.OrdinalIgnoreCase) ? -1.0 : 0.0;
             return double.Parse(s, CultureInfo.InvariantCulture);
         }
 
