@@ -147,10 +147,10 @@ namespace DrataTec.Model
                 base.Parent = value;
                 if (value != null)
                 {
-                    // The old parent is invalidated so the area the panel covered is redrawn without it.
+                    // The old parent is invalidated so the area the control covered is redrawn without it.
                     if (parentControl != null)
                         parentControl.Invalidate();
-                    // Only a non-null parent gets the Paint subscription. After assigning null the panel
+                    // Only a non-null parent gets the Paint subscription. After assigning null the control
                     // listens to no parent's Paint.
                     value.Paint += Parent_Paint;
                 }
@@ -642,7 +642,7 @@ namespace DrataTec.Model
 
         /// <summary>
         /// Hides Control.OnVisibleChanged like the other raisers here: only the Visible setter
-        /// reaches it, and it raises the panel's own VisibleChanged.
+        /// reaches it, and it raises the control's own VisibleChanged.
         /// </summary>
         internal new void OnVisibleChanged(EventArgs e)
         {
@@ -676,7 +676,7 @@ namespace DrataTec.Model
         }
 
         /// <summary>
-        /// The panel paints itself through Draw; Paint subscribers run after it and draw on top.
+        /// The control paints itself through Draw; Paint subscribers run after it and draw on top.
         /// </summary>
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -956,7 +956,7 @@ namespace DrataTec.Model
         }
 
         /// <summary>
-        /// An empty hook for derived panels. Draw calls both overloads before the background is
+        /// An empty hook for derived controls. Draw calls both overloads before the background is
         /// filled, so an override can adjust the size first.
         /// </summary>
         public virtual void CheckSize()
@@ -992,7 +992,7 @@ namespace DrataTec.Model
         {
             try
             {
-                // Nothing is drawn for a hidden panel unless it is in design mode.
+                // Nothing is drawn for a hidden control unless it is in design mode.
                 if (!(IsDesignMode || base.Visible))
                 {
                     return;
@@ -1145,7 +1145,7 @@ namespace DrataTec.Model
         }
 
         /// <summary>
-        /// The panel and every ancestor must be enabled both at runtime and in the design-time
+        /// The control and every ancestor must be enabled both at runtime and in the design-time
         /// value. A missing design-time value counts as enabled. If the walk throws, the result is
         /// true.
         /// </summary>
@@ -1177,7 +1177,7 @@ namespace DrataTec.Model
         }
 
         /// <summary>
-        /// True if this panel or any ancestor with a site is in design mode. Ancestors without a
+        /// True if this control or any ancestor with a site is in design mode. Ancestors without a
         /// site are passed over.
         /// </summary>
         public bool GetParentIsDesignMode()
