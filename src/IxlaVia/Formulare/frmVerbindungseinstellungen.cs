@@ -11,7 +11,7 @@ namespace IxlaVia.Formulare
     using Microsoft.VisualBasic;
     using Microsoft.VisualBasic.CompilerServices;
     using Microsoft.Win32;
-    using DrataTec.Function.Proxy2;
+    using static DrataTec.Function.Proxy2;
 
     /// <summary>
     /// Dialog that shows and edits the shared gProxy settings. Nothing is written back until
