@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
+using DrataTec.Controls.AdvancedMenu;
 using DrataTec.Controls.TreeBox;
 using Xunit;
 
@@ -66,6 +67,46 @@ namespace Tests
                 // A second click on the arrow closes the item again.
                 Click(tree, Middle(parent.CurrentArrowLocation, parent.CurrentArrowSize));
                 Assert.False(parent.Expanded);
+            }
+        }
+        [Fact]
+        public void AdvancedMenuWithTwoGroupsRaisesItemClickedForTheItemUnderTheMouse()
+        {
+            using (var form = new Form { ClientSize = new Size(260, 400) })
+            {
+                var menu = new AdvancedMenu { Location = new Point(0, 0), Size = new Size(260, 400) };
+                form.Controls.Add(menu);
+                var export = new AdvancedMenuGroup { Name = "AMGExport", Title = "Export" };
+                var import = new AdvancedMenuGroup { Name = "AMGImport", Title = "Import" };
+                menu.Groups.Add(export);
+                menu.Groups.Add(import);
+                menu.Items.Add(new AdvancedMenuItem { Name = "Tabelle", Title = "Tabelle", Group = export });
+                menu.Items.Add(new AdvancedMenuItem { Name = "Abfrage", Title = "Abfrage", Group = export });
+                menu.Items.Add(new AdvancedMenuItem { Name = "Datei", Title = "Datei", Group = import });
+                menu.Items.Add(new AdvancedMenuItem { Name = "Gesperrt", Title = "Gesperrt", Group = import, Enabled = false });
+                string clicked = null;
+                menu.ItemClicked += (s, e, m) => clicked = e.ID;
+                form.Show();
+                menu.Refresh();
+                Application.DoEvents();
+
+                // Each item has its own place; the second group's items stand below the first's.
+                Assert.True(menu.Items[2].CurrentLocation.Y > menu.Items[1].CurrentLocation.Y);
+                Assert.True(menu.Items[2].CurrentSize.Height > 0);
+
+                Click(menu, Middle(menu.Items[2].CurrentLocation, menu.Items[2].CurrentSize));
+                Assert.Equal("2", clicked);
+                Assert.Equal(2, menu.SelectedItem);
+
+                Click(menu, Middle(menu.Items[1].CurrentLocation, menu.Items[1].CurrentSize));
+                Assert.Equal("1", clicked);
+
+                // A disabled item and the space outside the items raise nothing.
+                clicked = null;
+                Click(menu, Middle(menu.Items[3].CurrentLocation, menu.Items[3].CurrentSize));
+                Click(menu, new Point(250, 395));
+                Assert.Null(clicked);
+                Assert.Equal(1, menu.SelectedItem);
             }
         }
     }
