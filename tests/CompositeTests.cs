@@ -69,6 +69,7 @@ namespace Tests
                 Assert.False(parent.Expanded);
             }
         }
+
         [Fact]
         public void AdvancedMenuWithTwoGroupsRaisesItemClickedForTheItemUnderTheMouse()
         {
