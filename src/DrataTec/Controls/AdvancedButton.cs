@@ -251,10 +251,10 @@ namespace DrataTec.Controls
                         Mode.Title.Draw(this, new Rectangle(Mode.Title.Location, Mode.Title.Size), e);
                         break;
                     case ButtonStyles.Arrow:
-                        // A small downward triangle in the title's font colour, centred.
+                        // A small downward triangle in the look's ArrowColor, centred.
                         int cx = Area.X + Area.Width / 2;
                         int cy = Area.Y + Area.Height / 2;
-                        g.FillPolygon(new SolidBrush(Mode.Title.FontColor), new[] { new Point(cx - 4, cy - 2), new Point(cx + 5, cy - 2), new Point(cx, cy + 3) });
+                        g.FillPolygon(new SolidBrush(Mode.ArrowColor), new[] { new Point(cx - 4, cy - 2), new Point(cx + 5, cy - 2), new Point(cx, cy + 3) });
                         break;
                 }
 
@@ -384,6 +384,15 @@ namespace DrataTec.Controls
         {
             get { return _Color; }
             set { _Color = value; Parent?.Invalidate(); }
+        }
+
+        private Color _ArrowColor = Color.Black;
+
+        [ReadOnly(false), Browsable(true), NotifyParentProperty(true), Category("Darstellung"), Description("Bestimmt die Farbe des Pfeils (Style Arrow).")]
+        public Color ArrowColor
+        {
+            get { return _ArrowColor; }
+            set { _ArrowColor = value; Parent?.Invalidate(); }
         }
 
         [ReadOnly(false), Browsable(true), NotifyParentProperty(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Content), Category("Darstellung"), Description("Bestimmt den Rahmen.")]
