@@ -462,6 +462,13 @@ namespace DrataTec.My.Resources {
             }
         }
 
+        internal static global::System.Drawing.Bitmap @fixed {
+            get {
+                object obj = ResourceManager.GetObject("fixed", resourceCulture);
+                return ((global::System.Drawing.Bitmap)(obj));
+            }
+        }
+
         internal static global::System.Drawing.Bitmap fixed_hover {
             get {
                 object obj = ResourceManager.GetObject("fixed_hover", resourceCulture);
