@@ -1,7 +1,9 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DrataTec.Controls;
 using DrataTec.Controls.AdvancedMenu;
 using DrataTec.Controls.TreeBox;
 using Xunit;
@@ -24,6 +26,23 @@ namespace Tests
             typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0) });
             Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Closes the error boxes that the code shows where a Windows call is missing under Mono
+        /// (the text box asks user32 whether the screen takes touch input).
+        /// </summary>
+        private static Timer CloseMessageBoxes()
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                    if (form.GetType().Name.Contains("MessageBox"))
+                        form.Close();
+            };
+            timer.Start();
+            return timer;
         }
 
         private static Point Middle(Point location, Size size)
@@ -108,6 +127,50 @@ namespace Tests
                 Click(menu, new Point(250, 395));
                 Assert.Null(clicked);
                 Assert.Equal(1, menu.SelectedItem);
+            }
+        }
+
+        [Fact]
+        public void AdvancedTextBoxShowsItsWatermarkWhileEmpty()
+        {
+            using (CloseMessageBoxes())
+            using (var form = new Form { ClientSize = new Size(260, 60) })
+            {
+                var focus = new Button { Location = new Point(0, 0) };
+                var box = new AdvancedTextBox { Location = new Point(10, 30), Size = new Size(220, 24), BackColor = Color.White };
+                box.WaterMarkText = "Produktschlüssel";
+                box.WaterMarkColor = Color.Red;
+                box.WaterMarkFont = new Font(FontFamily.GenericSansSerif, 12F, FontStyle.Bold);
+                form.Controls.Add(focus);
+                form.Controls.Add(box);
+                form.Show();
+                focus.Focus();
+                Application.DoEvents();
+
+                // Empty, a panel over the box carries the watermark text in its colour.
+                Panel mark = box.Controls.OfType<Panel>().Single();
+                Assert.True(mark.Visible);
+                Assert.Equal(box.ClientSize, mark.Size);
+                using (var bitmap = new Bitmap(mark.Width, mark.Height))
+                {
+                    mark.DrawToBitmap(bitmap, new Rectangle(Point.Empty, mark.Size));
+                    int red = 0;
+                    for (int x = 0; x < bitmap.Width; x++)
+                        for (int y = 0; y < bitmap.Height; y++)
+                        {
+                            Color c = bitmap.GetPixel(x, y);
+                            if (c.R > 180 && c.G < 90 && c.B < 90) red++;
+                        }
+                    Assert.True(red > 20);
+                }
+
+                // With text the watermark goes, and it comes back once the text is cleared.
+                box.Text = "ABCD-1234";
+                Application.DoEvents();
+                Assert.Empty(box.Controls.OfType<Panel>());
+                box.Text = "";
+                Application.DoEvents();
+                Assert.Single(box.Controls.OfType<Panel>());
             }
         }
     }

@@ -351,16 +351,19 @@ namespace DrataTec.Controls
             try
             {
                 ShowWaterMark();
+                bool Buttons = ConfirmButton != null | DropDownButton != null;
 
                 // Text typed after the first focus differs from FirstText: offer the confirm button.
                 if (FirstTextSet & Focused)
                 {
                     EnterMode = Operators.CompareString(Text, FirstText, false) != 0;
                     if (EnterMode) InitializeConfirm(); else RemoveConfirm();
-                    SetPadding();
                 }
 
                 InitializeCombobox();
+                // The text area makes room only when a button comes or goes.
+                if (Buttons != (ConfirmButton != null | DropDownButton != null))
+                    SetPadding();
                 if (ShowDropDown & Focused & !bClicked & DropDownItems.Count > 0)
                     OpenDropDown(Text);
                 bClicked = false;
