@@ -33,6 +33,12 @@ namespace DrataTec.Controls
         [ReadOnly(false), Browsable(true), NotifyParentProperty(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Category("Darstellung"), Description("Die Schaltfläche oben rechts, die das Fenster schließt.")]
         public AdvancedButton CloseButton { get; private set; }
 
+        [ReadOnly(false), Browsable(true), NotifyParentProperty(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Content), Category("Darstellung"), Description("Eine Schaltfläche unten rechts, die das Fenster schließt; sie steht erst im Fenster, wenn ihr Parent gesetzt wird.")]
+        public AdvancedButton CloseBottomButton { get; private set; }
+
+        [ReadOnly(false), Browsable(true), NotifyParentProperty(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Content), Category("Darstellung"), Description("Eine Schaltfläche \"Speichern\" links neben CloseBottomButton; der abgeleitete Dialog behandelt ihren Click.")]
+        public AdvancedButton SaveBottomButton { get; private set; }
+
         [ReadOnly(false), Browsable(true), NotifyParentProperty(true), DefaultValue(true), Category("Verhalten"), Description("Bestimmt, ob die Größe des Fensters mit der Maus geändert werden kann.")]
         public bool AllowResize
         {
@@ -100,6 +106,21 @@ namespace DrataTec.Controls
                 CloseButton.SelectMode.Title.FontColor = Color.White;
                 CloseButton.Click += CloseButton_Click;
                 Controls.Add(CloseButton);
+
+                CloseBottomButton = new AdvancedButton();
+                CloseBottomButton.Name = "CloseBottomButton";
+                CloseBottomButton.Size = new Size(100, 23);
+                CloseBottomButton.Visible = false;
+                foreach (var Mode in new[] { CloseBottomButton.DefaultMode, CloseBottomButton.HoverMode, CloseBottomButton.SelectMode })
+                    Mode.Title.Text = "Schließen";
+                CloseBottomButton.Click += CloseButton_Click;
+
+                SaveBottomButton = new AdvancedButton();
+                SaveBottomButton.Name = "SaveBottomButton";
+                SaveBottomButton.Size = new Size(100, 23);
+                SaveBottomButton.Visible = false;
+                foreach (var Mode in new[] { SaveBottomButton.DefaultMode, SaveBottomButton.HoverMode, SaveBottomButton.SelectMode })
+                    Mode.Title.Text = "Speichern";
             }
             catch (Exception ex)
             {
@@ -122,6 +143,13 @@ namespace DrataTec.Controls
                 if (CloseButton.Location != Loc)
                     CloseButton.Location = Loc;
                 CloseButton.BringToFront();
+                // The bottom button keeps 15 pixels to the right and bottom edges inside the border.
+                var BottomLoc = new Point(ClientSize.Width - CloseBottomButton.Size.Width - Offset.X - 15, ClientSize.Height - CloseBottomButton.Size.Height - Offset.Y - 15);
+                if (CloseBottomButton.Location != BottomLoc)
+                    CloseBottomButton.Location = BottomLoc;
+                BottomLoc = new Point(BottomLoc.X - SaveBottomButton.Size.Width - 15, ClientSize.Height - SaveBottomButton.Size.Height - Offset.Y - 15);
+                if (SaveBottomButton.Location != BottomLoc)
+                    SaveBottomButton.Location = BottomLoc;
             }
             catch (Exception ex)
             {
@@ -251,7 +279,13 @@ namespace DrataTec.Controls
             try
             {
                 if (disposing)
+                {
                     Border?.Dispose();
+                    if (CloseBottomButton != null && CloseBottomButton.Parent == null)
+                        CloseBottomButton.Dispose();
+                    if (SaveBottomButton != null && SaveBottomButton.Parent == null)
+                        SaveBottomButton.Dispose();
+                }
             }
             finally
             {
