@@ -47,7 +47,7 @@ namespace IxlaVia
 				if (mVariablen.gDVD)
 					mAllgemein.WriteProtLine("START", "Installation von DVD.");
 
-				if (Environment.OSVersion.Platform == PlatformID.Win32NT && Environment.OSVersion.Version < new Version(6, 1))
+				if (Environment.OSVersion.Platform == PlatformID.Win32NT && Environment.OSVersion.Version < new System.Version(6, 1))
 				{
 					mAllgemein.WriteProtLine("FEHLER", "Betriebssystem wird nicht unterstützt: " + My.MyProject.Computer.Info.OSFullName);
 					Application.Run(new frmNotSupported());

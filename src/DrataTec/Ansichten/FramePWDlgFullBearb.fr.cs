@@ -519,7 +519,7 @@ namespace DrataTec.Ansichten
         /// With several entries, or for Extras, this opens the detail frame. With exactly one entry
         /// it opens that entry directly through BearbOpened.
         /// </summary>
-        private void ShowDetailForm(string strName, Image imgIcon)
+        private void ShowDetailForm(string strName, System.Drawing.Image imgIcon)
         {
             try
             {

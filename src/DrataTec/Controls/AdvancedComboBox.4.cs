@@ -15,6 +15,7 @@ using Microsoft.VisualBasic.CompilerServices;
 
 using DrataTec.Constants;
 using DrataTec.Function;
+using Window = DrataTec.Function.Window;
 using DrataTec.Components;
 using DrataTec.Model;
 using DrataTec.Designer;

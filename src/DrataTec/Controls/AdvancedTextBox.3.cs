@@ -10,6 +10,7 @@ using DrataTec.Components;
 using DrataTec.Constants;
 using DrataTec.Constants.Native;
 using DrataTec.Function;
+using Window = DrataTec.Function.Window;
 
 namespace DrataTec.Controls
 {

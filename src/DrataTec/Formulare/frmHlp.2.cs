@@ -522,7 +522,7 @@ namespace DrataTec.Formulare {
                 }
                 // Tiff-Mdb
                 strPath = MAllgemein.dwRP.tfTIFFDatei;
-                if (File.Exists(strPath))
+                if (System.IO.File.Exists(strPath))
                 {
                 }
             }

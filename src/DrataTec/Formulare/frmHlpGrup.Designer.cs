@@ -73,7 +73,7 @@ namespace DrataTec.Formulare
             dgList.AllowUserToResizeRows = false;
             dgList.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             dgList.BackgroundColor = Color.White;
-            dgList.BorderStyle = BorderStyle.Fixed3D;
+            dgList.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             dgList.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             dgList.Columns.AddRange(new DataGridViewColumn[] { colVorh });
             dgList.GridColor = Color.LightGray;

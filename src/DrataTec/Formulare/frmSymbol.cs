@@ -969,7 +969,7 @@ namespace DrataTec.Formulare
 			//C1Elastic4
 			//
 			C1Elastic4.BackColor = Color.White;
-			C1Elastic4.BorderStyle = BorderStyle.FixedSingle;
+			C1Elastic4.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			C1Elastic4.Controls.Add(cmdNeuL);
 			C1Elastic4.Controls.Add(cmdSichern);
 			C1Elastic4.Controls.Add(cmdAbbruch);
@@ -1016,7 +1016,7 @@ namespace DrataTec.Formulare
 			//
 			txtLang.AcceptsReturn = true;
 			txtLang.BackColor = SystemColors.Window;
-			txtLang.BorderStyle = BorderStyle.FixedSingle;
+			txtLang.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			txtLang.Cursor = Cursors.IBeam;
 			txtLang.ForeColor = SystemColors.WindowText;
 			txtLang.Location = new Point(8, 72);
@@ -1031,7 +1031,7 @@ namespace DrataTec.Formulare
 			//
 			txtBereich.AcceptsReturn = true;
 			txtBereich.BackColor = SystemColors.Window;
-			txtBereich.BorderStyle = BorderStyle.FixedSingle;
+			txtBereich.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			txtBereich.Cursor = Cursors.IBeam;
 			txtBereich.ForeColor = SystemColors.WindowText;
 			txtBereich.Location = new Point(8, 40);
@@ -1045,7 +1045,7 @@ namespace DrataTec.Formulare
 			//lblBereich
 			//
 			lblBereich.BackColor = SystemColors.Control;
-			lblBereich.BorderStyle = BorderStyle.FixedSingle;
+			lblBereich.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			lblBereich.Cursor = Cursors.Default;
 			lblBereich.ForeColor = SystemColors.ControlText;
 			lblBereich.Location = new Point(8, 106);
@@ -1070,7 +1070,7 @@ namespace DrataTec.Formulare
 			//lblkurz
 			//
 			lblkurz.BackColor = SystemColors.Control;
-			lblkurz.BorderStyle = BorderStyle.FixedSingle;
+			lblkurz.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			lblkurz.Cursor = Cursors.Default;
 			lblkurz.ForeColor = SystemColors.ControlText;
 			lblkurz.Location = new Point(8, 69);
@@ -1083,7 +1083,7 @@ namespace DrataTec.Formulare
 			//lblLang
 			//
 			lblLang.BackColor = SystemColors.Control;
-			lblLang.BorderStyle = BorderStyle.FixedSingle;
+			lblLang.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			lblLang.Cursor = Cursors.Default;
 			lblLang.ForeColor = SystemColors.ControlText;
 			lblLang.Location = new Point(8, 32);
@@ -1096,7 +1096,7 @@ namespace DrataTec.Formulare
 			//picW
 			//
 			picW.BackColor = Color.White;
-			picW.BorderStyle = BorderStyle.FixedSingle;
+			picW.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			picW.Cursor = Cursors.Default;
 			picW.Location = new Point(117, 32);
 			picW.Name = "picW";
@@ -1132,7 +1132,7 @@ namespace DrataTec.Formulare
 			//
 			txtSuche.AcceptsReturn = true;
 			txtSuche.BackColor = SystemColors.Window;
-			txtSuche.BorderStyle = BorderStyle.FixedSingle;
+			txtSuche.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			txtSuche.Cursor = Cursors.IBeam;
 			txtSuche.ForeColor = SystemColors.WindowText;
 			txtSuche.Location = new Point(2, 2);
@@ -1145,7 +1145,7 @@ namespace DrataTec.Formulare
 			//C1Elastic2
 			//
 			C1Elastic2.BackColor = Color.White;
-			C1Elastic2.BorderStyle = BorderStyle.FixedSingle;
+			C1Elastic2.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			C1Elastic2.Controls.Add(_pic_11);
 			C1Elastic2.Controls.Add(_lbl_11);
 			C1Elastic2.Controls.Add(_pic_10);
@@ -1479,7 +1479,7 @@ namespace DrataTec.Formulare
 			//lvwBereich
 			//
 			lvwBereich.BackColor = SystemColors.Window;
-			lvwBereich.BorderStyle = BorderStyle.FixedSingle;
+			lvwBereich.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			lvwBereich.Columns.AddRange(new ColumnHeader[] { _lvwBereich_ColumnHeader_1 });
 			lvwBereich.ForeColor = SystemColors.WindowText;
 			lvwBereich.FullRowSelect = true;
@@ -1821,7 +1821,7 @@ namespace DrataTec.Formulare
                     if (picMP != null & labMP != null)
 					{
 						picMP.Visible = false;
-						picMP.BorderStyle = BorderStyle.None;
+						picMP.BorderStyle = System.Windows.Forms.BorderStyle.None;
 						// Places each picture directly above its label, cPHoch (105) pixels
 						// higher. A label at y 121 gives a picture at y 16, as in the designer
 						// layout.
@@ -1873,7 +1873,7 @@ namespace DrataTec.Formulare
 										labMP.Text = System.IO.Path.GetFileNameWithoutExtension(strDAtei);
 									}
 									picMP.SizeMode = PictureBoxSizeMode.StretchImage;
-									picMP.BorderStyle = BorderStyle.None;
+									picMP.BorderStyle = System.Windows.Forms.BorderStyle.None;
 									picMP.Visible = true;
 									labMP.Visible = true;
 								}
@@ -2279,7 +2279,7 @@ namespace DrataTec.Formulare
 						break;
 					}
 				}
-				pPic.BorderStyle = BorderStyle.Fixed3D;
+				pPic.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 				strBLK = pPic.Tag.ToString();
 				bForce = true;
 				Close();
@@ -2374,7 +2374,7 @@ namespace DrataTec.Formulare
                             // The highlight is set after VScr.Value because Zeige resets every
                             // label colour when it redraws.
                             _lbl_0.BackColor = Color.Red;
-                            _pic_0.BorderStyle = BorderStyle.FixedSingle;
+                            _pic_0.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
                             break;
                         }
                     }

@@ -403,8 +403,8 @@ namespace IxlaVia.Ansichten
                                 var oFileInfo = FileVersionInfo.GetVersionInfo(strCheckfile);
                                 // FileVersion must parse as a Version. A missing or malformed one
                                 // throws and ends the whole scan in the catch at the bottom.
-                                var intCurrentVersion = new Version(oFileInfo.FileVersion);
-                                var intVersion = new Version(Products[i].Version);
+                                var intCurrentVersion = new System.Version(oFileInfo.FileVersion);
+                                var intVersion = new System.Version(Products[i].Version);
                                 if (intCurrentVersion.Major == intVersion.Major)
                                 {
                                     var oProduct = new Components.Product()
@@ -442,7 +442,7 @@ namespace IxlaVia.Ansichten
                                     };
                                     if (intCurrentVersion.Major >= 23)
                                     {
-                                        oProduct.CurrentVersion = new Version(intCurrentVersion.Major, intCurrentVersion.Minor, 0, 0).ToString();
+                                        oProduct.CurrentVersion = new System.Version(intCurrentVersion.Major, intCurrentVersion.Minor, 0, 0).ToString();
                                     }
                                     else
                                     {
@@ -450,7 +450,7 @@ namespace IxlaVia.Ansichten
                                         if (File.Exists(strCheckfile))
                                         {
                                             oFileInfo = FileVersionInfo.GetVersionInfo(strCheckfile);
-                                            intCurrentVersion = new Version(oFileInfo.FileVersion);
+                                            intCurrentVersion = new System.Version(oFileInfo.FileVersion);
                                             oProduct.CurrentVersion = intCurrentVersion.ToString();
                                         }
                                         else
@@ -460,8 +460,8 @@ namespace IxlaVia.Ansichten
                                     }
 
                                     oProduct.Version = Products[i].Version;
-                                    intCurrentVersion = new Version(oProduct.CurrentVersion);
-                                    intVersion = new Version(oProduct.Version);
+                                    intCurrentVersion = new System.Version(oProduct.CurrentVersion);
+                                    intVersion = new System.Version(oProduct.Version);
                                     if (intCurrentVersion.CompareTo(intVersion) < 0)
                                         oProduct.UpdateNeeded = true;
 
@@ -568,8 +568,8 @@ namespace IxlaVia.Ansichten
                                             // Both strings must parse as Version. A found 3.0.11
                                             // against a required 3.0.16 is lower and forces a
                                             // repair. The found version is stored either way.
-                                            intCurrentVersion = new Version(strTemp);
-                                            intVersion = new Version(Products[i].VLCRequired);
+                                            intCurrentVersion = new System.Version(strTemp);
+                                            intVersion = new System.Version(Products[i].VLCRequired);
                                             if (intCurrentVersion.CompareTo(intVersion) < 0)
                                             {
                                                 oProduct.VLCVersion = strTemp;

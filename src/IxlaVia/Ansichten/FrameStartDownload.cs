@@ -699,8 +699,8 @@ namespace IxlaVia.Ansichten
                 mAllgemein.WriteProtLine("START", "Server Version: " + strVersion.ToString());
                 if ((strVersion ?? "") != "")
                 {
-                    var srVVersion = new Version(strVersion);
-                    var sr2Version = new Version(strCurVersion);
+                    var srVVersion = new System.Version(strVersion);
+                    var sr2Version = new System.Version(strCurVersion);
                     if (srVVersion.CompareTo(sr2Version) == 1)
                     {
                         _bDownload = true;

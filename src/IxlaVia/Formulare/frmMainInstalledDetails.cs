@@ -128,8 +128,8 @@ namespace IxlaVia.Formulare
                             else
                                 lblName.Text = Item.Name + " x86";
                             txtVersion.Text = Item.CurrentVersion;
-                            var my64bitversion = new Version(txtVersion.Text);
-                            var my32bitversion = new Version(Item.Version);
+                            var my64bitversion = new System.Version(txtVersion.Text);
+                            var my32bitversion = new System.Version(Item.Version);
                             // Version compares component by component, so a current 1.2.9 against
                             // a newest 1.2.10 counts as outdated. A string that Version cannot
                             // parse throws, and the catch below skips all remaining fields.

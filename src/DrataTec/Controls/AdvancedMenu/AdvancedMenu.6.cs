@@ -8,6 +8,7 @@ using System.IO;
 using DrataTec;
 using DrataTec.Controls.AdvancedMenu;
 using DrataTec.Function;
+using Window = DrataTec.Function.Window;
 using DrataTec.Constants;
 using DrataTec.Constants.AdvancedMenu;
 using DrataTec.Controls;

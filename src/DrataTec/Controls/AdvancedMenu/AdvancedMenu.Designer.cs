@@ -10,6 +10,7 @@ using DrataTec.Constants;
 using DrataTec.Constants.AdvancedMenu;
 using DrataTec.Designer.AdvancedMenu;
 using DrataTec.Function;
+using Window = DrataTec.Function.Window;
 using DrataTec.Model;
 using Microsoft.VisualBasic.CompilerServices;
 

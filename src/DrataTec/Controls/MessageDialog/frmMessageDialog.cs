@@ -11,6 +11,7 @@ using DrataTec.Components;
 using DrataTec.Constants;
 using DrataTec.Controls.NotificationBox;
 using DrataTec.Function;
+using Window = DrataTec.Function.Window;
 using Image = System.Drawing.Image;
 
 namespace DrataTec.Controls.MessageDialog

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using DrataTec.Function;
+using Window = DrataTec.Function.Window;
 using DrataTec.Model;
 using DrataTec.Constants;
 using DrataTec.Components;
