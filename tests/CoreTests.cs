@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using DrataTec.Function;
+using Microsoft.Win32;
+using Registry = DrataTec.Function.Registry;
 using Ionic.Zip;
 using Xunit;
 
@@ -59,6 +61,32 @@ namespace Tests
 			Assert.False(File.Exists(Path.Combine(_Dir, "boese.txt")));
 			Assert.False(File.Exists(Path.Combine(strZiel, "boese.txt")));
 			Assert.Single(lstFiles);
+		}
+
+		[Fact]
+		public void RegistryWritesReadsAndDeletesUnderTheUsersKey()
+		{
+			string strPfad = @"SOFTWARE\EvreRel\CoreTests_" + Guid.NewGuid().ToString("N");
+			try
+			{
+				Assert.False(Registry.RegPathExists(RegistryHive.CurrentUser, strPfad + @"\Sub"));
+				Assert.Equal("", Registry.GetRegData(RegistryHive.CurrentUser, strPfad + @"\Sub", "Produkt-Key"));
+
+				Assert.True(Registry.SetRegData(RegistryHive.CurrentUser, strPfad + @"\Sub\", "Produkt-Key", "ABCD-1234"));
+				Assert.True(Registry.SetRegData(RegistryHive.CurrentUser, strPfad + @"\Sub", "NoModify", 1, RegistryValueKind.DWord));
+				Assert.True(Registry.RegPathExists(RegistryHive.CurrentUser, strPfad + @"\Sub"));
+				Assert.Equal("ABCD-1234", Registry.GetRegData(RegistryHive.CurrentUser, strPfad + @"\Sub\", "Produkt-Key"));
+				Assert.Equal(1, Registry.GetRegData(RegistryHive.CurrentUser, strPfad + @"\Sub", "NoModify"));
+
+				Assert.True(Registry.DeleteRegData(RegistryHive.CurrentUser, strPfad + @"\Sub", "Produkt-Key"));
+				Assert.Equal("", Registry.GetRegData(RegistryHive.CurrentUser, strPfad + @"\Sub", "Produkt-Key"));
+				Assert.True(Registry.DeleteRegPath(RegistryHive.CurrentUser, strPfad));
+				Assert.False(Registry.RegPathExists(RegistryHive.CurrentUser, strPfad + @"\Sub"));
+			}
+			finally
+			{
+				Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(strPfad, false);
+			}
 		}
 
 		[Fact]
