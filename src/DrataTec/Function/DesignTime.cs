@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Reflection;
 using DrataTec.Constants;
@@ -18,13 +19,13 @@ namespace DrataTec.Function
 		/// <summary>Shows or hides the property strProperty of obj in the property grid.</summary>
 		public static void SetBrowsable(object obj, string strProperty, bool bBrowsable)
 		{
-			SetAttributeField(obj, strProperty, typeof(BrowsableAttribute), bBrowsable);
+			SetAttribute(obj, strProperty, new BrowsableAttribute(bBrowsable));
 		}
 
 		/// <summary>Makes the property strProperty of obj read-only in the property grid, or editable.</summary>
 		public static void SetReadOnly(object obj, string strProperty, bool bReadOnly)
 		{
-			SetAttributeField(obj, strProperty, typeof(ReadOnlyAttribute), bReadOnly);
+			SetAttribute(obj, strProperty, new ReadOnlyAttribute(bReadOnly));
 		}
 
 		/// <summary>The value of the property strProperty of obj; null when it has none.</summary>
@@ -42,19 +43,24 @@ namespace DrataTec.Function
 			return null;
 		}
 
-		// The attribute instance the descriptor holds is changed in place, as the property grid
-		// reads it from there. Both attributes keep their state in their one bool field.
-		private static void SetAttributeField(object obj, string strProperty, Type attributeType, bool value)
+		// The descriptor gets a new attribute of its own: the instances it holds may be shared
+		// (BrowsableAttribute.Yes stands for every property without the attribute).
+		private static void SetAttribute(object obj, string strProperty, Attribute attribute)
 		{
 			try
 			{
 				PropertyDescriptor descriptor = TypeDescriptor.GetProperties(obj)[strProperty];
 				if (descriptor == null)
 					return;
-				Attribute attribute = descriptor.Attributes[attributeType];
-				FieldInfo field = Array.Find(attributeType.GetFields(BindingFlags.NonPublic | BindingFlags.Instance), f => f.FieldType == typeof(bool));
-				if (attribute != null && field != null)
-					field.SetValue(attribute, value);
+				var attributes = new List<Attribute>();
+				foreach (Attribute item in descriptor.Attributes)
+				{
+					if (item.GetType() != attribute.GetType())
+						attributes.Add(item);
+				}
+				attributes.Add(attribute);
+				PropertyInfo attributeArray = typeof(MemberDescriptor).GetProperty("AttributeArray", BindingFlags.NonPublic | BindingFlags.Instance);
+				attributeArray.SetValue(descriptor, attributes.ToArray(), null);
 			}
 			catch (Exception ex)
 			{
