@@ -10,7 +10,7 @@ namespace DrataTec.Designer
     /// The designer of the panels built on IPanel. Public, as the designers of the setup program's
     /// public panels derive from it.
     /// </summary>
-    public class IPanelDesigner : System.Windows.Forms.Design.ScrollableControlDesigner
+    internal class IPanelDesigner : System.Windows.Forms.Design.ScrollableControlDesigner
     {
         private const string cProjectName = "DrataTec.Designer";
         private const string cClassName = "IPanelDesigner";

@@ -15,7 +15,7 @@ namespace DrataTec.Model
     /// into a container: its owner sets Location and Size in its own coordinates and paints it by
     /// calling Draw.
     /// </summary>
-    public class IControl : Control
+    internal class IControl : Control
     {
 
 #region  ' IControl (Deklarationen) '

@@ -22,7 +22,7 @@ namespace IxlaVia.Controls;
 /// </summary>
 [Designer(typeof(DrataTec.Designer.ControlDesigner))]
 [DesignTimeVisible(true)]
-public class InstallationDetails : IPanel
+internal class InstallationDetails : IPanel
 {
     private Border _Border;
     private Color _BackColor;

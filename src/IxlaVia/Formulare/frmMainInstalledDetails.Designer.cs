@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 namespace IxlaVia.Formulare
 {
     [global::Microsoft.VisualBasic.CompilerServices.DesignerGenerated()]
-    public partial class frmMainInstalledDetails : DrataTec.Controls.AdvancedForm
+    internal partial class frmMainInstalledDetails : DrataTec.Controls.AdvancedForm
     {
 
         // Das Formular überschreibt den Löschvorgang, um die Komponentenliste zu bereinigen.

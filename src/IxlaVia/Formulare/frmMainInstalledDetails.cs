@@ -14,7 +14,7 @@ using Microsoft.VisualBasic;
 
 namespace IxlaVia.Formulare
 {
-    public partial class frmMainInstalledDetails : DrataTec.Controls.AdvancedForm
+    internal partial class frmMainInstalledDetails : DrataTec.Controls.AdvancedForm
     {
         DrataTec.Controls.AdvancedForm _Owner;
 

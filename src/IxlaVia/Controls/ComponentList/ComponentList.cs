@@ -15,7 +15,7 @@ namespace IxlaVia.Controls.ComponentList
     /// </summary>
     [Designer(typeof(ComponentListDesigner))]
     [DesignTimeVisible(true)]
-    public class ComponentList : DrataTec.Model.IPanel
+    internal class ComponentList : DrataTec.Model.IPanel
     {
         #region "Eigenschaften"
         private DrataTec.Components.Border _Border;

@@ -11,7 +11,7 @@ namespace IxlaVia.Controls.ComponentList
     /// Designer for ComponentList. It reapplies the designer's stored size, visibility and tab
     /// settings to the control and trims the property grid.
     /// </summary>
-    public class ComponentListDesigner : DrataTec.Designer.IPanelDesigner
+    internal class ComponentListDesigner : DrataTec.Designer.IPanelDesigner
     {
         private const string cProjectName = "IxlaVia.Controls.ComponentList";
 

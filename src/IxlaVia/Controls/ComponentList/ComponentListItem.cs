@@ -23,7 +23,7 @@ namespace IxlaVia.Controls.ComponentList
     /// </summary>
     [Designer(typeof(ComponentListItemDesigner))]
     [DesignTimeVisible(false)]
-    public class ComponentListItem : IControl
+    internal class ComponentListItem : IControl
     {
         //Fields
         private bool _Enabled = true;

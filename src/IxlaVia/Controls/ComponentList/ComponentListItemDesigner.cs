@@ -11,7 +11,7 @@ namespace IxlaVia.Controls.ComponentList
     /// Designer for a single ComponentListItem. It keeps stored values and the visible properties
     /// in step as the list designer does, but leaves BackColor and the scroll settings alone.
     /// </summary>
-    public class ComponentListItemDesigner : DrataTec.Designer.ControlDesigner
+    internal class ComponentListItemDesigner : DrataTec.Designer.ControlDesigner
     {
         private const string cProjectName = "IxlaVia.Controls.ComponentList";
 

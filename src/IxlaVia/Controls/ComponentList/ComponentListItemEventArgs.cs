@@ -10,7 +10,7 @@ namespace IxlaVia.Controls.ComponentList
 	/// Carries the number of the clicked entry. Item_Click fills it with the entry's list position
 	/// converted to text.
 	/// </summary>
-	public class ComponentListItemEventArgs
+	internal class ComponentListItemEventArgs
 	{
 		private string _ID;
 

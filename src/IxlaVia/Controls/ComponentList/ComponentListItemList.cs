@@ -16,7 +16,7 @@ namespace IxlaVia.Controls.ComponentList
 	/// in step. Failures are reported through ErrorF and swallowed, so callers never get an
 	/// exception.
 	/// </summary>
-	public class ComponentListItemList : BindingList<ComponentListItem>
+	internal class ComponentListItemList : BindingList<ComponentListItem>
 	{
 		private ComponentList Parent;
 
