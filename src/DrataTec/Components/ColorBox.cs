@@ -11,6 +11,7 @@ using DrataTec.Function;
 using Window = DrataTec.Function.Window;
 using Microsoft.VisualBasic.CompilerServices;
 using DrawMode = DrataTec.Constants.DrawMode;
+using Window = DrataTec.Function.Window;
 
 namespace DrataTec.Components
 {

@@ -19,6 +19,7 @@ using IxlaVia.Constants;
 using ServerStatus = DrataTec.Function.Update.ServerStatus;
 using IxlaVia.Formulare;
 using IxlaVia.Function;
+using File = System.IO.File;
 
 namespace IxlaVia.Ansichten
 {
