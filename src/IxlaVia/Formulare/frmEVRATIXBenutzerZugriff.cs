@@ -130,7 +130,7 @@ namespace IxlaVia.Formulare
             dgBenutzer.AllowUserToResizeRows = false;
             dgBenutzer.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             dgBenutzer.BackgroundColor = SystemColors.Control;
-            dgBenutzer.BorderStyle = BorderStyle.Fixed3D;
+            dgBenutzer.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             dgBenutzer.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
             dgBenutzer.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             dgBenutzer.Columns.AddRange(new DataGridViewColumn[] { colBenutzer, colDatum });

@@ -113,7 +113,7 @@ namespace IxlaVia.Formulare
             // 
             // txtDownloadPath
             // 
-            txtDownloadPath.BorderStyle = BorderStyle.FixedSingle;
+            txtDownloadPath.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             txtDownloadPath.Location = new Point(25, 45);
             txtDownloadPath.Name = "txtDownloadPath";
             txtDownloadPath.ReadOnly = true;

@@ -192,7 +192,7 @@ namespace IxlaVia.Formulare
             // 
             // txtServer
             // 
-            txtServer.BorderStyle = BorderStyle.FixedSingle;
+            txtServer.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             txtServer.Enabled = false;
             txtServer.Location = new System.Drawing.Point(159, 296);
             txtServer.Name = "txtServer";
@@ -211,7 +211,7 @@ namespace IxlaVia.Formulare
             // 
             // txtPort
             // 
-            txtPort.BorderStyle = BorderStyle.FixedSingle;
+            txtPort.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             txtPort.Enabled = false;
             txtPort.Location = new System.Drawing.Point(431, 296);
             txtPort.Name = "txtPort";
@@ -230,7 +230,7 @@ namespace IxlaVia.Formulare
             // 
             // txtBenutzername
             // 
-            txtBenutzername.BorderStyle = BorderStyle.FixedSingle;
+            txtBenutzername.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             txtBenutzername.Enabled = false;
             txtBenutzername.Location = new System.Drawing.Point(159, 330);
             txtBenutzername.Name = "txtBenutzername";
@@ -249,7 +249,7 @@ namespace IxlaVia.Formulare
             // 
             // txtPasswort
             // 
-            txtPasswort.BorderStyle = BorderStyle.FixedSingle;
+            txtPasswort.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             txtPasswort.Enabled = false;
             txtPasswort.Location = new System.Drawing.Point(159, 364);
             txtPasswort.Name = "txtPasswort";
@@ -272,7 +272,7 @@ namespace IxlaVia.Formulare
             txtExceptions.ArrowColor = System.Drawing.Color.Gray;
             txtExceptions.ArrowHoverColor = System.Drawing.Color.Gray;
             txtExceptions.ArrowSelectedColor = System.Drawing.Color.Gray;
-            txtExceptions.BorderStyle = BorderStyle.FixedSingle;
+            txtExceptions.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             txtExceptions.DropDownDescriptionFont = new System.Drawing.Font("Microsoft Sans Serif", 7.25f);
             txtExceptions.DropDownFont = new System.Drawing.Font("Segoe UI Semibold", 9f);
             txtExceptions.DropDownImageSize = new System.Drawing.Size(32, 32);
