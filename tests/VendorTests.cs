@@ -21,6 +21,7 @@ namespace Tests
             int port = FreePort();
             Listener = VendorServer.Program.Start(port);
             SetServer("http://127.0.0.1:" + port + "/");
+            mVariablen.gDWString = new DrataTec.Function.GString();
             mDatabase.SetServerHash("");
         }
 
