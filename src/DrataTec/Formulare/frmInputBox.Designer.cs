@@ -9,7 +9,6 @@ using DrataTec;
 using DrataTec.Components;
 using DrataTec.Constants;
 using DrataTec.Function;
-using DrataTec.Properties;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using static Microsoft.VisualBasic.CompilerServices.Operators;
@@ -112,7 +111,7 @@ namespace DrataTec.Formulare
                 txtFeld.ArrowColor = Color.Gray;
                 txtFeld.ArrowHoverColor = Color.Gray;
                 txtFeld.ArrowSelectedColor = Color.Gray;
-                txtFeld.BorderStyle = BorderStyle.None;
+                txtFeld.BorderStyle = System.Windows.Forms.BorderStyle.None;
                 txtFeld.DropDownDescriptionFont = new Font("Microsoft Sans Serif", 7.25F);
                 txtFeld.DropDownFont = new Font("Segoe UI Semibold", 9.0F);
                 txtFeld.DropDownImageSize = new Size(32, 32);
