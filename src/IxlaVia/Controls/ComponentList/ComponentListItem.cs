@@ -11,7 +11,7 @@ using Microsoft.VisualBasic.CompilerServices;
 using DrataTec.Constants;
 using DrataTec.Controls;
 using DrataTec.Function;
-using DrataTec.Helper;
+using Window = DrataTec.Function.Window;
 using DrataTec.Model;
 
 #pragma warning disable 1591
