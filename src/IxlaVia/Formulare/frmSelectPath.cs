@@ -114,7 +114,7 @@ namespace IxlaVia.Formulare
             // 
             // txtDownloadPath
             // 
-            txtDownloadPath.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            txtDownloadPath.BorderStyle = BorderStyle.FixedSingle;
             txtDownloadPath.Location = new Point(25, 45);
             txtDownloadPath.Name = "txtDownloadPath";
             txtDownloadPath.ReadOnly = true;
