@@ -47,6 +47,7 @@ namespace IxlaVia
 				if (mVariablen.gDVD)
 					mAllgemein.WriteProtLine("START", "Installation von DVD.");
 
+				// Die Installation setzt Windows 7 (6.1) oder neuer voraus (Text von frmNotSupported).
 				if (Environment.OSVersion.Platform == PlatformID.Win32NT && Environment.OSVersion.Version < new System.Version(6, 1))
 				{
 					mAllgemein.WriteProtLine("FEHLER", "Betriebssystem wird nicht unterstützt: " + My.MyProject.Computer.Info.OSFullName);
