@@ -9,7 +9,7 @@ using DrataTec;
 using DrataTec.Components;
 using DrataTec.Constants;
 using DrataTec.Function;
-using DrataTec.Properties;
+using BorderStyle = System.Windows.Forms.BorderStyle;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using static Microsoft.VisualBasic.CompilerServices.Operators;
