@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using DrataTec.Controls;
 using DrataTec.Controls.AdvancedMenu;
+using DrataTec.Controls.ProjectList;
 using DrataTec.Controls.TreeBox;
 using Xunit;
 
@@ -43,6 +44,13 @@ namespace Tests
             };
             timer.Start();
             return timer;
+        }
+
+        private static void Raise(Control control, string method, Point point)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, method == "OnMouseDoubleClick" ? 2 : 1, point.X, point.Y, 0) });
+            Application.DoEvents();
         }
 
         private static Point Middle(Point location, Size size)
@@ -171,6 +179,41 @@ namespace Tests
                 box.Text = "";
                 Application.DoEvents();
                 Assert.Single(box.Controls.OfType<Panel>());
+            }
+        }
+
+        [Fact]
+        public void ProjectListSelectsOnAClickAndReportsDoubleClicksAndStars()
+        {
+            using (var form = new Form { ClientSize = new Size(400, 300) })
+            {
+                var list = new ProjectList { Location = new Point(0, 0), Size = new Size(400, 300) };
+                form.Controls.Add(list);
+                list.Items.Add(new ProjectListItem { Header = "Kataster", Description = "Projekt 1", ID = "1" });
+                list.Items.Add(new ProjectListItem { Header = "Leitungen", Description = "Projekt 2", ID = "2" });
+                string opened = null, starred = null;
+                list.ProjectClicked += (s, e, m) => opened = ((ProjectListItem)s).ID;
+                list.FavoritClicked += (s, e, m) => starred = e.ID;
+                form.Show();
+                list.Refresh();
+                Application.DoEvents();
+
+                ProjectListItem second = list.Items[1];
+                Point text = new Point(second.Rectangle.Right - 20, second.Rectangle.Top + second.Rectangle.Height / 2);
+                Raise(list, "OnMouseClick", text);
+                Assert.True(second.Selected);
+                Assert.False(list.Items[0].Selected);
+                Assert.Null(opened);
+
+                Raise(list, "OnMouseDoubleClick", text);
+                Assert.Equal("2", opened);
+
+                // The star raises FavoritClicked and neither selects nor opens the project.
+                opened = null;
+                Raise(list, "OnMouseClick", Middle(list.Items[0].FavRectangle.Location, list.Items[0].FavRectangle.Size));
+                Assert.Equal("1", starred);
+                Assert.False(list.Items[0].Selected);
+                Assert.Null(opened);
             }
         }
     }
