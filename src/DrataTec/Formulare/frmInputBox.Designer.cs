@@ -9,10 +9,6 @@ using DrataTec;
 using DrataTec.Components;
 using DrataTec.Constants;
 using DrataTec.Function;
-<<<<<<< HEAD
-using BorderStyle = System.Windows.Forms.BorderStyle;
-=======
->>>>>>> core
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using static Microsoft.VisualBasic.CompilerServices.Operators;
