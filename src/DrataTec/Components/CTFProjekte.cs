@@ -324,12 +324,12 @@ namespace DrataTec.Components
 								Application.DoEvents();
 								// Only projects whose database file exists are added, for example
 								// P_VERZ "D:\Daten\DEMO" with P_NAME "DEMO" needs
-								// "D:\Daten\DEMO\DEMO.MDB".
+								// "D:\Daten\DEMO\DEMO.mdb".
 								while (!rsTraverse.EOF) {
 										strPath = rsTraverse.Fields["P_VERZ"].Value.ToString();
 										if (!(strPath.EndsWith("\\")))
 												strPath = strPath + "\\";
-										strPath = strPath + rsTraverse.Fields["P_NAME"].Value.ToString() + ".MDB";
+										strPath = strPath + rsTraverse.Fields["P_NAME"].Value.ToString() + ".mdb";
 										if (System.IO.File.Exists(strPath)) {
 												// The list is never cleared, so a second call to
 												// Create appends the same projects again.
