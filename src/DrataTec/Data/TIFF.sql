@@ -76,3 +76,6 @@ CREATE TABLE Optionen (
     OptionID INT,
     op01 INT
 );
+
+-- The system administrator every manager database starts with (B_GRUPPE: system rights).
+INSERT INTO TIFF_BENUTZER (BNR, B_KURZ, B_NAME, B_GRUPPE) VALUES (1, 'MASTER', 'Systemverwalter', 1);
