@@ -1,0 +1,145 @@
+using System;
+using System.Data.SQLite;
+using System.IO;
+using File = System.IO.File;
+using System.Linq;
+using System.Windows.Forms;
+using DrataTec.Components;
+using DrataTec.Formulare;
+using DrataTec.Function;
+using Xunit;
+
+namespace Tests
+{
+    // The project dialogs as the host drives them, on databases made from the shipped schema:
+    // the paths in the registry (as TFHost writes them), the user MASTER of TIFF.sql.
+    public class TFHostTests : IDisposable
+    {
+        private readonly string mDir;
+
+        public TFHostTests()
+        {
+            mDir = Path.Combine(Path.GetTempPath(), "tfhost-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(mDir);
+            Ausfuehren(mDir + "TIFF.MDB", File.ReadAllText(Schema("TIFF.sql")));
+            File.WriteAllText(mDir + "SYSTEM.MDW", "");
+            MAllgemein.dwRP.tfTIFFPfad = mDir;
+            MAllgemein.dwRP.tfSystemDBDatei = mDir + "SYSTEM.MDW";
+            // NORD and SUED are MASTER's, WEST is nobody's.
+            Projekt(1, "NORD", true);
+            Projekt(2, "SUED", true);
+            Projekt(3, "WEST", false);
+            Assert.True(new frmPWDlg().Anmelden("MASTER", ""));
+            new CTFSysObj().Create("MASTER", "");
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(mDir, true);
+        }
+
+        private static string Schema(string strDatei)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", strDatei);
+        }
+
+        private static void Ausfuehren(string strDatei, string strSQL)
+        {
+            using (var conn = new SQLiteConnection("Data Source=" + strDatei))
+            using (var cmd = conn.CreateCommand())
+            {
+                conn.Open();
+                cmd.CommandText = strSQL;
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        private static long Anzahl(string strDatei, string strTabelle)
+        {
+            using (var conn = new SQLiteConnection("Data Source=" + strDatei))
+            using (var cmd = conn.CreateCommand())
+            {
+                conn.Open();
+                cmd.CommandText = "SELECT COUNT(*) FROM " + strTabelle;
+                return (long)cmd.ExecuteScalar();
+            }
+        }
+
+        private void Projekt(int iPNR, string strName, bool bFuerMaster)
+        {
+            Ausfuehren(mDir + strName + ".mdb", File.ReadAllText(Schema("MUSTER.sql")));
+            using (var conn = new SQLiteConnection("Data Source=" + mDir + "TIFF.MDB"))
+            using (var cmd = conn.CreateCommand())
+            {
+                conn.Open();
+                cmd.CommandText = "INSERT INTO TIFF_PROJEKT (PNR, P_NAME, P_VERZ, P_LAUF, FlieRi) VALUES (@pnr, @name, @verz, 'C', 'I')";
+                cmd.Parameters.AddWithValue("@pnr", iPNR);
+                cmd.Parameters.AddWithValue("@name", strName);
+                cmd.Parameters.AddWithValue("@verz", mDir);
+                cmd.ExecuteNonQuery();
+                if (bFuerMaster)
+                {
+                    cmd.CommandText = "INSERT INTO TIFF_PB (PNR, BNR, benutzer, zugang, OpBool10) VALUES (@pnr, 1, 'MASTER', 1, 1)";
+                    cmd.ExecuteNonQuery();
+                }
+            }
+        }
+
+        [Fact]
+        public void AnmeldungNurFuerBenutzerDerManagerdatenbank()
+        {
+            Assert.Equal("MASTER", MAllgemein.giUser);
+            Assert.False(new frmPWDlg().Anmelden("", ""));
+            Assert.False(new frmPWDlg().Anmelden("NIEMAND", ""));
+        }
+
+        [Fact]
+        public void ProjektlisteHaeltDieProjekteDesBenutzersAusTIFF_PROJEKT()
+        {
+            CTFProjekte lst = new CTFSysObj().GetProjLst("I", "MASTER");
+            Assert.Equal(new[] { "NORD", "SUED" }, Enumerable.Range(0, lst.Count).Select(i => lst[i].Name).OrderBy(s => s).ToArray());
+            Assert.Equal(mDir + "NORD.mdb", Enumerable.Range(0, lst.Count).Select(i => lst[i]).First(p => p.Name == "NORD").FullPath);
+        }
+
+        [Fact]
+        public void SchemaVersionDesProjekts()
+        {
+            string strFehler = "";
+            Assert.Equal(1, DrataTec.Function.Version.GetVersion(mDir + "NORD.mdb", "V2024R01012024", "20240101", "MASTER", "", mDir + "SYSTEM.MDW", ref strFehler));
+            Assert.Equal(0, DrataTec.Function.Version.GetVersion(mDir + "NORD.mdb", "V2025R01012025", "20250101", "MASTER", "", mDir + "SYSTEM.MDW", ref strFehler));
+        }
+
+        [Fact]
+        public void ProjektkennwortMitUndOhneGrossKlein()
+        {
+            frmPWDlgPass dlg = new frmPWDlgPass();
+            dlg.Init("Geheim", false);
+            Assert.True(dlg.Pruefen("geheim"));
+            dlg.Init("Geheim", true);
+            Assert.False(dlg.Pruefen("geheim"));
+            Assert.False(dlg.PWKorrekt);
+        }
+
+        [Fact]
+        public void LeerenLeertNurDieAngehaktenTabellen()
+        {
+            Ausfuehren(mDir + "NORD.mdb", "INSERT INTO SS10 (SS10_NR) VALUES (1); INSERT INTO SS10 (SS10_NR) VALUES (2); INSERT INTO HS10 (HS10_NR) VALUES (7);");
+            Ausfuehren(mDir + "SUED.mdb", "INSERT INTO SS10 (SS10_NR) VALUES (1);");
+            CTFProjekt projekt = new CTFSysObj().get_Projekt("NORD");
+            using (frmLeeren frm = new frmLeeren())
+            {
+                Assert.True(frm.Init(projekt));
+                frm.Show();
+                ListView lvw = frm.lvwListe;
+                Assert.Equal("2", lvw.Items.Cast<ListViewItem>().First(i => i.Text == "SS10").SubItems[1].Text);
+                lvw.Items.Cast<ListViewItem>().First(i => i.Text == "SS10").Checked = true;
+                Assert.Equal("&Starten", frm.cmdStarten.Text);
+                frm.Leeren();
+                Assert.Equal("0", lvw.Items.Cast<ListViewItem>().First(i => i.Text == "SS10").SubItems[1].Text);
+            }
+            Assert.Equal(0, Anzahl(mDir + "NORD.mdb", "SS10"));
+            Assert.Equal(1, Anzahl(mDir + "NORD.mdb", "HS10"));
+            Assert.Equal(1, Anzahl(mDir + "SUED.mdb", "SS10"));
+        }
+    }
+}
