@@ -10,6 +10,7 @@ namespace IxlaVia.Formulare
     using DrataTec.Constants;
     using DrataTec.Function;
     using DrataTec.Controls;
+    using BorderStyle = System.Windows.Forms.BorderStyle;
 
 
     using Microsoft.VisualBasic;
