@@ -1,4 +1,4 @@
-namespace IxlaVia.Formulare
+namespace DrataTec.Formulare
 {
     using System;
     using System.ComponentModel;
@@ -10,12 +10,12 @@ namespace IxlaVia.Formulare
     using DrataTec.Constants;
     using DrataTec.Function;
     using DrataTec.Controls;
-    using BorderStyle = System.Windows.Forms.BorderStyle;
 
 
     using Microsoft.VisualBasic;
     using Microsoft.VisualBasic.CompilerServices;
     using Microsoft.Win32;
+    using BorderStyle = System.Windows.Forms.BorderStyle;
 
     [DesignerGenerated()]
     internal class frmSelectPath : AdvancedForm
@@ -362,7 +362,7 @@ namespace IxlaVia.Formulare
             }
         }
 
-        private const string cProjectName = "IxlaVia.Formulare";
+        private const string cProjectName = "DrataTec.Formulare";
         private const string cClassName = "frmSelectPath";
 
         /// <summary>
@@ -414,6 +414,27 @@ namespace IxlaVia.Formulare
                 var rError = ex;
                 ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), rError, "DEV-TEAM");
             }
+        }
+
+        /// <summary>
+        /// TFProjekte's entry: the path box starts at StartPath; a project name, when given, names
+        /// the folder in the label. False when the form can't be set up, and the dialog is not shown.
+        /// </summary>
+        public bool Init(string StartPath, string Projekt)
+        {
+            try
+            {
+                txtDownloadPath.Text = StartPath;
+                if (Projekt != "")
+                    lblDownload.Text = Projekt;
+                return true;
+            }
+            catch (Exception ex)
+            {
+                var rError = ex;
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), rError, "DEV-TEAM");
+            }
+            return false;
         }
 
         private void btnAbbrechen_Click(object sender, EventArgs e)
