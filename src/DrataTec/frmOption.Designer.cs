@@ -295,7 +295,7 @@ namespace DrataTec
         private UcInfo ucInfo;
         private UcVerbindungseinstellungen ucVerbindungseinstellungen;
         private UcBenutzerAbmelden ucBenutzerAbmelden;
-        public RegParams gRegParams;
+        public GRetrieveParams gRegParams;
         public GRetrieveParams gRetrieveParams;
         private const string cProjectName = "DrataTec";
         private const string cClassName = "frmOption";

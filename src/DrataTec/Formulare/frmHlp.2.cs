@@ -10,6 +10,7 @@ using DrataTec.Function;
 using DrataTec.Model;
 using DrataTec.Constants;
 using DrataTec.Components;
+using File = System.IO.File;
 
 namespace DrataTec.Formulare {
     internal partial class frmHlp : System.Windows.Forms.Form {

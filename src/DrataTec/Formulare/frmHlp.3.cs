@@ -671,12 +671,12 @@ namespace DrataTec.Formulare
                 // empty string back.
                 if (Operators.CompareString(mAktItem.Text, "", false) == 0)
                 {
-                    if (mParent.Bereich == TWA.Projekt.TFDataConnection.eBereich.eStrassen)
+                    if (mParent.Bereich == (int)Components.CTFHlp.HlpBereich.BereichStrasse)
                     {
                         Interaction.MsgBox("Eine Straße ohne Schlüssel kann nicht ausgewählt werden.", MsgBoxStyle.Exclamation, cProgname);
                         return;
                     }
-                    if (mParent.Bereich == TWA.Projekt.TFDataConnection.eBereich.eHilfetexte)
+                    if (mParent.Bereich == (int)Components.CTFHlp.HlpBereich.BereichTexte)
                     {
                         Interaction.MsgBox("Eine leeres Hilfekürzel kann nicht ausgewählt werden.", MsgBoxStyle.Exclamation, cProgname);
                         return;

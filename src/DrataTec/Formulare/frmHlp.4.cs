@@ -3,14 +3,10 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
-using DrataTec.Announcement;
-using DrataTec.Components.CTFHlp;
+using static DrataTec.Components.CTFHlp;
 using DrataTec.Constants;
 using DrataTec.Function;
-using DrataTec.Global;
-using static DrataTec.Constants.HlpConst;
 using static DrataTec.Function.ErrorF;
-using static DrataTec.Global.DataG;
 using Util = DrataTec.Function.MAllgemein;
 
 namespace DrataTec.Formulare

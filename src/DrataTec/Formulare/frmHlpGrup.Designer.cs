@@ -10,6 +10,7 @@ using DrataTec.Model;
 using DrataTec.Constants;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
+using BorderStyle = System.Windows.Forms.BorderStyle;
 
 namespace DrataTec.Formulare
 {

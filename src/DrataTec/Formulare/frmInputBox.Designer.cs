@@ -9,11 +9,11 @@ using DrataTec;
 using DrataTec.Components;
 using DrataTec.Constants;
 using DrataTec.Function;
-using DrataTec.Properties;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using static Microsoft.VisualBasic.CompilerServices.Operators;
 using static Microsoft.VisualBasic.CompilerServices.ProjectData;
+using BorderStyle = System.Windows.Forms.BorderStyle;
 
 namespace DrataTec.Formulare
 {

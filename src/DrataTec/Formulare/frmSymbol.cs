@@ -15,6 +15,7 @@ using DrataTec.Model;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using Strings = Microsoft.VisualBasic.Strings;
+using BorderStyle = System.Windows.Forms.BorderStyle;
 
 namespace DrataTec.Formulare
 {
