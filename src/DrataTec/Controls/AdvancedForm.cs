@@ -33,6 +33,12 @@ namespace DrataTec.Controls
         [ReadOnly(false), Browsable(true), NotifyParentProperty(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Category("Darstellung"), Description("Die Schaltfläche oben rechts, die das Fenster schließt.")]
         public AdvancedButton CloseButton { get; private set; }
 
+        [ReadOnly(false), Browsable(true), NotifyParentProperty(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Content), Category("Darstellung"), Description("Die Schaltfläche unten, die das Fenster schließt.")]
+        public AdvancedButton CloseBottomButton { get; private set; } = new AdvancedButton();
+
+        [ReadOnly(false), Browsable(true), NotifyParentProperty(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Content), Category("Darstellung"), Description("Die Schaltfläche unten, die speichert.")]
+        public AdvancedButton SaveBottomButton { get; private set; } = new AdvancedButton();
+
         [ReadOnly(false), Browsable(true), NotifyParentProperty(true), DefaultValue(true), Category("Verhalten"), Description("Bestimmt, ob die Größe des Fensters mit der Maus geändert werden kann.")]
         public bool AllowResize
         {
