@@ -57,7 +57,8 @@ namespace DrataTec.Function
 			DatOnlySubstMan = 2,
 			DatNotSubstMan = 4,
 			DatOnlyFiltMan = 8,
-			DatNotFiltMan = 0x10
+			DatNotFiltMan = 0x10,
+			DatOnlyRsvFld = 0x20
 		}
 
 		public enum RestrFormList
