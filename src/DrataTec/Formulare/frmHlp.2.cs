@@ -10,6 +10,7 @@ using DrataTec.Function;
 using DrataTec.Model;
 using DrataTec.Constants;
 using DrataTec.Components;
+using File = System.IO.File;
 
 namespace DrataTec.Formulare {
     internal partial class frmHlp : System.Windows.Forms.Form {
@@ -522,7 +523,7 @@ namespace DrataTec.Formulare {
                 }
                 // Tiff-Mdb
                 strPath = MAllgemein.dwRP.tfTIFFDatei;
-                if (File.Exists(strPath))
+                if (System.IO.File.Exists(strPath))
                 {
                 }
             }
