@@ -129,10 +129,16 @@ namespace DrataTec.Controls
         }
 
         /// <summary>
-        /// Puts the close button into the top right corner inside the border. Derived forms lay out
-        /// their own controls after calling the base.
+        /// Puts the close buttons into their corners inside the border. Derived forms lay out their
+        /// own controls after calling the base; the form itself only places its buttons on a
+        /// resize, so an override runs when the derived form calls it.
         /// </summary>
         public virtual void CheckSizeAndLocation()
+        {
+            PlaceButtons();
+        }
+
+        private void PlaceButtons()
         {
             try
             {
@@ -171,14 +177,14 @@ namespace DrataTec.Controls
 
         protected override void OnLoad(EventArgs e)
         {
-            CheckSizeAndLocation();
+            PlaceButtons();
             base.OnLoad(e);
         }
 
         protected override void OnSizeChanged(EventArgs e)
         {
             base.OnSizeChanged(e);
-            CheckSizeAndLocation();
+            PlaceButtons();
         }
 
         /// <summary>
