@@ -46,6 +46,17 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// A left press and release at 3,3 through the button's own mouse handlers.
+        /// </summary>
+        private static void PressAndRelease(AdvancedButton btn)
+        {
+            var p = new MouseEventArgs(MouseButtons.Left, 1, 3, 3, 0);
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            typeof(AdvancedButton).GetMethod("OnMouseDown", flags).Invoke(btn, new object[] { p });
+            typeof(AdvancedButton).GetMethod("OnMouseUp", flags).Invoke(btn, new object[] { p });
+        }
+
         [Fact]
         public void AdvancedButton_TakesHoverLookOnEnter_AndClicksOnlyWhenReleasedOverIt()
         {
@@ -95,11 +106,35 @@ namespace Tests
             Assert.Equal(frm.ClientSize.Width - frm.Border.GetAbsoluteLocation().X, btn.Right);
             Assert.Equal(frm.Border.GetAbsoluteLocation().Y, btn.Top);
 
-            var p = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
-            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
-            typeof(AdvancedButton).GetMethod("OnMouseDown", flags).Invoke(btn, new object[] { p });
-            typeof(AdvancedButton).GetMethod("OnMouseUp", flags).Invoke(btn, new object[] { p });
+            PressAndRelease(btn);
             Application.DoEvents();
+            Assert.True(closed);
+        }
+
+        [Fact]
+        public void MessageDialog_YesNo_ClickOnJaGivesYesAndCloses()
+        {
+            var dlg = new DrataTec.Controls.MessageDialog.frmMessageDialog
+            {
+                Buttons = DrataTec.Controls.MessageDialog.MessageDialogButton.YesNo,
+                InstructionText = "Weiter?",
+                StartPosition = FormStartPosition.Manual
+            };
+            bool closed = false;
+            dlg.FormClosed += (s, e) => closed = true;
+            dlg.Show();
+            Application.DoEvents();
+
+            AdvancedButton ja = null;
+            foreach (Control c in dlg.Controls)
+                if (c is AdvancedButton b && Equals(b.Tag, "Ja"))
+                    ja = b;
+            Assert.NotNull(ja);
+            Assert.Equal("Ja", ja.HoverMode.Title.Text);
+
+            PressAndRelease(ja);
+            Application.DoEvents();
+            Assert.Equal(DrataTec.Controls.MessageDialog.MessageDialogResult.Yes, dlg.Result);
             Assert.True(closed);
         }
 
