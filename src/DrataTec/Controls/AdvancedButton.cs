@@ -431,6 +431,7 @@ namespace DrataTec.Controls
         internal void CopyTo(AdvancedButtonMode Mode)
         {
             Mode.Color = Color;
+            Mode.ArrowColor = ArrowColor;
             Mode.Border.Visible = Border.Visible;
             Mode.Border.Color = Border.Color;
             Mode.Border.Wide = Border.Wide;
