@@ -120,8 +120,8 @@ namespace DrataTec.Controls
 
         /// <summary>
         /// Widest content of the three looks: the title's text width, plus the image width and a
-        /// gap of 5 when style counts an image. textSpace adds 2 on each side of the text,
-        /// buttonSpace the button's Padding and 10; withMaxWidth caps the result at MaximumSize.
+        /// gap of 5 when style counts an image. textSpace adds the title's padding, buttonSpace
+        /// the button's Padding and 10; withMaxWidth caps the result at MaximumSize.
         /// </summary>
         public int GetMaxWidth(bool textSpace = false, bool buttonSpace = false, bool withMaxWidth = false, ButtonStyles style = ButtonStyles.Text)
         {
@@ -132,7 +132,7 @@ namespace DrataTec.Controls
                 {
                     int w = 0;
                     if (Mode.Title != null && !string.IsNullOrEmpty(Mode.Title.Text))
-                        w = TextRenderer.MeasureText(Mode.Title.Text, Mode.Title.Font).Width + (textSpace ? 4 : 0);
+                        w = Mode.Title.GetMaxWidth(textSpace, false);
                     if ((style == ButtonStyles.Image || style == ButtonStyles.TextAndImage) && Mode.ImageBox != null && Mode.ImageBox.Image != null)
                         w += Mode.ImageBox.Image.Width + (w > 0 ? 5 : 0);
                     result = Math.Max(result, w);
@@ -153,7 +153,7 @@ namespace DrataTec.Controls
 
         /// <summary>
         /// Tallest content of the three looks: the title's text height or the image height.
-        /// textSpace adds 2 above and below the text, buttonSpace the button's Padding.
+        /// textSpace adds the title's padding, buttonSpace the button's Padding.
         /// </summary>
         public int GetMaxHeight(bool textSpace = false, bool buttonSpace = false)
         {
@@ -163,7 +163,7 @@ namespace DrataTec.Controls
                 foreach (var Mode in new[] { DefaultMode, HoverMode, SelectMode })
                 {
                     if (Mode.Title != null && !string.IsNullOrEmpty(Mode.Title.Text))
-                        result = Math.Max(result, TextRenderer.MeasureText(Mode.Title.Text, Mode.Title.Font).Height + (textSpace ? 4 : 0));
+                        result = Math.Max(result, Mode.Title.GetMaxHeight(textSpace, false, int.MaxValue, Mode.Title.Text, false));
                     if (Style != ButtonStyles.Text && Mode.ImageBox != null && Mode.ImageBox.Image != null)
                         result = Math.Max(result, Mode.ImageBox.Image.Height);
                 }
@@ -241,20 +241,20 @@ namespace DrataTec.Controls
                 switch (Style)
                 {
                     case ButtonStyles.Text:
-                        Mode.Title.Draw(this, new Rectangle(Mode.Title.Location, Mode.Title.Size), e);
+                        Mode.Title.Draw(this, new Rectangle(Mode.Title.Location, Mode.Title.Size), e, false);
                         break;
                     case ButtonStyles.Image:
                         Mode.ImageBox.Draw(this, new Rectangle(Mode.ImageBox.Location, Mode.ImageBox.Size), e);
                         break;
                     case ButtonStyles.TextAndImage:
                         Mode.ImageBox.Draw(this, new Rectangle(Mode.ImageBox.Location, Mode.ImageBox.Size), e);
-                        Mode.Title.Draw(this, new Rectangle(Mode.Title.Location, Mode.Title.Size), e);
+                        Mode.Title.Draw(this, new Rectangle(Mode.Title.Location, Mode.Title.Size), e, false);
                         break;
                     case ButtonStyles.Arrow:
-                        // A small downward triangle in the title's font colour, centred.
+                        // A small downward triangle in the look's ArrowColor, centred.
                         int cx = Area.X + Area.Width / 2;
                         int cy = Area.Y + Area.Height / 2;
-                        g.FillPolygon(new SolidBrush(Mode.Title.FontColor), new[] { new Point(cx - 4, cy - 2), new Point(cx + 5, cy - 2), new Point(cx, cy + 3) });
+                        g.FillPolygon(new SolidBrush(Mode.ArrowColor), new[] { new Point(cx - 4, cy - 2), new Point(cx + 5, cy - 2), new Point(cx, cy + 3) });
                         break;
                 }
 
@@ -386,6 +386,15 @@ namespace DrataTec.Controls
             set { _Color = value; Parent?.Invalidate(); }
         }
 
+        private Color _ArrowColor = Color.Black;
+
+        [ReadOnly(false), Browsable(true), NotifyParentProperty(true), Category("Darstellung"), Description("Bestimmt die Farbe des Pfeils (Style Arrow).")]
+        public Color ArrowColor
+        {
+            get { return _ArrowColor; }
+            set { _ArrowColor = value; Parent?.Invalidate(); }
+        }
+
         [ReadOnly(false), Browsable(true), NotifyParentProperty(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Content), Category("Darstellung"), Description("Bestimmt den Rahmen.")]
         public Border Border { get; set; }
 
@@ -414,6 +423,7 @@ namespace DrataTec.Controls
             ImageBox = new ImageBox(false);
             ImageBox.Border.Visible = false;
             ImageBox.Align = ContentAlignment.MiddleCenter;
+            ImageBox.UseAlign = true;
             ImageBox.UseParentBackColor = false;
             ImageBox.BackColor = Color.Transparent;
         }

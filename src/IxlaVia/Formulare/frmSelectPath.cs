@@ -10,6 +10,7 @@ namespace IxlaVia.Formulare
     using DrataTec.Constants;
     using DrataTec.Function;
     using DrataTec.Controls;
+    using BorderStyle = System.Windows.Forms.BorderStyle;
 
 
     using Microsoft.VisualBasic;
@@ -113,7 +114,7 @@ namespace IxlaVia.Formulare
             // 
             // txtDownloadPath
             // 
-            txtDownloadPath.BorderStyle = BorderStyle.FixedSingle;
+            txtDownloadPath.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             txtDownloadPath.Location = new Point(25, 45);
             txtDownloadPath.Name = "txtDownloadPath";
             txtDownloadPath.ReadOnly = true;
