@@ -1,0 +1,164 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using DrataTec.Function;
+using DrataTec.Server;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>
+	/// FTP against Debian's pyftpdlib (package python3-pyftpdlib), started here on 127.0.0.1 with
+	/// a free port and a temporary home folder.
+	/// </summary>
+	public class ServicesFtpTests : IDisposable
+	{
+		private const string cUser = "ixla";
+		private const string cServerScript =
+			"import sys\n" +
+			"from pyftpdlib.authorizers import DummyAuthorizer\n" +
+			"from pyftpdlib.handlers import FTPHandler\n" +
+			"from pyftpdlib.servers import FTPServer\n" +
+			"a = DummyAuthorizer()\n" +
+			"a.add_user(sys.argv[1], '', sys.argv[2], perm='elradfmw')\n" +
+			"FTPHandler.authorizer = a\n" +
+			"s = FTPServer(('127.0.0.1', 0), FTPHandler)\n" +
+			"print(s.address[1], flush=True)\n" +
+			"s.serve_forever()\n";
+
+		private readonly string _Home;
+		private readonly Process _Server;
+		private readonly string _Port;
+
+		public ServicesFtpTests()
+		{
+			_Home = Path.Combine(Path.GetTempPath(), "ServicesFtp_" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(Path.Combine(_Home, "ablage"));
+			var psi = new ProcessStartInfo("/usr/bin/python3")
+			{
+				UseShellExecute = false,
+				RedirectStandardInput = true,
+				RedirectStandardOutput = true,
+				RedirectStandardError = true,
+			};
+			psi.Arguments = "-c \"" + cServerScript.Replace("\"", "\\\"") + "\" " + cUser + " \"" + _Home + "\"";
+			_Server = Process.Start(psi);
+			_Server.ErrorDataReceived += (s, e) => { };
+			_Server.BeginErrorReadLine();
+			var line = _Server.StandardOutput.ReadLineAsync();
+			Assert.True(line.Wait(TimeSpan.FromSeconds(20)), "the FTP server (python3-pyftpdlib) did not start");
+			Assert.True(int.TryParse(line.Result, out _), "the FTP server did not start: " + line.Result);
+			_Port = line.Result;
+		}
+
+		public void Dispose()
+		{
+			try { _Server.Kill(); _Server.WaitForExit(5000); } catch (Exception) { }
+			try { Directory.Delete(_Home, true); } catch (Exception) { }
+		}
+
+		[Fact]
+		public void CreateListSizeRenameDelete()
+		{
+			var ftp = new FTP("127.0.0.1", _Port, cUser, "", "ablage", "");
+			string strName = "bericht_" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".txt";
+
+			Assert.True(ftp.Create(strName, "Hallo FTP"));
+			string strPath = Path.Combine(_Home, "ablage", strName);
+			Assert.Equal("Hallo FTP", File.ReadAllText(strPath));
+			Assert.Equal(new[] { strName }, ftp.GetFileList());
+			Assert.Equal(new FileInfo(strPath).Length, ftp.GetSize(strName));
+
+			Assert.True(ftp.Rename(strName, "neu_" + strName));
+			Assert.Equal(new[] { "neu_" + strName }, ftp.GetFileList());
+
+			Assert.True(ftp.Delete("neu_" + strName));
+			Assert.Empty(ftp.GetFileList());
+		}
+
+		[Fact]
+		public void MissingFileOrServer_GivesFalseZeroOrNull()
+		{
+			var ftp = new FTP("127.0.0.1", _Port, cUser, "", "ablage", "");
+			Assert.False(ftp.Delete("fehlt.txt"));
+			Assert.False(ftp.Rename("fehlt.txt", "auch.txt"));
+			Assert.Equal(0L, ftp.GetSize("fehlt.txt"));
+			Assert.False(FTP.Delete(new Uri("ftp://127.0.0.1:" + _Port + "/ablage/"), cUser, "", "fehlt.txt"));
+
+			var ohneUser = new FTP("127.0.0.1", _Port, "", "", "ablage", "");
+			Assert.False(ohneUser.Create("x.txt", "x"));
+			Assert.Empty(ohneUser.GetFileList());
+
+			var falscherOrdner = new FTP("127.0.0.1", _Port, cUser, "", "gibtesnicht", "");
+			Assert.Null(falscherOrdner.GetFileList());
+		}
+
+		[Fact]
+		public void StaticGetSize_ReadsTheLineOfTheFile()
+		{
+			File.WriteAllText(Path.Combine(_Home, "ablage", "a.txt"), "12345");
+			File.WriteAllText(Path.Combine(_Home, "ablage", "b.txt"), "123");
+			Assert.Equal(3L, FTP.GetSize(new Uri("ftp://127.0.0.1:" + _Port + "/ablage/"), cUser, "", "b.txt"));
+		}
+	}
+
+	/// <summary>
+	/// IServer on 127.0.0.1: it hands a client to the connection handler and raises
+	/// ClientConnected and ClientDisconnected.
+	/// </summary>
+	public class ServicesServerTests
+	{
+		private static int FreePort()
+		{
+			var tcp = new TcpListener(IPAddress.Loopback, 0);
+			tcp.Start();
+			int port = ((IPEndPoint)tcp.LocalEndpoint).Port;
+			tcp.Stop();
+			return port;
+		}
+
+		[Fact]
+		public void AnswersClient_RaisesConnectedAndDisconnected()
+		{
+			int port = FreePort();
+			var connected = new ManualResetEventSlim();
+			var disconnected = new ManualResetEventSlim();
+			string strEndPoint = null;
+			var server = new IServer(m => { }, (client, stream) =>
+			{
+				var reader = new StreamReader(stream);
+				var writer = new StreamWriter(stream) { AutoFlush = true };
+				writer.WriteLine("Antwort: " + reader.ReadLine());
+			}, "127.0.0.1", port, 2, 100);
+			server.ClientConnected += (s, e) => connected.Set();
+			server.ClientDisconnected += (s, e) => { strEndPoint = e.EndPoint; disconnected.Set(); };
+			var thread = new Thread(server.Run) { IsBackground = true };
+			thread.Start();
+			try
+			{
+				string strLocal;
+				using (var client = new TcpClient())
+				{
+					Assert.True(client.ConnectAsync("127.0.0.1", port).Wait(10000));
+					strLocal = client.Client.LocalEndPoint.ToString();
+					var stream = client.GetStream();
+					stream.ReadTimeout = 10000;
+					new StreamWriter(stream) { AutoFlush = true }.WriteLine("Hallo");
+					Assert.Equal("Antwort: Hallo", new StreamReader(stream).ReadLine());
+				}
+				Assert.True(connected.Wait(10000));
+				Assert.True(disconnected.Wait(10000));
+				Assert.Equal(strLocal, strEndPoint);
+			}
+			finally
+			{
+				server.Stop();
+				Assert.True(thread.Join(10000));
+			}
+			Assert.False(server.IsRunning);
+		}
+	}
+}
