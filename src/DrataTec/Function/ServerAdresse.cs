@@ -16,31 +16,34 @@ namespace DrataTec.Function
         private const string cRegValue = "Server";
 
         /// <summary>The setting, read on every call; "" when it is not set.</summary>
-        public static string Wert
-        {
-            get
-            {
-                try
-                {
-                    using (var key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(cRegPath))
-                        return Convert.ToString(key?.GetValue(cRegValue, "") ?? "").Trim();
-                }
-                catch (Exception ex)
-                {
-                    ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex);
-                }
+        public static string Wert => Lesen(cRegValue);
 
-                return "";
+        /// <summary>
+        /// A setting of the same key, read on every call; "" when it is not set. Beside "Server" there is
+        /// "Location", the address that stands for the IP, place and weather services of Location.
+        /// </summary>
+        public static string Lesen(string strValue)
+        {
+            try
+            {
+                using (var key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(cRegPath))
+                    return Convert.ToString(key?.GetValue(strValue, "") ?? "").Trim();
             }
+            catch (Exception ex)
+            {
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex);
+            }
+
+            return "";
         }
 
         /// <summary>
-        /// The code's address with its scheme and host replaced by the setting, when it is set:
+        /// The code's address with its scheme and host replaced by the setting (by default "Server"), when it is set:
         /// "https://www.vendor.example/api/api.php" becomes "http://127.0.0.1:8765/api/api.php".
         /// </summary>
-        public static string URL(string strURL)
+        public static string URL(string strURL, string strValue = cRegValue)
         {
-            string strServer = Wert;
+            string strServer = Lesen(strValue);
             if (strServer == "")
                 return strURL;
             int intHost = strURL.IndexOf("://");
