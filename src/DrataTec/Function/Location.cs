@@ -33,6 +33,11 @@ namespace DrataTec.Function
         private const string cClassName = "Location";
 
         /// <summary>
+        /// The setting (ServerAdresse) whose address, when set, stands for every service asked here.
+        /// </summary>
+        private const string cSetting = "Location";
+
+        /// <summary>
         /// Looks up the position by public address, then the provider, then the weather. Weather
         /// must come last because it reads the coordinates set by the first step. Each step catches
         /// its own errors, so a failing step does not stop the following ones.
@@ -410,8 +415,8 @@ namespace DrataTec.Function
                     // keeps its initial value and IP stays empty.
                     if (CurrentIP != "")
                     {
-                        this.DLProxy.SetProxyToObject(ref this.DLClient, "http://ip-api.com/");
-                        var result = this.DLClient.DownloadString(new System.Uri("http://ip-api.com/json/" + CurrentIP));
+                        this.DLProxy.SetProxyToObject(ref this.DLClient, ServerAdresse.URL("http://ip-api.com/", cSetting));
+                        var result = this.DLClient.DownloadString(new System.Uri(ServerAdresse.URL("http://ip-api.com/json/" + CurrentIP, cSetting)));
                         if (result != "")
                         {
                             // The JSON is flattened by dropping braces, quotes and line breaks,
@@ -496,8 +501,8 @@ namespace DrataTec.Function
                 }
                 else if (dblLon == 0 & dblLat == 0)
                 {
-                    this.DLProxy.SetProxyToObject(ref this.DLClient, "https://api.bigdatacloud.net/");
-                    var result = this.DLClient.DownloadString(new System.Uri("https://api.bigdatacloud.net/data/reverse-geocode-client?localityLanguage=de"));
+                    this.DLProxy.SetProxyToObject(ref this.DLClient, ServerAdresse.URL("https://api.bigdatacloud.net/", cSetting));
+                    var result = this.DLClient.DownloadString(new System.Uri(ServerAdresse.URL("https://api.bigdatacloud.net/data/reverse-geocode-client?localityLanguage=de", cSetting)));
                     if (result != "")
                     {
                         result = result.Replace("{", "");
@@ -569,10 +574,10 @@ namespace DrataTec.Function
                 }
                 else
                 {
-                    this.DLProxy.SetProxyToObject(ref this.DLClient, "https://api.bigdatacloud.net/");
+                    this.DLProxy.SetProxyToObject(ref this.DLClient, ServerAdresse.URL("https://api.bigdatacloud.net/", cSetting));
                     // Coordinates go into the query with a point as decimal separator, whatever
                     // the current culture writes.
-                    var result = this.DLClient.DownloadString(new System.Uri("https://api.bigdatacloud.net/data/reverse-geocode-client?latitude=" + dblLat.ToString().Replace(",", ".") + "&longitude=" + dblLon.ToString().Replace(",", ".") + "&localityLanguage=de"));
+                    var result = this.DLClient.DownloadString(new System.Uri(ServerAdresse.URL("https://api.bigdatacloud.net/data/reverse-geocode-client?latitude=" + dblLat.ToString().Replace(",", ".") + "&longitude=" + dblLon.ToString().Replace(",", ".") + "&localityLanguage=de", cSetting)));
                     if (result != "")
                     {
                         result = result.Replace("{", "");
@@ -658,8 +663,8 @@ namespace DrataTec.Function
         {
             try
             {
-                this.DLProxy.SetProxyToObject(ref this.DLClient, "http://edns.ip-api.com/json");
-                var result = this.DLClient.DownloadString(new System.Uri("http://edns.ip-api.com/json"));
+                this.DLProxy.SetProxyToObject(ref this.DLClient, ServerAdresse.URL("http://edns.ip-api.com/json", cSetting));
+                var result = this.DLClient.DownloadString(new System.Uri(ServerAdresse.URL("http://edns.ip-api.com/json", cSetting)));
                 if (result != "")
                 {
                     result = result.Replace("{", "");
@@ -701,8 +706,8 @@ namespace DrataTec.Function
                 // west of Greenwich leave WoeID at 0.
                 if (Breitengrad > 0 & Laengengrad > 0)
                 {
-                    this.DLProxy.SetProxyToObject(ref this.DLClient, "http://www.metaweather.com");
-                    var result = this.DLClient.DownloadString(new System.Uri("http://www.metaweather.com/api/location/search/?lattlong=" + Breitengrad.ToString().Replace(",", ".") + "," + Laengengrad.ToString().Replace(",", ".")));
+                    this.DLProxy.SetProxyToObject(ref this.DLClient, ServerAdresse.URL("http://www.metaweather.com", cSetting));
+                    var result = this.DLClient.DownloadString(new System.Uri(ServerAdresse.URL("http://www.metaweather.com/api/location/search/?lattlong=" + Breitengrad.ToString().Replace(",", ".") + "," + Laengengrad.ToString().Replace(",", "."), cSetting)));
                     if (result != "")
                     {
                         result = result.Replace("{", "");
@@ -752,10 +757,10 @@ namespace DrataTec.Function
                 // ServicePointManager is process-wide, so this affects every later connection in
                 // the process, not just this client.
                 System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls12;
-                this.DLProxy.SetProxyToObject(ref this.DLClient, "https://api.open-meteo.com/");
+                this.DLProxy.SetProxyToObject(ref this.DLClient, ServerAdresse.URL("https://api.open-meteo.com/", cSetting));
                 // A comma from the current culture is swapped for a point, as the query needs one:
                 // 52,52 becomes 52.52.
-                var result = this.DLClient.DownloadString(new System.Uri("https://api.open-meteo.com/v1/forecast?latitude=" + Breitengrad.ToString().Replace(",", ".") + "&longitude=" + Laengengrad.ToString().Replace(",", ".") + "&current_weather=true"));
+                var result = this.DLClient.DownloadString(new System.Uri(ServerAdresse.URL("https://api.open-meteo.com/v1/forecast?latitude=" + Breitengrad.ToString().Replace(",", ".") + "&longitude=" + Laengengrad.ToString().Replace(",", ".") + "&current_weather=true", cSetting)));
                 string[] ergebnis;
                 if (result != "")
                 {
@@ -894,8 +899,8 @@ namespace DrataTec.Function
 
                 // This second request is independent of the first. Its results are parsed even
                 // when the current-weather reply was empty.
-                this.DLProxy.SetProxyToObject(ref this.DLClient, "https://api.open-meteo.com");
-                result = this.DLClient.DownloadString(new System.Uri("https://api.open-meteo.com/v1/forecast?latitude=" + Breitengrad.ToString().Replace(",", ".") + "&longitude=" + Laengengrad.ToString().Replace(",", ".") + "&hourly=relativehumidity_2m,temperature_2m,precipitation"));
+                this.DLProxy.SetProxyToObject(ref this.DLClient, ServerAdresse.URL("https://api.open-meteo.com", cSetting));
+                result = this.DLClient.DownloadString(new System.Uri(ServerAdresse.URL("https://api.open-meteo.com/v1/forecast?latitude=" + Breitengrad.ToString().Replace(",", ".") + "&longitude=" + Laengengrad.ToString().Replace(",", ".") + "&hourly=relativehumidity_2m,temperature_2m,precipitation", cSetting)));
                 if (result != "")
                 {
                     result = result.Replace("{", "");
@@ -929,6 +934,8 @@ namespace DrataTec.Function
                                     // val is an int, so the running sum is rounded back to a whole
                                     // number after every addition.
                                     val = (int)System.Math.Round(val + Conversions.ToDouble(ergebnis[i + n]));
+                                    if (Conversions.ToDouble(ergebnis[i + n]) > 0)
+                                        nCount += 1;
                                     bRun = true;
                                 }
                                 else
@@ -997,6 +1004,8 @@ namespace DrataTec.Function
                                 if (n >= 23)
                                 {
                                     val += Conversions.ToDouble(ergebnis[i + n].Replace(".", ",")) * 100d;
+                                    if (Conversions.ToDouble(ergebnis[i + n].Replace(".", ",")) * 100d > 0)
+                                        nCount += 1;
                                     bRun = true;
                                 }
                                 else
@@ -1033,8 +1042,8 @@ namespace DrataTec.Function
             try
             {
                 string IP = "";
-                this.DLProxy.SetProxyToObject(ref this.DLClient, "http://icanhazip.de");
-                IP = this.DLClient.DownloadString(new System.Uri("http://icanhazip.de"));
+                this.DLProxy.SetProxyToObject(ref this.DLClient, ServerAdresse.URL("http://icanhazip.de", cSetting));
+                IP = this.DLClient.DownloadString(new System.Uri(ServerAdresse.URL("http://icanhazip.de", cSetting)));
                 IP = IP.Replace("\r\n", "");
                 IP = IP.Replace("\r", "");
                 IP = IP.Replace("\n", "");
