@@ -1,7 +1,8 @@
 // Stand-in for the vendor's web server: api/api.php, api/download.php, api/upload.php and the patch
 // folders. It listens on http://127.0.0.1:<port>/ (default 8765, or the first argument) and answers
 // from the files in Data/ beside it: installer.txt (installer version), kunden.txt (customers),
-// produkte.txt (products), files/ (DVD/, KUNDE/, ICON/, patch folders, download/). Requests carry
+// produkte.txt (products), news.txt (latest news, one a line), dwuversion.txt (the newest
+// DW-Update version), files/ (DVD/, KUNDE/, ICON/, patch folders, download/). Requests carry
 // hash, action and value in the raw query string (action and value Base64, value in quotes, + and /
 // unescaped); answers are "Result: <payload>" or "Errorcode: <n>". The product-key check (checkkey)
 // is a licence check: this stand-in always answers that the key is not valid.
@@ -123,6 +124,10 @@ namespace VendorServer
                     return Payload(string.Join("|", Lines("produkte.txt").Where(p => ids.Contains(Field(p, "ID")))));
                 case "allproductlist":
                     return Payload(string.Join("|", Lines("produkte.txt")));
+                case "latestnews":
+                    return Payload(string.Join("|", Lines("news.txt")));
+                case "dwuversion":
+                    return Payload(File.ReadAllText(Path.Combine(DataPath, "dwuversion.txt")).Trim());
                 case "productinfo":
                     return Payload(Lines("produkte.txt").FirstOrDefault(p => Field(p, "ID") == parts[0]));
                 case "filesize":
