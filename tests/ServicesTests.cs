@@ -161,4 +161,27 @@ namespace Tests
 			Assert.False(server.IsRunning);
 		}
 	}
+
+	/// <summary>
+	/// GPS.GetCurrentPosition through the System.Device stand-in (stubs/SystemDevice), which reports
+	/// the position it is given.
+	/// </summary>
+	public class ServicesGpsTests : IDisposable
+	{
+		public void Dispose()
+		{
+			System.Device.Location.GeoCoordinateWatcher.GivenPosition = null;
+		}
+
+		[Fact]
+		public void GetCurrentPosition_GivesTheWatchersFirstPosition()
+		{
+			System.Device.Location.GeoCoordinateWatcher.GivenPosition = new System.Device.Location.GeoCoordinate(49.0134, 12.1016);
+			double lon = 0, lat = 0;
+
+			Assert.True(GPS.GetCurrentPosition(ref lon, ref lat));
+			Assert.Equal(12.1016, lon);
+			Assert.Equal(49.0134, lat);
+		}
+	}
 }
