@@ -10,6 +10,7 @@ using DrataTec.Designer;
 using DrataTec.Function;
 using Microsoft.VisualBasic.CompilerServices;
 using DrawMode = DrataTec.Constants.DrawMode;
+using Window = DrataTec.Function.Window;
 
 namespace DrataTec.Components
 {
