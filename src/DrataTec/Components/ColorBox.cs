@@ -11,7 +11,6 @@ using DrataTec.Function;
 using Window = DrataTec.Function.Window;
 using Microsoft.VisualBasic.CompilerServices;
 using DrawMode = DrataTec.Constants.DrawMode;
-using Window = DrataTec.Function.Window;
 
 namespace DrataTec.Components
 {
