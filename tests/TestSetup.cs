@@ -1,0 +1,4 @@
+using Xunit;
+
+// Windows Forms under Mono is not safe across threads: the test classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
