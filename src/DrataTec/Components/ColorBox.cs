@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using DrataTec.Constants;
 using DrataTec.Designer;
 using DrataTec.Function;
+using Window = DrataTec.Function.Window;
 using Microsoft.VisualBasic.CompilerServices;
 using DrawMode = DrataTec.Constants.DrawMode;
 
