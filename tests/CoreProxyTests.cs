@@ -11,11 +11,15 @@ namespace Tests
 		[Fact]
 		public void Proxy2SaveAndReadKeepsTheSettingsAndThePassword()
 		{
-			// Without a program folder Proxy2 keeps its file in the user's AppData\IxlaVia.
-			string strFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "IxlaVia", "proxyv2_" + Environment.UserName + ".txt");
+			// Proxy2 keeps its file in the program folder, without one in the user's AppData\IxlaVia.
+			string strDir = MAllgemein.dwRP.tfProgPfad;
+			if (!Directory.Exists(strDir))
+				strDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "IxlaVia");
+			string strFile = Path.Combine(strDir.TrimEnd('\\'), "proxyv2_" + Environment.UserName + ".txt");
 			string strBackup = File.Exists(strFile) ? File.ReadAllText(strFile) : null;
 			try
 			{
+				File.Delete(strFile);
 				var proxy = new Proxy2();
 				proxy.Typ = Proxy2.ProxyTyp.Manuell;
 				proxy.Server = "http://proxy.local";
