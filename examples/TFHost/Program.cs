@@ -3,7 +3,9 @@
 // and calls the library's entry for the job named on the command line.
 using System;
 using System.Data.SQLite;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using DrataTec.Function;
 
@@ -16,6 +18,8 @@ namespace TFHost
         {
             string strJob = args.Length > 0 ? args[0].ToLowerInvariant() : "";
             string strDir = args.Length > 1 ? args[1] : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "TFHost");
+            // The library reads the dates it writes (dd.MM.yyyy) in the host's German format.
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
             Application.EnableVisualStyles();
             Einrichten(strDir);
             switch (strJob)
@@ -27,11 +31,11 @@ namespace TFHost
                 case "loginbild":
                     return Ergebnis(MAllgemein.dwTP.bAnmeldungEVRATIXBild(null), "Angemeldet: " + MAllgemein.giUser);
                 case "projects":
-                    return Ergebnis(ProjektWaehlen(), "Projekt: " + MAllgemein.dwTP.gProjektName + " (" + MAllgemein.dwTP.gProjektPfad + ")");
+                    return Ergebnis(ProjektWaehlen(), "Projekt: " + MAllgemein.dwRP.tfProjektAuswahlLastName + " (" + MAllgemein.dwRP.tfProjektAuswahlLastNurPfad + ")");
                 case "properties":
                     if (!ProjektWaehlen())
                         return 1;
-                    new CTFSysObj().get_Projekt(MAllgemein.dwTP.gProjektName).ShowProperties();
+                    new CTFSysObj().get_Projekt(MAllgemein.dwRP.tfProjektAuswahlLastName).ShowProperties();
                     return 0;
                 default:
                     Console.WriteLine("TFHost <login|loginsystem|loginbild|projects|properties> [Datenordner]");
@@ -40,14 +44,14 @@ namespace TFHost
         }
 
         /// <summary>
-        /// Anmelden, dann das Projekt aus der Liste der Projekte des Benutzers wählen.
+        /// Anmelden, dann das Projekt aus der Liste der Projekte des Benutzers wählen (ein Projekt
+        /// mit Kennwort fragt es ab).
         /// </summary>
         private static bool ProjektWaehlen()
         {
             if (!MAllgemein.dwTP.bAnmeldungEVRATIXAlle(null))
                 return false;
-            new CTFSysObj().Create(MAllgemein.giUser, MAllgemein.giPassword);
-            return MAllgemein.dwTP.bProjektAuswahl(null);
+            return MAllgemein.dwRP.tfProjektAuswahlFP(MAllgemein.giUser, MAllgemein.giPassword, "I", 4) != "";
         }
 
         private static int Ergebnis(bool bOk, string strText)
