@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Image = System.Drawing.Image;
 
 namespace DrataTec.Ansichten
 {
