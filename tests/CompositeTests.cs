@@ -1,8 +1,11 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DrataTec.Controls;
 using DrataTec.Controls.AdvancedMenu;
+using DrataTec.Controls.ProjectList;
 using DrataTec.Controls.TreeBox;
 using Xunit;
 
@@ -23,6 +26,30 @@ namespace Tests
             Application.DoEvents();
             typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0) });
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Closes the error boxes that the code shows where a Windows call is missing under Mono
+        /// (the text box asks user32 whether the screen takes touch input).
+        /// </summary>
+        private static Timer CloseMessageBoxes()
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                    if (form.GetType().Name.Contains("MessageBox"))
+                        form.Close();
+            };
+            timer.Start();
+            return timer;
+        }
+
+        private static void Raise(Control control, string method, Point point)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, method == "OnMouseDoubleClick" ? 2 : 1, point.X, point.Y, 0) });
             Application.DoEvents();
         }
 
@@ -108,6 +135,85 @@ namespace Tests
                 Click(menu, new Point(250, 395));
                 Assert.Null(clicked);
                 Assert.Equal(1, menu.SelectedItem);
+            }
+        }
+
+        [Fact]
+        public void AdvancedTextBoxShowsItsWatermarkWhileEmpty()
+        {
+            using (CloseMessageBoxes())
+            using (var form = new Form { ClientSize = new Size(260, 60) })
+            {
+                var focus = new Button { Location = new Point(0, 0) };
+                var box = new AdvancedTextBox { Location = new Point(10, 30), Size = new Size(220, 24), BackColor = Color.White };
+                box.WaterMarkText = "Produktschlüssel";
+                box.WaterMarkColor = Color.Red;
+                box.WaterMarkFont = new Font(FontFamily.GenericSansSerif, 12F, FontStyle.Bold);
+                form.Controls.Add(focus);
+                form.Controls.Add(box);
+                form.Show();
+                focus.Focus();
+                Application.DoEvents();
+
+                // Empty, a panel over the box carries the watermark text in its colour.
+                Panel mark = box.Controls.OfType<Panel>().Single();
+                Assert.True(mark.Visible);
+                Assert.Equal(box.ClientSize, mark.Size);
+                using (var bitmap = new Bitmap(mark.Width, mark.Height))
+                {
+                    mark.DrawToBitmap(bitmap, new Rectangle(Point.Empty, mark.Size));
+                    int red = 0;
+                    for (int x = 0; x < bitmap.Width; x++)
+                        for (int y = 0; y < bitmap.Height; y++)
+                        {
+                            Color c = bitmap.GetPixel(x, y);
+                            if (c.R > 180 && c.G < 90 && c.B < 90) red++;
+                        }
+                    Assert.True(red > 20);
+                }
+
+                // With text the watermark goes, and it comes back once the text is cleared.
+                box.Text = "ABCD-1234";
+                Application.DoEvents();
+                Assert.Empty(box.Controls.OfType<Panel>());
+                box.Text = "";
+                Application.DoEvents();
+                Assert.Single(box.Controls.OfType<Panel>());
+            }
+        }
+
+        [Fact]
+        public void ProjectListSelectsOnAClickAndReportsDoubleClicksAndStars()
+        {
+            using (var form = new Form { ClientSize = new Size(400, 300) })
+            {
+                var list = new ProjectList { Location = new Point(0, 0), Size = new Size(400, 300) };
+                form.Controls.Add(list);
+                list.Items.Add(new ProjectListItem { Header = "Kataster", Description = "Projekt 1", ID = "1" });
+                list.Items.Add(new ProjectListItem { Header = "Leitungen", Description = "Projekt 2", ID = "2" });
+                string opened = null, starred = null;
+                list.ProjectClicked += (s, e, m) => opened = ((ProjectListItem)s).ID;
+                list.FavoritClicked += (s, e, m) => starred = e.ID;
+                form.Show();
+                list.Refresh();
+                Application.DoEvents();
+
+                ProjectListItem second = list.Items[1];
+                Point text = new Point(second.Rectangle.Right - 20, second.Rectangle.Top + second.Rectangle.Height / 2);
+                Raise(list, "OnMouseClick", text);
+                Assert.True(second.Selected);
+                Assert.False(list.Items[0].Selected);
+                Assert.Null(opened);
+
+                Raise(list, "OnMouseDoubleClick", text);
+                Assert.Equal("2", opened);
+
+                // The star raises FavoritClicked and neither selects nor opens the project.
+                opened = null;
+                Raise(list, "OnMouseClick", Middle(list.Items[0].FavRectangle.Location, list.Items[0].FavRectangle.Size));
+                Assert.Equal("1", starred);
+                Assert.False(list.Items[0].Selected);
+                Assert.Null(opened);
             }
         }
     }

@@ -33,25 +33,46 @@ namespace DrataTec.Controls
         [ReadOnly(false), Browsable(true), NotifyParentProperty(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), Category("Darstellung"), Description("Die Schaltfläche oben rechts, die das Fenster schließt.")]
         public AdvancedButton CloseButton { get; private set; }
 
+        [ReadOnly(false), Browsable(true), NotifyParentProperty(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Content), Category("Darstellung"), Description("Die Schaltfläche unten, die das Fenster schließt.")]
+        public AdvancedButton CloseBottomButton { get; private set; } = new AdvancedButton();
+
+        [ReadOnly(false), Browsable(true), NotifyParentProperty(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Content), Category("Darstellung"), Description("Die Schaltfläche unten, die speichert.")]
+        public AdvancedButton SaveBottomButton { get; private set; } = new AdvancedButton();
+
         [ReadOnly(false), Browsable(true), NotifyParentProperty(true), DefaultValue(true), Category("Verhalten"), Description("Bestimmt, ob die Größe des Fensters mit der Maus geändert werden kann.")]
         public bool AllowResize
         {
             get { return _AllowResize; }
-            set { _AllowResize = value; }
+            set { _AllowResize = value; OnPropertyChanged(null); }
         }
 
         [ReadOnly(false), Browsable(true), NotifyParentProperty(true), DefaultValue(true), Category("Verhalten"), Description("Bestimmt, ob das Fenster mit der Maus verschoben werden kann.")]
         public bool AllowMove
         {
             get { return _AllowMove; }
-            set { _AllowMove = value; }
+            set { _AllowMove = value; OnPropertyChanged(null); }
         }
 
         [ReadOnly(false), Browsable(true), NotifyParentProperty(true), DefaultValue(false), Category("Verhalten"), Description("Bestimmt, ob das Fenster nur an der oberen Leiste verschoben werden kann.")]
         public bool UseTopBar
         {
             get { return _UseTopBar; }
-            set { _UseTopBar = value; }
+            set { _UseTopBar = value; OnPropertyChanged(null); }
+        }
+
+        [ReadOnly(false), Browsable(true)]
+        public event EventHandler PropertyChanged;
+
+        internal void OnPropertyChanged(EventArgs e)
+        {
+            try
+            {
+                PropertyChanged?.Invoke(this, e);
+            }
+            catch (Exception ex)
+            {
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex);
+            }
         }
 
         public AdvancedForm() : base()

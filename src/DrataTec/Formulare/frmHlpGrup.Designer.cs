@@ -10,6 +10,7 @@ using DrataTec.Model;
 using DrataTec.Constants;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
+using BorderStyle = System.Windows.Forms.BorderStyle;
 
 namespace DrataTec.Formulare
 {
@@ -73,7 +74,7 @@ namespace DrataTec.Formulare
             dgList.AllowUserToResizeRows = false;
             dgList.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             dgList.BackgroundColor = Color.White;
-            dgList.BorderStyle = BorderStyle.Fixed3D;
+            dgList.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             dgList.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             dgList.Columns.AddRange(new DataGridViewColumn[] { colVorh });
             dgList.GridColor = Color.LightGray;

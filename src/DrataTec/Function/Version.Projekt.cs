@@ -1,40 +1,53 @@
 using System;
-using System.Diagnostics;
+using System.IO;
 using ADODB;
 using DrataTec.Constants;
-using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.CompilerServices;
 
 namespace DrataTec.Function
 {
 	/// <summary>
-	/// Schema version of a project database: the row of its table DBVersion (Version, Datum).
+	/// The version of a project database: its table VERSION holds one row with the version name
+	/// (VERSION) and the version's date (DATUM, yyyyMMdd).
 	/// </summary>
 	internal static partial class Version
 	{
+		const string cTabVersion = "VERSION";
+		const string cAktVersion = "V2024R01012024";
+		const string cAktDatum = "20240101";
+
 		/// <summary>
-		/// 1 when the project's schema is at least of strDatum (yyyyMMdd), 0 when it must be
-		/// adjusted (older, or no DBVersion row), -1 when the database cannot be read (strError
-		/// then tells why).
+		/// Compares the database's version date with strDatum: older needs the version
+		/// adjustment, the same date is OK, a later one is younger than this program.
 		/// </summary>
-		public static int GetVersion(string strProjekt, string strVersion, string strDatum, string strUser, string strPassword, string strMDA, ref string strError)
+		public static VersionState GetVersion(string strPfad, string strVersion, string strDatum, string strUser, string strPWD, string strSystemMDA, ref string strError)
 		{
-			Connection cnDB = null;
+			Connection cnnDB = null;
 			Recordset rsDB = null;
 			try
 			{
-				if (!MAllgemein.dwDB.OpenDBShared(ref cnDB, strProjekt, strUser, strPassword, strMDA))
+				if (!File.Exists(strPfad))
+					return VersionState.DBNichtVorhanden;
+				if (!MAllgemein.dwDB.OpenDBShared(ref cnnDB, strPfad, strUser, strPWD, strSystemMDA))
 				{
-					strError = "Die Projektdatenbank " + strProjekt + " konnte nicht geöffnet werden.";
-					return -1;
+					strError = "Die Datenbank " + strPfad + " konnte nicht geöffnet werden.";
+					return VersionState.DBIstGesperrt;
 				}
-				if (!MAllgemein.dwDB.OeffneRecordset(ref rsDB, ref cnDB, "SELECT Version, Datum FROM DBVersion ORDER BY Datum DESC"))
-					return 0;
-				int iRet = 0;
-				if (!rsDB.EOF && string.CompareOrdinal(Conversions.ToString(rsDB.Fields["Datum"].Value), strDatum) >= 0)
-					iRet = 1;
-				rsDB.Close();
-				return iRet;
+				try
+				{
+					rsDB = new Recordset();
+					rsDB.Open("SELECT VERSION, DATUM FROM " + cTabVersion, cnnDB, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic);
+				}
+				catch (Exception ex)
+				{
+					strError = ex.Message;
+					return VersionState.TabelleNichtVorhanden;
+				}
+				if (rsDB.EOF)
+					return VersionState.AnpassungNotwendig;
+				int vergleich = string.CompareOrdinal(Convert.ToString(rsDB.Fields["DATUM"].Value), strDatum);
+				if (vergleich < 0)
+					return VersionState.AnpassungNotwendig;
+				return vergleich == 0 ? VersionState.OK : VersionState.Juenger;
 			}
 			catch (Exception ex)
 			{
@@ -43,29 +56,57 @@ namespace DrataTec.Function
 			}
 			finally
 			{
-				if (cnDB != null)
-					cnDB.Close();
+				if (rsDB != null && rsDB.State != 0)
+					rsDB.Close();
+				if (cnnDB != null && cnnDB.State != 0)
+					cnnDB.Close();
 			}
-			return -1;
+			return VersionState.DBIstGesperrt;
 		}
 
 		/// <summary>
-		/// Starts the version adjustment of a project: the update program TUPDTIF.exe in the
-		/// program folder, with the project database as its argument.
+		/// Brings the project database to this program's version: the table VERSION is created
+		/// when it is missing and then holds this version.
 		/// </summary>
-		public static void VersionsanpassungStarten(string strProjekt, string strUser, string strPassword, string strMDA)
+		public static bool VersionsanpassungStarten(string strPfad, string strUser, string strPWD, string strSystemMDA)
 		{
+			Connection cnnDB = null;
+			Recordset rsDB = null;
 			try
 			{
-				ProcessStartInfo info = new ProcessStartInfo(MAllgemein.dwRP.tfProgPfad + "TUPDTIF.exe", "\"" + strProjekt + "\"");
-				info.UseShellExecute = true;
-				info.WorkingDirectory = MAllgemein.dwRP.tfProgPfad;
-				Process.Start(info);
+				if (!MAllgemein.dwDB.OpenDBShared(ref cnnDB, strPfad, strUser, strPWD, strSystemMDA))
+					return false;
+				rsDB = new Recordset();
+				try
+				{
+					rsDB.Open("SELECT VERSION, DATUM FROM " + cTabVersion, cnnDB, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic);
+				}
+				catch (Exception)
+				{
+					// Noch ohne Versionstabelle
+					cnnDB.Execute("CREATE TABLE " + cTabVersion + " (VERSION VARCHAR(50), DATUM VARCHAR(8))", out _);
+					rsDB = new Recordset();
+					rsDB.Open("SELECT VERSION, DATUM FROM " + cTabVersion, cnnDB, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic);
+				}
+				if (rsDB.EOF)
+					rsDB.AddNew();
+				rsDB.Fields["VERSION"].Value = cAktVersion;
+				rsDB.Fields["DATUM"].Value = cAktDatum;
+				rsDB.Update();
+				return true;
 			}
 			catch (Exception ex)
 			{
 				ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
 			}
+			finally
+			{
+				if (rsDB != null && rsDB.State != 0)
+					rsDB.Close();
+				if (cnnDB != null && cnnDB.State != 0)
+					cnnDB.Close();
+			}
+			return false;
 		}
 	}
 }
