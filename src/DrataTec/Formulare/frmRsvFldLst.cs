@@ -69,9 +69,9 @@ namespace DrataTec.Formulare
 							nID = Conversions.ToInteger(objLitItem.Name);
 							// The comparison is binary, so a change that only affects upper or
 							// lower case counts as a change and is written.
-							if (Operators.CompareString(mFldLst[nID].DispName, objLitItem.Text, false) != 0)
+							if (Operators.CompareString(mFldLst.Find(f => f.ID == nID).DispName, objLitItem.Text, false) != 0)
 							{
-								mFldLst[nID].DispName = objLitItem.Text;
+								mFldLst.Find(f => f.ID == nID).DispName = objLitItem.Text;
 								// Find searches forward from the current row, so the cursor is
 								// moved back to the first row before each search. Otherwise a row
 								// lying before the previous match would not be found. The BOF
