@@ -49,8 +49,11 @@ namespace Tests
 			_Server.ErrorDataReceived += (s, e) => { };
 			_Server.BeginErrorReadLine();
 			var line = _Server.StandardOutput.ReadLineAsync();
-			Assert.True(line.Wait(TimeSpan.FromSeconds(20)), "the FTP server (python3-pyftpdlib) did not start");
-			Assert.True(int.TryParse(line.Result, out _), "the FTP server did not start: " + line.Result);
+			if (!line.Wait(TimeSpan.FromSeconds(20)) || !int.TryParse(line.Result, out _))
+			{
+				Dispose();
+				throw new InvalidOperationException("the FTP server (python3-pyftpdlib) did not start");
+			}
 			_Port = line.Result;
 		}
 
