@@ -141,9 +141,9 @@ CREATE TABLE SV20 (SV20_NR INTEGER PRIMARY KEY);
 CREATE TABLE SV30 (SV30_NR INTEGER PRIMARY KEY);
 CREATE TABLE SW20 (SW20_NR INTEGER PRIMARY KEY);
 
--- The schema version of the project (Version.GetVersion compares Datum, yyyyMMdd).
-CREATE TABLE DBVersion (
-    Version VARCHAR(20),
-    Datum VARCHAR(8)
+-- The schema version of the project (Version.GetVersion compares DATUM, yyyyMMdd).
+CREATE TABLE VERSION (
+    VERSION VARCHAR(50),
+    DATUM VARCHAR(8)
 );
-INSERT INTO DBVersion (Version, Datum) VALUES ('V2024R01012024', '20240101');
+INSERT INTO VERSION (VERSION, DATUM) VALUES ('V2024R01012024', '20240101');
