@@ -37,8 +37,71 @@ namespace TFHost
                         return 1;
                     new CTFSysObj().get_Projekt(MAllgemein.dwRP.tfProjektAuswahlLastName).ShowProperties();
                     return 0;
+                case "tables":
+                    return Sitzung(() => new CTFSysObj().GetTabLst(CTFSysObj.Bezuege.KeinBzg, 0).ShowLst());
+                case "fields":
+                    return Sitzung(() => new CTFSysObj().GetFldLst(CTFSysObj.Bezuege.KeinBzg, 0).ShowLst(false, true));
+                case "reservefields":
+                    return Sitzung(() => new CTFSysObj().GetFldLst(CTFSysObj.Bezuege.KeinBzg, 0).ShowRsvFldLst(true));
+                case "dataareas":
+                    return Sitzung(() => new CTFSysObj().GetDatLst(CTFSysObj.Bezuege.KeinBzg, 0).ShowLst(false));
+                case "forms":
+                    return Sitzung(() => new CTFSysObj().GetFrmLst(CTFSysObj.Bezuege.KeinBzg, 0).ShowLst());
+                case "help":
+                    return Sitzung(() => { var hlp = new DrataTec.Components.CTFHlp(); hlp.Create(MAllgemein.giUser, MAllgemein.giPassword, MAllgemein.Session.AktProjekt); hlp.ShowHlp((DrataTec.Components.CTFHlp.HlpBereich)(2 | 4 | 8), "", "", 2 | 4 | 8, true, false); Console.WriteLine("Gewählt: " + hlp.SelectedItem); });
+                case "helpgroups":
+                    return Sitzung(() => { var grp = new DrataTec.Components.CTFHlpGrup(); grp.Create(MAllgemein.giUser, MAllgemein.giPassword, MAllgemein.Session.AktProjekt, Arg(args, 2), Arg(args, 3), false); Console.WriteLine("Gewählt: " + grp.SelectedItem); });
+                case "helpfilter":
+                    return Sitzung(() => { var flt = new DrataTec.Components.CTFHlpGrpFilter(); flt.Create(MAllgemein.giUser, MAllgemein.giPassword, MAllgemein.Session.AktProjekt, Arg(args, 2), Arg(args, 3), false); Console.WriteLine("Gewählt: " + flt.SelectedItem); });
+                case "symbol":
+                    return Sitzung(() => Console.WriteLine("Symbol: " + new gSymbole().gSymbolAuswahl(MAllgemein.Session.AktProjekt, MAllgemein.giUser, MAllgemein.giPassword, MAllgemein.giMDA, "", 0)));
+                case "delete":
+                    return Sitzung(() => Console.WriteLine("Löschen: " + MAllgemein.dwObjects.tfWirklichLoeschen(Projekt(), Arg(args, 2), 1, "Datensatz", "")));
+                case "gbsmass":
+                    MAllgemein.dwObjects.tfGBSZommMass();
+                    return 0;
+                case "review":
+                    return Sitzung(() => MAllgemein.dwObjects.tfBewertungUnters(Projekt()));
+                case "searchfile":
+                    foreach (object datei in MAllgemein.dwTP.SearchFileDlg(null, true, true) ?? new Microsoft.VisualBasic.Collection())
+                        Console.WriteLine(datei);
+                    return 0;
+                case "selectpath":
+                    Console.WriteLine("Pfad: " + MAllgemein.dwTP.SelectPathDlg(strDir, "", ""));
+                    return 0;
+                case "input":
+                    Console.WriteLine("Eingabe: " + MAllgemein.dwTP.TFInputBox("Bitte einen Text eingeben", "TFHost"));
+                    return 0;
+                case "zoom":
+                    Console.WriteLine("Text: " + MAllgemein.dwTP.ZoomDlg(true, Arg(args, 2), "TFHost"));
+                    return 0;
+                case "save":
+                    return Sitzung(() => Console.WriteLine("Gesichert: " + MAllgemein.dwTP.SaveProjekt(MAllgemein.Session.AktProjekt)));
+                case "maxlocks":
+                    Console.WriteLine("Antwort: " + MAllgemein.dwTP.OpenDialogForMaxLocks(true, false));
+                    return 0;
+                case "damages":
+                    return Sitzung(() => Console.WriteLine("Schadenstabelle: " + MAllgemein.dwTP.gSchadenstabelle()));
+                case "info":
+                    new GTFInfos().tfAnzeigenInfo();
+                    return 0;
+                case "helpfile":
+                    Hilfe.ShowHelp(0, 0);
+                    return 0;
+                case "options":
+                    new DrataTec.frmOption().ShowDialog();
+                    return 0;
+                case "maintenance":
+                    new DrataTec.Formulare.frmWartungsarbeiten().ShowDialog();
+                    return 0;
+                case "connection":
+                    new DrataTec.Formulare.frmVerbindungseinstellungen().ShowDialog();
+                    return 0;
+                case "access":
+                    new DrataTec.Formulare.frmEVRATIXBenutzerZugriff().ShowDialog();
+                    return 0;
                 default:
-                    Console.WriteLine("TFHost <login|loginsystem|loginbild|projects|properties> [Datenordner]");
+                    Console.WriteLine("TFHost <login|loginsystem|loginbild|projects|properties|tables|fields|reservefields|dataareas|forms|help|helpgroups|helpfilter|symbol|delete|gbsmass|review|searchfile|selectpath|input|zoom|save|maxlocks|damages|info|helpfile|options|maintenance|connection|access> [Datenordner] [Tabelle] [Feld]");
                     return 2;
             }
         }
@@ -52,6 +115,29 @@ namespace TFHost
             if (!MAllgemein.dwTP.bAnmeldungEVRATIXAlle(null))
                 return false;
             return MAllgemein.dwRP.tfProjektAuswahlFP(MAllgemein.giUser, MAllgemein.giPassword, "I", 4) != "";
+        }
+
+        /// <summary>
+        /// Anmelden und ein Projekt wählen, es zum Projekt der Sitzung machen, dann den Job
+        /// ausführen.
+        /// </summary>
+        private static int Sitzung(Action aktion)
+        {
+            if (!ProjektWaehlen())
+                return 1;
+            MAllgemein.Session.AktProjekt = MAllgemein.dwRP.tfProjektAuswahlLastName;
+            aktion();
+            return 0;
+        }
+
+        private static ADODB.Connection Projekt()
+        {
+            return MAllgemein.dwObjects.GetProjDB(MAllgemein.giUser, MAllgemein.giPassword, MAllgemein.Session.AktProjekt, MAllgemein.giMDA);
+        }
+
+        private static string Arg(string[] args, int i)
+        {
+            return args.Length > i ? args[i] : "";
         }
 
         private static int Ergebnis(bool bOk, string strText)
