@@ -57,7 +57,7 @@ namespace ADODB
             strCode = IsNullCall.Replace(strCode, "($1 IS NULL)");
             strCode = ValCall.Replace(strCode, "CAST($1 AS REAL)");
             // Jet's table of relations: here the foreign keys of the tables.
-            strCode = Relationships.Replace(strCode, "(SELECT fk.\"table\" AS szReferencedObject, m.name AS szObject, fk.\"from\" AS szColumn, fk.\"to\" AS szReferencedColumn FROM sqlite_master AS m, pragma_foreign_key_list(m.name) AS fk WHERE m.type = 'table')");
+            strCode = Relationships.Replace(strCode, "(SELECT fk.\"table\" AS szReferencedObject, m.name AS szObject, fk.\"from\" AS szColumn, fk.\"to\" AS szReferencedColumn, fk.seq AS icolumn FROM sqlite_master AS m, pragma_foreign_key_list(m.name) AS fk WHERE m.type = 'table')");
             return DateLiteral.Replace(strCode, m => "'" + ParseDate(m.Groups[1].Value).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "'");
         }
 
