@@ -40,6 +40,8 @@ namespace ADODB
             var builder = new SQLiteConnectionStringBuilder { DataSource = strFile, FailIfMissing = true };
             Db = new SQLiteConnection(builder.ToString());
             Db.Open();
+            // ADO names the open database file under this provider property.
+            _Properties["Data Source Name"].Value = strFile;
         }
 
         public void Close()
