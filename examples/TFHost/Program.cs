@@ -54,7 +54,7 @@ namespace TFHost
                 case "helpfilter":
                     return Sitzung(() => { var flt = new DrataTec.Components.CTFHlpGrpFilter(); flt.Create(MAllgemein.giUser, MAllgemein.giPassword, MAllgemein.Session.AktProjekt, Arg(args, 2), Arg(args, 3), false); Console.WriteLine("Gewählt: " + flt.SelectedItem); });
                 case "symbol":
-                    return Sitzung(() => Console.WriteLine("Symbol: " + new gSymbole().gSymbolAuswahl(MAllgemein.Session.AktProjekt, MAllgemein.giUser, MAllgemein.giPassword, MAllgemein.giMDA, "", 0)));
+                    return Sitzung(() => Console.WriteLine("Symbol: " + new gSymbole().gSymbolAuswahl(Projekt(), "", 0)));
                 case "delete":
                     return Sitzung(() => Console.WriteLine("Löschen: " + MAllgemein.dwObjects.tfWirklichLoeschen(Projekt(), Arg(args, 2), 1, "Datensatz", "")));
                 case "gbsmass":
@@ -81,7 +81,7 @@ namespace TFHost
                     Console.WriteLine("Antwort: " + MAllgemein.dwTP.OpenDialogForMaxLocks(true, false));
                     return 0;
                 case "damages":
-                    return Sitzung(() => Console.WriteLine("Schadenstabelle: " + MAllgemein.dwTP.gSchadenstabelle()));
+                    return Ergebnis(MAllgemein.dwTP.bAnmeldungEVRATIXAlle(null) && MAllgemein.dwTP.bProjektAuswahl(null), "Schadenstabelle: " + MAllgemein.dwTP.gSchadenstabelle());
                 case "info":
                     new GTFInfos().tfAnzeigenInfo();
                     return 0;
