@@ -39,6 +39,9 @@ namespace Tests
             MAllgemein.Session.Arbeitsgruppendatei = mDir + "SYSTEM.MDW";
             MAllgemein.Session.AktProjekt = "NORD";
             MAllgemein.Session.SelProjekt = "";
+            MAllgemein.Session.QuelleManager = mDir + "TIFF.MDB";
+            MAllgemein.Session.QuelleSystemdaten = mDir + "SYS.MDB";
+            MAllgemein.Session.ABSErsetzen = false;
         }
 
         public void Dispose()
