@@ -8,9 +8,9 @@ using System.Windows.Forms;
 using DrataTec.Constants;
 using DrataTec.Designer;
 using DrataTec.Function;
+using Window = DrataTec.Function.Window;
 using Microsoft.VisualBasic.CompilerServices;
 using DrawMode = DrataTec.Constants.DrawMode;
-using Window = DrataTec.Function.Window;
 
 namespace DrataTec.Components
 {
