@@ -105,8 +105,8 @@ namespace Tests
         public void SchemaVersionDesProjekts()
         {
             string strFehler = "";
-            Assert.Equal(1, DrataTec.Function.Version.GetVersion(mDir + "NORD.mdb", "V2024R01012024", "20240101", "MASTER", "", mDir + "SYSTEM.MDW", ref strFehler));
-            Assert.Equal(0, DrataTec.Function.Version.GetVersion(mDir + "NORD.mdb", "V2025R01012025", "20250101", "MASTER", "", mDir + "SYSTEM.MDW", ref strFehler));
+            Assert.Equal(1, (int)DrataTec.Function.Version.GetVersion(mDir + "NORD.mdb", "V2024R01012024", "20240101", "MASTER", "", mDir + "SYSTEM.MDW", ref strFehler));
+            Assert.Equal(0, (int)DrataTec.Function.Version.GetVersion(mDir + "NORD.mdb", "V2025R01012025", "20250101", "MASTER", "", mDir + "SYSTEM.MDW", ref strFehler));
         }
 
         [Fact]
