@@ -3,7 +3,9 @@
 // and calls the library's entry for the job named on the command line.
 using System;
 using System.Data.SQLite;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using DrataTec.Function;
 
@@ -16,6 +18,8 @@ namespace TFHost
         {
             string strJob = args.Length > 0 ? args[0].ToLowerInvariant() : "";
             string strDir = args.Length > 1 ? args[1] : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "TFHost");
+            // The library reads the dates it writes (dd.MM.yyyy) in the host's German format.
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
             Application.EnableVisualStyles();
             Einrichten(strDir);
             switch (strJob)
@@ -27,27 +31,113 @@ namespace TFHost
                 case "loginbild":
                     return Ergebnis(MAllgemein.dwTP.bAnmeldungEVRATIXBild(null), "Angemeldet: " + MAllgemein.giUser);
                 case "projects":
-                    return Ergebnis(ProjektWaehlen(), "Projekt: " + MAllgemein.dwTP.gProjektName + " (" + MAllgemein.dwTP.gProjektPfad + ")");
+                    return Ergebnis(ProjektWaehlen(), "Projekt: " + MAllgemein.dwRP.tfProjektAuswahlLastName + " (" + MAllgemein.dwRP.tfProjektAuswahlLastNurPfad + ")");
                 case "properties":
                     if (!ProjektWaehlen())
                         return 1;
-                    new CTFSysObj().get_Projekt(MAllgemein.dwTP.gProjektName).ShowProperties();
+                    new CTFSysObj().get_Projekt(MAllgemein.dwRP.tfProjektAuswahlLastName).ShowProperties();
+                    return 0;
+                case "tables":
+                    return Sitzung(() => new CTFSysObj().GetTabLst(CTFSysObj.Bezuege.KeinBzg, 0).ShowLst());
+                case "fields":
+                    return Sitzung(() => new CTFSysObj().GetFldLst(CTFSysObj.Bezuege.KeinBzg, 0).ShowLst(false, true));
+                case "reservefields":
+                    return Sitzung(() => new CTFSysObj().GetFldLst(CTFSysObj.Bezuege.KeinBzg, 0).ShowRsvFldLst(true));
+                case "dataareas":
+                    return Sitzung(() => new CTFSysObj().GetDatLst(CTFSysObj.Bezuege.KeinBzg, 0).ShowLst(false));
+                case "forms":
+                    return Sitzung(() => new CTFSysObj().GetFrmLst(CTFSysObj.Bezuege.KeinBzg, 0).ShowLst());
+                case "help":
+                    return Sitzung(() => { var hlp = new DrataTec.Components.CTFHlp(); hlp.Create(MAllgemein.giUser, MAllgemein.giPassword, MAllgemein.Session.AktProjekt); hlp.ShowHlp((DrataTec.Components.CTFHlp.HlpBereich)(2 | 4 | 8), "", "", 2 | 4 | 8, true, false); Console.WriteLine("Gewählt: " + hlp.SelectedItem); });
+                case "helpgroups":
+                    return Sitzung(() => { var grp = new DrataTec.Components.CTFHlpGrup(); grp.Create(MAllgemein.giUser, MAllgemein.giPassword, MAllgemein.Session.AktProjekt, Arg(args, 2), Arg(args, 3), false); Console.WriteLine("Gewählt: " + grp.SelectedItem); });
+                case "helpfilter":
+                    return Sitzung(() => { var flt = new DrataTec.Components.CTFHlpGrpFilter(); flt.Create(MAllgemein.giUser, MAllgemein.giPassword, MAllgemein.Session.AktProjekt, Arg(args, 2), Arg(args, 3), false); Console.WriteLine("Gewählt: " + flt.SelectedItem); });
+                case "symbol":
+                    return Sitzung(() => Console.WriteLine("Symbol: " + new gSymbole().gSymbolAuswahl(Projekt(), "", 0)));
+                case "delete":
+                    return Sitzung(() => Console.WriteLine("Löschen: " + MAllgemein.dwObjects.tfWirklichLoeschen(Projekt(), Arg(args, 2), 1, "Datensatz", "")));
+                case "gbsmass":
+                    MAllgemein.dwObjects.tfGBSZommMass();
+                    return 0;
+                case "review":
+                    return Sitzung(() => MAllgemein.dwObjects.tfBewertungUnters(Projekt()));
+                case "searchfile":
+                    foreach (object datei in MAllgemein.dwTP.SearchFileDlg(null, true, true) ?? new Microsoft.VisualBasic.Collection())
+                        Console.WriteLine(datei);
+                    return 0;
+                case "selectpath":
+                    Console.WriteLine("Pfad: " + MAllgemein.dwTP.SelectPathDlg(strDir, "", ""));
+                    return 0;
+                case "input":
+                    Console.WriteLine("Eingabe: " + MAllgemein.dwTP.TFInputBox("Bitte einen Text eingeben", "TFHost"));
+                    return 0;
+                case "zoom":
+                    Console.WriteLine("Text: " + MAllgemein.dwTP.ZoomDlg(true, Arg(args, 2), "TFHost"));
+                    return 0;
+                case "save":
+                    return Sitzung(() => Console.WriteLine("Gesichert: " + MAllgemein.dwTP.SaveProjekt(MAllgemein.Session.AktProjekt)));
+                case "maxlocks":
+                    Console.WriteLine("Antwort: " + MAllgemein.dwTP.OpenDialogForMaxLocks(true, false));
+                    return 0;
+                case "damages":
+                    return Ergebnis(MAllgemein.dwTP.bAnmeldungEVRATIXAlle(null) && MAllgemein.dwTP.bProjektAuswahl(null), "Schadenstabelle: " + MAllgemein.dwTP.gSchadenstabelle());
+                case "info":
+                    new GTFInfos().tfAnzeigenInfo();
+                    return 0;
+                case "helpfile":
+                    Hilfe.ShowHelp(0, 0);
+                    return 0;
+                case "options":
+                    new DrataTec.frmOption().ShowDialog();
+                    return 0;
+                case "maintenance":
+                    new DrataTec.Formulare.frmWartungsarbeiten().ShowDialog();
+                    return 0;
+                case "connection":
+                    new DrataTec.Formulare.frmVerbindungseinstellungen().ShowDialog();
+                    return 0;
+                case "access":
+                    new DrataTec.Formulare.frmEVRATIXBenutzerZugriff().ShowDialog();
                     return 0;
                 default:
-                    Console.WriteLine("TFHost <login|loginsystem|loginbild|projects|properties> [Datenordner]");
+                    Console.WriteLine("TFHost <login|loginsystem|loginbild|projects|properties|tables|fields|reservefields|dataareas|forms|help|helpgroups|helpfilter|symbol|delete|gbsmass|review|searchfile|selectpath|input|zoom|save|maxlocks|damages|info|helpfile|options|maintenance|connection|access> [Datenordner] [Tabelle] [Feld]");
                     return 2;
             }
         }
 
         /// <summary>
-        /// Anmelden, dann das Projekt aus der Liste der Projekte des Benutzers wählen.
+        /// Anmelden, dann das Projekt aus der Liste der Projekte des Benutzers wählen (ein Projekt
+        /// mit Kennwort fragt es ab).
         /// </summary>
         private static bool ProjektWaehlen()
         {
             if (!MAllgemein.dwTP.bAnmeldungEVRATIXAlle(null))
                 return false;
-            new CTFSysObj().Create(MAllgemein.giUser, MAllgemein.giPassword);
-            return MAllgemein.dwTP.bProjektAuswahl(null);
+            return MAllgemein.dwRP.tfProjektAuswahlFP(MAllgemein.giUser, MAllgemein.giPassword, "I", 4) != "";
+        }
+
+        /// <summary>
+        /// Anmelden und ein Projekt wählen, es zum Projekt der Sitzung machen, dann den Job
+        /// ausführen.
+        /// </summary>
+        private static int Sitzung(Action aktion)
+        {
+            if (!ProjektWaehlen())
+                return 1;
+            MAllgemein.Session.AktProjekt = MAllgemein.dwRP.tfProjektAuswahlLastName;
+            aktion();
+            return 0;
+        }
+
+        private static ADODB.Connection Projekt()
+        {
+            return MAllgemein.dwObjects.GetProjDB(MAllgemein.giUser, MAllgemein.giPassword, MAllgemein.Session.AktProjekt, MAllgemein.giMDA);
+        }
+
+        private static string Arg(string[] args, int i)
+        {
+            return args.Length > i ? args[i] : "";
         }
 
         private static int Ergebnis(bool bOk, string strText)
