@@ -343,7 +343,7 @@ namespace IxlaVia.Formulare
 			try
 			{
 				IxlaVia.Function.mAllgemein.WriteProtLine("START", "Schaltfläche \"Offline-Installation\" wurde vom Benutzer betätigt.");
-				frmSelectPath frmSelectPath = new frmSelectPath();
+				DrataTec.Formulare.frmSelectPath frmSelectPath = new DrataTec.Formulare.frmSelectPath();
 				frmSelectPath.ShowDialog();
 				if (Operators.CompareString(frmSelectPath.SelectedPath, "", TextCompare: false) != 0)
 				{
