@@ -206,7 +206,7 @@ namespace DrataTec.Function
             return functionReturnValue;
         }
 
-        private static bool DownloadFile(DownloadMethod Method, string strPath, string strDestPath, string ServerHash, Proxy2 Proxy)
+        internal static bool DownloadFile(DownloadMethod Method, string strPath, string strDestPath, string ServerHash, Proxy2 Proxy)
         {
             DownloadClient Client = null;
             string strToken;
