@@ -39,10 +39,10 @@ namespace DrataTec.Function
 			Show(typ, strProjectName, strClassName, strMethod, new Exception(strText), strTitle);
 		}
 
-		/// <summary>The name of the method that called, skipping skip frames above it.</summary>
-		public static string GetCalledMethod(string strClassName, int skip = 0)
+		/// <summary>The name of the method that called, skipping nStackFrame frames above it.</summary>
+		public static string GetCalledMethod(string strClassName, int nStackFrame = 0)
 		{
-			var method = new StackFrame(skip + 1, false).GetMethod();
+			var method = new StackFrame(nStackFrame + 1, false).GetMethod();
 			return method == null ? strClassName : method.Name;
 		}
 
