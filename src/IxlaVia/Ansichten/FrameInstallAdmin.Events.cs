@@ -1,5 +1,4 @@
 using DrataTec.Function;
-using DrataTec.TypeExtension;
 using Microsoft.VisualBasic.CompilerServices;
 using System;
 using IxlaVia.Function;

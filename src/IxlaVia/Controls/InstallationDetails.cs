@@ -104,7 +104,7 @@ internal class InstallationDetails : IPanel
             // PropertyChanged and AdminChanged fire before the repaint, with the new value already
             // stored. Draw prints the two-line warning only while Admin is true.
             _Admin = value;
-            OnPropertyChanged((object)null);
+            OnPropertyChanged((EventArgs)null);
             OnAdminChanged((EventArgs)null);
             Invalidate();
         }
@@ -118,7 +118,7 @@ internal class InstallationDetails : IPanel
         {
             // The value is stored before notifying, so handlers already see the new title.
             _Titel = value;
-            OnPropertyChanged((object)null);
+            OnPropertyChanged((EventArgs)null);
             OnTitelChanged((EventArgs)null);
             Invalidate();
         }
@@ -193,7 +193,7 @@ internal class InstallationDetails : IPanel
         {
             // The value is stored before notifying, so handlers already see the new header.
             _Header = value;
-            OnPropertyChanged((object)null);
+            OnPropertyChanged((EventArgs)null);
             OnHeaderChanged((EventArgs)null);
             Invalidate();
         }
@@ -207,7 +207,7 @@ internal class InstallationDetails : IPanel
         {
             // The value is stored before notifying, so handlers already see the new description.
             _Description = value;
-            OnPropertyChanged((object)null);
+            OnPropertyChanged((EventArgs)null);
             OnDescriptionChanged((EventArgs)null);
             Invalidate();
         }

@@ -29,7 +29,7 @@ namespace IxlaVia.Function
             {
                 bool bResult = false;
                 Product product = null;
-                string strParameter = "";
+                string strParameter = Interaction.Command();
                 string strConfigFileContent = "";
                 string strRuntimes = "";
                 string strRuntimeV = "";
