@@ -33,7 +33,8 @@ namespace VendorServer
         /// <summary>Starts listening on 127.0.0.1:port and answers on a background thread.</summary>
         public static HttpListener Start(int port)
         {
-            DataPath = Path.Combine(Path.GetDirectoryName(typeof(Program).Assembly.Location), "Data");
+            // CodeBase, not Location: a test runner may run a shadow copy without the Data folder.
+            DataPath = Path.Combine(Path.GetDirectoryName(new Uri(typeof(Program).Assembly.CodeBase).LocalPath), "Data");
             var listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
