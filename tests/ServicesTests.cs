@@ -279,4 +279,57 @@ namespace Tests
 			Assert.Equal(WeatherState.Sonnig, loc.WetterZustand);
 		}
 	}
+
+	/// <summary>
+	/// APIServer against the VendorServer stand-in, started on a free loopback port with the Server
+	/// setting pointing at it.
+	/// </summary>
+	public class ServicesApiTests : IDisposable
+	{
+		private const string cRegPath = @"SOFTWARE\EvreRel\Installation";
+		private readonly HttpListener Listener;
+
+		public ServicesApiTests()
+		{
+			int port = ServicesServerTests.FreePort();
+			Listener = VendorServer.Program.Start(port);
+			using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(cRegPath))
+				key.SetValue("Server", "http://127.0.0.1:" + port + "/");
+		}
+
+		public void Dispose()
+		{
+			APIServer.LogoutFromServer();
+			Listener.Close();
+			using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(cRegPath))
+				key.DeleteValue("Server", false);
+		}
+
+		[Fact]
+		public void Login_ReadsNewsAndUpdateVersion_LogoutEndsSession()
+		{
+			Assert.Equal(APIServerStatus.Success, APIServer.IsDatabaseAvailable());
+			Assert.Equal(APIServerStatus.Success, APIServer.LoginToServer());
+			Assert.True(APIServer.IsServerHashValidated());
+
+			Assert.Equal(new[] { "Neue Version 24.1 steht zum Download bereit.", "Wartungsarbeiten am Server am Samstag von 8 bis 12 Uhr." }, APIServer.GetLatestNews());
+			Assert.Equal("V2024R15062024", APIServer.GetDWUpdateVersion());
+
+			Assert.True(APIServer.LogoutFromServer());
+			Assert.False(APIServer.IsServerHashValidated());
+			// Without a session the server refuses, and the news stay empty.
+			Assert.Empty(APIServer.GetLatestNews());
+			Assert.Equal("", APIServer.GetDWUpdateVersion());
+			Assert.Equal("201", APIServer.ErrorText);
+		}
+
+		[Fact]
+		public void ServerUnreachable_IsOffline()
+		{
+			using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(cRegPath))
+				key.SetValue("Server", "http://127.0.0.1:" + ServicesServerTests.FreePort() + "/");
+			Assert.NotEqual(APIServerStatus.Success, APIServer.IsDatabaseAvailable());
+			Assert.NotEqual(APIServerStatus.Success, APIServer.LoginToServer());
+		}
+	}
 }
