@@ -324,12 +324,28 @@ namespace Tests
 		}
 
 		[Fact]
+		public void Update_ReportsProductStatusInASession()
+		{
+			string strHash = Update.GetServerHash();
+			Assert.NotEqual("", strHash);
+
+			Assert.True(Update.SetProductDownloadStartStatus("1", false, strHash));
+			Assert.True(Update.SetProductDownloadEndStatus("1", true, strHash));
+			Assert.True(Update.SetProductInstallStartStatus("1", false, strHash));
+			Assert.True(Update.SetProductInstallEndStatus("1", true, strHash));
+
+			Assert.True(Update.LogoutFromServer(strHash));
+		}
+
+		[Fact]
 		public void ServerUnreachable_IsOffline()
 		{
 			using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(cRegPath))
 				key.SetValue("Server", "http://127.0.0.1:" + ServicesServerTests.FreePort() + "/");
-			Assert.NotEqual(APIServerStatus.Success, APIServer.IsDatabaseAvailable());
-			Assert.NotEqual(APIServerStatus.Success, APIServer.LoginToServer());
+			// The probe asks the set address too, so an unreachable server reads as no connection.
+			Assert.Equal(APIServerStatus.NoInternetConnection, APIServer.IsDatabaseAvailable());
+			Assert.Equal(APIServerStatus.NoInternetConnection, APIServer.LoginToServer());
+			Assert.Equal("", Update.GetServerHash());
 		}
 	}
 }
