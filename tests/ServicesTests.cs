@@ -338,6 +338,41 @@ namespace Tests
 		}
 
 		[Fact]
+		public void Update_DownloadsUnpacksAndCopiesPatch()
+		{
+			string strDir = Path.Combine(Path.GetTempPath(), "ServicesPatch_" + Guid.NewGuid().ToString("N"));
+			string strSys = Path.Combine(strDir, "SYS") + "/", strProg = Path.Combine(strDir, "PROG") + "/";
+			Directory.CreateDirectory(strSys);
+			Directory.CreateDirectory(strProg);
+			using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"Software\EvreRel\EVRATIX\5.0\Pfade"))
+			{
+				key.SetValue("SysPfad", strSys);
+				key.SetValue("ProgPfad", strProg);
+			}
+			try
+			{
+				string strPatch = ServerAdresse.URL("https://www.vendor.example/patch2024/");
+				var job = System.Threading.Tasks.Task.Run(() => Update.DownloadEVRATIXPackage(strPatch, "Patch2401", UpdateState.OK));
+				Assert.True(job.Wait(30000), "the patch download did not end");
+
+				Assert.Equal("Update 24.0.1 fuer EVRATIX\r\n", File.ReadAllText(Path.Combine(strSys, "2024", "Liesmich.txt")));
+				Assert.True(File.Exists(Path.Combine(strProg, "Vorlagen", "Brief.dot")));
+				// The package brings no update program (TUPDStart.exe, a Windows program), so the last step reports it.
+				Assert.False(job.Result);
+				Assert.Equal("Beim Kopieren der Daten aus dem Update-Verzeichnis ist ein Fehler aufgetreten.", Update.ErrorMessage);
+			}
+			finally
+			{
+				using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"Software\EvreRel\EVRATIX\5.0\Pfade"))
+				{
+					key.DeleteValue("SysPfad", false);
+					key.DeleteValue("ProgPfad", false);
+				}
+				try { Directory.Delete(strDir, true); } catch (Exception) { }
+			}
+		}
+
+		[Fact]
 		public void ServerUnreachable_IsOffline()
 		{
 			using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(cRegPath))
