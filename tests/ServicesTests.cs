@@ -373,6 +373,25 @@ namespace Tests
 		}
 
 		[Fact]
+		public void Upload_DeletesExpired_LoginStaysBehindTheLicence()
+		{
+			Assert.True(UploadAPIServer.DeleteExpiredFiles());
+			// The customer number comes from the licence (native tf0001.dll), which is not here.
+			Assert.Equal(UploadAPIServerStatus.WrongParameter, UploadAPIServer.LoginToServer());
+			string strFile = Path.GetTempFileName();
+			try
+			{
+				File.WriteAllText(strFile, "Bericht");
+				bool bCancel = false;
+				Assert.False(UploadAPIServer.UploadFile(strFile, ref bCancel));
+			}
+			finally
+			{
+				File.Delete(strFile);
+			}
+		}
+
+		[Fact]
 		public void ServerUnreachable_IsOffline()
 		{
 			using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(cRegPath))
