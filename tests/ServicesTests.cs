@@ -402,4 +402,27 @@ namespace Tests
 			Assert.Equal("", Update.GetServerHash());
 		}
 	}
+
+	/// <summary>
+	/// ComServer without the native SK_UT3.DLL (a Windows DLL): the shared text buffer stays empty
+	/// and no message reaches another workstation.
+	/// </summary>
+	public class ServicesComServerTests
+	{
+		[Fact]
+		public void WithoutTheDll_BufferEmpty_NothingSent()
+		{
+			// On its own thread with a bound: an error path here would show a message box.
+			var job = System.Threading.Tasks.Task.Run(() =>
+			{
+				var com = new ComServer();
+				com.SetString("USER1|KomHWND:=42");
+				var result = new object[] { com.GetString(), com.SendEVRATIX("USER1", "Projekt"), com.SendGBS("USER1", "Hallo"), com.GetCOMHwndByUser("USER1") };
+				com.Dispose();
+				return result;
+			});
+			Assert.True(job.Wait(10000), "ComServer did not return");
+			Assert.Equal(new object[] { "", false, false, 0 }, job.Result);
+		}
+	}
 }
