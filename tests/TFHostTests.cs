@@ -9,6 +9,10 @@ using DrataTec.Formulare;
 using DrataTec.Function;
 using Xunit;
 
+// The test classes share the registry and MAllgemein's process-wide state (paths, session, user):
+// they run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
     // The project dialogs as the host drives them, on databases made from the shipped schema:
@@ -105,8 +109,8 @@ namespace Tests
         public void SchemaVersionDesProjekts()
         {
             string strFehler = "";
-            Assert.Equal(1, DrataTec.Function.Version.GetVersion(mDir + "NORD.mdb", "V2024R01012024", "20240101", "MASTER", "", mDir + "SYSTEM.MDW", ref strFehler));
-            Assert.Equal(0, DrataTec.Function.Version.GetVersion(mDir + "NORD.mdb", "V2025R01012025", "20250101", "MASTER", "", mDir + "SYSTEM.MDW", ref strFehler));
+            Assert.Equal(DrataTec.Constants.VersionState.OK, DrataTec.Function.Version.GetVersion(mDir + "NORD.mdb", "V2024R01012024", "20240101", "MASTER", "", mDir + "SYSTEM.MDW", ref strFehler));
+            Assert.Equal(DrataTec.Constants.VersionState.AnpassungNotwendig, DrataTec.Function.Version.GetVersion(mDir + "NORD.mdb", "V2025R01012025", "20250101", "MASTER", "", mDir + "SYSTEM.MDW", ref strFehler));
         }
 
         [Fact]

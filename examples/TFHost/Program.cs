@@ -37,8 +37,11 @@ namespace TFHost
                         return 1;
                     new CTFSysObj().get_Projekt(MAllgemein.dwRP.tfProjektAuswahlLastName).ShowProperties();
                     return 0;
+                case "full":
+                    using (DrataTec.Formulare.frmPWDlgFull frm = new DrataTec.Formulare.frmPWDlgFull())
+                        return Ergebnis(frm.ShowDialog() == DialogResult.OK, "Projekt: " + frm.ProjektName + ", Bearbeitersystem: " + frm.Bearbeitersystem);
                 default:
-                    Console.WriteLine("TFHost <login|loginsystem|loginbild|projects|properties> [Datenordner]");
+                    Console.WriteLine("TFHost <login|loginsystem|loginbild|projects|properties|full> [Datenordner]");
                     return 2;
             }
         }

@@ -271,7 +271,7 @@ namespace DrataTec.Ansichten
                                                         if (!(rstBSys.EOF | rstBSys.BOF))
                                                         {
                                                             // Bearbeiter gefunden, prüfen, ob schon abghandelt worden
-                                                            if (Strings.Compare(strGrpList, "", false) == 0)
+                                                            if (string.Compare(strGrpList, "", false) == 0)
                                                                 strGrpList = "|" + rst.Fields["Gruppe"].Value + "|";
                                                             else
                                                                 strGrpList = strGrpList + " |" + rst.Fields["Gruppe"].Value + "|";
@@ -500,7 +500,7 @@ namespace DrataTec.Ansichten
             {
                 for (int i = 0, loopTo = AdvancedMenu.Items.Count - 1; i <= loopTo; i++)
                 {
-                    if (Strings.Compare(Strings.LCase(AdvancedMenu.Items[i].Name), Strings.LCase(strName), false) == 0)
+                    if (string.Compare(Strings.LCase(AdvancedMenu.Items[i].Name), Strings.LCase(strName), false) == 0)
                     {
                         if (AdvancedMenu.Items[i].Enabled != bEnabled)
                         {
@@ -581,7 +581,7 @@ namespace DrataTec.Ansichten
                 if (artList != null)
                 {
                     // wenn Extra oder mehr als 1 Element vorhanden, im Detailbildschirm anzeigen
-                    if (artList.Count > 1 | Strings.Compare(strTitel, "Extras", false) == 0)
+                    if (artList.Count > 1 | string.Compare(strTitel, "Extras", false) == 0)
                     {
                         // Extras always use the detail frame, even with a single entry.
                         frmParent.InitializeBearbDetailFrame(artList, strTitel, imgIcon, impList);
