@@ -171,17 +171,17 @@ namespace DrataTec.Formulare
             }
         }
 
+        /// <summary>
+        /// Der Rahmen meldet die Projektdatei; ProjektPfad ist ihr Ordner (mit Trenner), ProjektName
+        /// ihr Name ohne ".mdb", wie die Bearbeiterrahmen sie wieder zusammensetzen.
+        /// </summary>
         private void ProjektGeoeffnet()
         {
-            foreach (CTFProjekt projekt in ProjectList)
-            {
-                if (projekt.ID.ToString() == frmProject.ProjektID)
-                {
-                    ProjektName = projekt.Name;
-                    ProjektPfad = projekt.NurPath;
-                    MAllgemein.Session.AktProjekt = projekt.Name;
-                }
-            }
+            string strDatei = frmProject.ProjektPfad;
+            int iTrenner = Math.Max(strDatei.LastIndexOf('\\'), strDatei.LastIndexOf('/'));
+            ProjektPfad = strDatei.Substring(0, iTrenner + 1);
+            ProjektName = System.IO.Path.GetFileNameWithoutExtension(strDatei.Substring(iTrenner + 1));
+            MAllgemein.Session.AktProjekt = ProjektName;
             SetFrame(Frames.BearbSys, false);
         }
 
