@@ -9,10 +9,6 @@ using DrataTec.Formulare;
 using DrataTec.Function;
 using Xunit;
 
-// The test classes share the registry and MAllgemein's process-wide state (paths, session, user):
-// they run one after another.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Tests
 {
     // The project dialogs as the host drives them, on databases made from the shipped schema:
