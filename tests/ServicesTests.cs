@@ -279,4 +279,150 @@ namespace Tests
 			Assert.Equal(WeatherState.Sonnig, loc.WetterZustand);
 		}
 	}
+
+	/// <summary>
+	/// APIServer against the VendorServer stand-in, started on a free loopback port with the Server
+	/// setting pointing at it.
+	/// </summary>
+	public class ServicesApiTests : IDisposable
+	{
+		private const string cRegPath = @"SOFTWARE\EvreRel\Installation";
+		private readonly HttpListener Listener;
+
+		public ServicesApiTests()
+		{
+			int port = ServicesServerTests.FreePort();
+			Listener = VendorServer.Program.Start(port);
+			using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(cRegPath))
+				key.SetValue("Server", "http://127.0.0.1:" + port + "/");
+		}
+
+		public void Dispose()
+		{
+			APIServer.LogoutFromServer();
+			Listener.Close();
+			using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(cRegPath))
+				key.DeleteValue("Server", false);
+		}
+
+		[Fact]
+		public void Login_ReadsNewsAndUpdateVersion_LogoutEndsSession()
+		{
+			Assert.Equal(APIServerStatus.Success, APIServer.IsDatabaseAvailable());
+			Assert.Equal(APIServerStatus.Success, APIServer.LoginToServer());
+			Assert.True(APIServer.IsServerHashValidated());
+
+			Assert.Equal(new[] { "Neue Version 24.1 steht zum Download bereit.", "Wartungsarbeiten am Server am Samstag von 8 bis 12 Uhr." }, APIServer.GetLatestNews());
+			Assert.Equal("V2024R15062024", APIServer.GetDWUpdateVersion());
+
+			Assert.True(APIServer.LogoutFromServer());
+			Assert.False(APIServer.IsServerHashValidated());
+			// Without a session the server refuses, and the news stay empty.
+			Assert.Empty(APIServer.GetLatestNews());
+			Assert.Equal("", APIServer.GetDWUpdateVersion());
+			Assert.Equal("201", APIServer.ErrorText);
+		}
+
+		[Fact]
+		public void Update_ReportsProductStatusInASession()
+		{
+			string strHash = Update.GetServerHash();
+			Assert.NotEqual("", strHash);
+
+			Assert.True(Update.SetProductDownloadStartStatus("1", false, strHash));
+			Assert.True(Update.SetProductDownloadEndStatus("1", true, strHash));
+			Assert.True(Update.SetProductInstallStartStatus("1", false, strHash));
+			Assert.True(Update.SetProductInstallEndStatus("1", true, strHash));
+
+			Assert.True(Update.LogoutFromServer(strHash));
+		}
+
+		[Fact]
+		public void Update_DownloadsUnpacksAndCopiesPatch()
+		{
+			string strDir = Path.Combine(Path.GetTempPath(), "ServicesPatch_" + Guid.NewGuid().ToString("N"));
+			string strSys = Path.Combine(strDir, "SYS") + "/", strProg = Path.Combine(strDir, "PROG") + "/";
+			Directory.CreateDirectory(strSys);
+			Directory.CreateDirectory(strProg);
+			using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"Software\EvreRel\EVRATIX\5.0\Pfade"))
+			{
+				key.SetValue("SysPfad", strSys);
+				key.SetValue("ProgPfad", strProg);
+			}
+			try
+			{
+				string strPatch = ServerAdresse.URL("https://www.vendor.example/patch2024/");
+				var job = System.Threading.Tasks.Task.Run(() => Update.DownloadEVRATIXPackage(strPatch, "Patch2401", UpdateState.OK));
+				Assert.True(job.Wait(30000), "the patch download did not end");
+
+				Assert.Equal("Update 24.0.1 fuer EVRATIX\r\n", File.ReadAllText(Path.Combine(strSys, "2024", "Liesmich.txt")));
+				Assert.True(File.Exists(Path.Combine(strProg, "Vorlagen", "Brief.dot")));
+				// The package brings no update program (TUPDStart.exe, a Windows program), so the last step reports it.
+				Assert.False(job.Result);
+				Assert.Equal("Beim Kopieren der Daten aus dem Update-Verzeichnis ist ein Fehler aufgetreten.", Update.ErrorMessage);
+			}
+			finally
+			{
+				using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"Software\EvreRel\EVRATIX\5.0\Pfade"))
+				{
+					key.DeleteValue("SysPfad", false);
+					key.DeleteValue("ProgPfad", false);
+				}
+				try { Directory.Delete(strDir, true); } catch (Exception) { }
+			}
+		}
+
+		[Fact]
+		public void Upload_DeletesExpired_LoginStaysBehindTheLicence()
+		{
+			Assert.True(UploadAPIServer.DeleteExpiredFiles());
+			// The customer number comes from the licence (native tf0001.dll), which is not here.
+			Assert.Equal(UploadAPIServerStatus.WrongParameter, UploadAPIServer.LoginToServer());
+			string strFile = Path.GetTempFileName();
+			try
+			{
+				File.WriteAllText(strFile, "Bericht");
+				bool bCancel = false;
+				Assert.False(UploadAPIServer.UploadFile(strFile, ref bCancel));
+			}
+			finally
+			{
+				File.Delete(strFile);
+			}
+		}
+
+		[Fact]
+		public void ServerUnreachable_IsOffline()
+		{
+			using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(cRegPath))
+				key.SetValue("Server", "http://127.0.0.1:" + ServicesServerTests.FreePort() + "/");
+			// The probe asks the set address too, so an unreachable server reads as no connection.
+			Assert.Equal(APIServerStatus.NoInternetConnection, APIServer.IsDatabaseAvailable());
+			Assert.Equal(APIServerStatus.NoInternetConnection, APIServer.LoginToServer());
+			Assert.Equal("", Update.GetServerHash());
+		}
+	}
+
+	/// <summary>
+	/// ComServer without the native SK_UT3.DLL (a Windows DLL): the shared text buffer stays empty
+	/// and no message reaches another workstation.
+	/// </summary>
+	public class ServicesComServerTests
+	{
+		[Fact]
+		public void WithoutTheDll_BufferEmpty_NothingSent()
+		{
+			// On its own thread with a bound: an error path here would show a message box.
+			var job = System.Threading.Tasks.Task.Run(() =>
+			{
+				var com = new ComServer();
+				com.SetString("USER1|KomHWND:=42");
+				var result = new object[] { com.GetString(), com.SendEVRATIX("USER1", "Projekt"), com.SendGBS("USER1", "Hallo"), com.GetCOMHwndByUser("USER1") };
+				com.Dispose();
+				return result;
+			});
+			Assert.True(job.Wait(10000), "ComServer did not return");
+			Assert.Equal(new object[] { "", false, false, 0 }, job.Result);
+		}
+	}
 }
