@@ -1,0 +1,171 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using IxlaVia.Ansichten;
+using IxlaVia.Components;
+using IxlaVia.Formulare;
+using IxlaVia.Function;
+using Xunit;
+using File = IxlaVia.Components.File;
+using Registry = DrataTec.Function.Registry;
+
+namespace Tests
+{
+    /// <summary>
+    /// IxlaVia's install jobs against the VendorServer stand-in, begun behind the product-key check
+    /// (which the stand-in always refuses): the customer and session are set as a valid key leaves
+    /// them. Download-only through the install window, then the offline read; the silent install from
+    /// an offline folder into a temporary target.
+    /// </summary>
+    public class IxlaInstallTests : IDisposable
+    {
+        private const string cRegPath = @"SOFTWARE\EvreRel\Installation";
+        private readonly HttpListener Listener;
+        private readonly string strTemp;
+
+        public IxlaInstallTests()
+        {
+            var tcp = new TcpListener(IPAddress.Loopback, 0);
+            tcp.Start();
+            int port = ((IPEndPoint)tcp.LocalEndpoint).Port;
+            tcp.Stop();
+            Listener = VendorServer.Program.Start(port);
+            using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(cRegPath))
+                key.SetValue("Server", "http://127.0.0.1:" + port + "/");
+            strTemp = Path.Combine(Path.GetTempPath(), "IXLATEST" + Guid.NewGuid().ToString("N").ToUpper()) + "/";
+            Directory.CreateDirectory(strTemp);
+            mVariablen.gDWString = new DrataTec.Function.GString();
+            mVariablen.gstrTempInstaller = strTemp + "TEMP/";
+            Directory.CreateDirectory(mVariablen.gstrTempInstaller);
+            mVariablen.gOfflineInstallation = false;
+            mVariablen.gOfflineInstallPath = "";
+            mVariablen.gDVD = false;
+            mVariablen.gErrorMessage = "";
+            mDatabase.SetServerHash("");
+            Assert.Equal(DrataTec.Function.Update.ServerStatus.Success, mDatabase.LoginToServer());
+            mVariablen.gKunde = new Kunde() { ID = 1, KDNR = "70123", Name = "Muster GmbH", ProductKeyID = 1 };
+            Assert.True(mDatabase.GetProductList(1, 1));
+        }
+
+        public void Dispose()
+        {
+            mDatabase.LogoutFromServer();
+            Listener.Close();
+            using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(cRegPath))
+                key.DeleteValue("Server", false);
+            Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(mAllgemein.cRegUninstallPath, false);
+            Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(mAllgemein.cRegAppPath + "TFMAIN.exe", false);
+            mVariablen.gKunde = null;
+            mVariablen.gOfflineInstallPath = "";
+            try { Directory.Delete(strTemp, true); } catch (IOException) { }
+        }
+
+        private Product Evratix()
+        {
+            return mVariablen.gKunde.ProductList.Single(p => p.Name == "EVRATIX");
+        }
+
+        private static void WaitFor(Func<bool> bDone)
+        {
+            DateTime dtEnd = DateTime.Now.AddSeconds(60);
+            while (!bDone() && DateTime.Now < dtEnd)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        [Fact]
+        public void DownloadOnly_ThenOfflineRead_GivesTheSameProduct()
+        {
+            Product product = Evratix();
+            Assert.True(mDatabase.GetProductInfo(new List<Product>() { product }, mVariablen.gKunde));
+            string strCache = strTemp + "OFFLINE\\";
+            mVariablen.gfrmMainInstall = new frmMainInstall() { Product = product, Download = true };
+            var frm = mVariablen.gfrmMainInstall;
+            try
+            {
+                frm.Show();
+                WaitFor(() => frm.Controls.OfType<FrameInstallComponent>().Any() || frm.Controls.OfType<FrameInstallError>().Any());
+                Assert.Equal("", mVariablen.gErrorMessage);
+                Assert.Equal("Setup.ini", Assert.Single(frm.FilesList.Where(f => f.Method == File.Methods.ALWAYS)).SourceObj);
+                Assert.Equal(2, frm.FilesListx64.Count);
+                Assert.Equal(2 * 24L + 2 * 28L, frm.GetMaxDLSize());
+
+                // The folder chosen in frmSelectPath after "Herunterladen".
+                frm.DownloadPath = strCache;
+                frm.SetFrame(frmMainInstall.Frames.Download, false);
+                WaitFor(() => frm.Controls.OfType<FrameInstallFinish>().Any() || frm.Controls.OfType<FrameInstallError>().Any());
+                Assert.Equal("", mVariablen.gErrorMessage);
+                Assert.True(frm.Controls.OfType<FrameInstallFinish>().Any());
+            }
+            finally
+            {
+                frm.Close();
+                frm.Dispose();
+                mVariablen.gfrmMainInstall = null;
+            }
+
+            Assert.True(System.IO.File.Exists(strCache + "EVRATIX/Setup.ini"));
+            Assert.True(System.IO.File.Exists(strCache + "EVRATIX64/Setup.ini"));
+            var kunde = mAllgemein.GetKundeFromCache(strCache);
+            Assert.Equal("70123", kunde.KDNR);
+            mVariablen.gKunde = kunde;
+            Assert.True(mAllgemein.GetProductFromCache(strCache));
+            Product offline = mVariablen.gKunde.ProductList.Single(p => p.Name == "EVRATIX");
+            Assert.True(mAllgemein.GetProductInfoFromCache(offline, strCache, false));
+            Assert.Equal(new[] { product.Version, product.CheckFile, product.ProgPath, product.DatPath, product.Beschreibung }, new[] { offline.Version, offline.CheckFile, offline.ProgPath, offline.DatPath, offline.Beschreibung });
+            Assert.Equal(product.Bitx86, offline.Bitx86);
+            Assert.Equal(product.BitX64, offline.BitX64);
+
+            // The offline copy lists the same files as the server.
+            var Files = new List<File>();
+            mVariablen.gOfflineInstallPath = strCache;
+            mAllgemein.CheckFiles(offline, null, ref Files, false, false, true);
+            Assert.Equal("", mVariablen.gErrorMessage);
+            Assert.Equal(new[] { "%3\\Setup.ini", "%5\\Setup.ini" }, Files.Select(f => f.DestinationObj));
+            Assert.All(Files, f => Assert.Equal(24L, f.FileSize));
+        }
+
+        /// <summary>
+        /// The offline folder as the silent install's download stage writes it, then the install stage
+        /// from it into PROGRAMMUNC/DATENUNC with admin rights.
+        /// </summary>
+        [Fact]
+        public void SilentInstall_FromOfflineFolder_CopiesFilesAndWritesRegistry()
+        {
+            Product product = Evratix();
+            Assert.True(mDatabase.GetProductInfo(new List<Product>() { product }, mVariablen.gKunde));
+            string strCache = strTemp + "CACHE\\";
+            var Files = new List<File>();
+            mAllgemein.CheckFiles(product, mDatabase.GetFolderSizeDetails(product.DVDPath, true), ref Files, false, true, true);
+            Assert.True(mAllgemein.DownloadFiles(product, strCache, Files, new List<File>(), false));
+            mAllgemein.PrepareOfflineInstallation(product, strCache, false);
+            Assert.Equal("", mVariablen.gErrorMessage);
+            mVariablen.gKunde = null;
+
+            string strConfig = strTemp + "silent.txt";
+            System.IO.File.WriteAllText(strConfig, "INSTALLLW:=" + strCache + "\r\nPROGRAMMLW:=C\r\nDATENLW:=C\r\nPROGRAMMUNC:=" + strTemp + "PROG\r\nDATENUNC:=" + strTemp + "DATEN\r\nPRODUCT:=EVRATIX\r\nINSTALL:=J\r\nRUNTIMEA:=N");
+            Assert.True(mAllgemein.InstallSilent(strConfig, true));
+
+            Assert.True(System.IO.File.Exists(strTemp + "PROG/TIFF32/Setup.ini"));
+            Assert.True(System.IO.File.Exists(strTemp + "DATEN/EVRATIX/Setup.ini"));
+            Assert.Equal("EVRATIX", Registry.GetRegData(Microsoft.Win32.RegistryHive.LocalMachine, mAllgemein.cRegUninstallPath, "DisplayName", false));
+            Assert.Equal("24.1.0.0", Registry.GetRegData(Microsoft.Win32.RegistryHive.LocalMachine, mAllgemein.cRegUninstallPath, "DisplayVersion", false));
+            Assert.Equal("C:\\TIFF32\\TFMAIN.exe", Registry.GetRegData(Microsoft.Win32.RegistryHive.LocalMachine, mAllgemein.cRegAppPath + "TFMAIN.exe", "", false));
+        }
+
+        [Fact]
+        public void SilentInstall_WithoutCacheFolder_Fails()
+        {
+            string strConfig = strTemp + "silent.txt";
+            System.IO.File.WriteAllText(strConfig, "PROGRAMMLW:=C\r\nDATENLW:=C\r\nINSTALL:=J");
+            Assert.False(mAllgemein.InstallSilent(strConfig, true));
+            Assert.False(mAllgemein.InstallSilent(strTemp + "fehlt.txt", true));
+        }
+    }
+}
