@@ -78,6 +78,21 @@ namespace DrataTec.Function
 			return strList != "";
 		}
 
+		/// <summary>The same for the program of a product: the process of its CheckFile.</summary>
+		public static bool CheckIsOpen(ref string strList, Components.Product Product)
+		{
+			strList = "";
+			try
+			{
+				AddRunning(ref strList, new[,] { { Product.Name, System.IO.Path.GetFileNameWithoutExtension(Product.CheckFile) } });
+			}
+			catch (Exception ex)
+			{
+				ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
+			}
+			return strList != "";
+		}
+
 		private static void AddRunning(ref string strList, string[,] programme)
 		{
 			for (int i = 0; i < programme.GetLength(0); i++)
