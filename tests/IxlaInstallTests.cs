@@ -36,7 +36,8 @@ namespace Tests
             Listener = VendorServer.Program.Start(port);
             using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(cRegPath))
                 key.SetValue("Server", "http://127.0.0.1:" + port + "/");
-            strTemp = Path.Combine(Path.GetTempPath(), "IXLATEST" + Guid.NewGuid().ToString("N").ToUpper()) + "/";
+            // The silent install reads its settings upper-cased: the folders' whole paths are so.
+            strTemp = Path.Combine(Path.GetPathRoot(Path.GetTempPath()), "IXLATEST" + Guid.NewGuid().ToString("N").ToUpper()) + "/";
             Directory.CreateDirectory(strTemp);
             mVariablen.gDWString = new DrataTec.Function.GString();
             mVariablen.gstrTempInstaller = strTemp + "TEMP/";
@@ -48,6 +49,9 @@ namespace Tests
             mDatabase.SetServerHash("");
             Assert.Equal(DrataTec.Function.Update.ServerStatus.Success, mDatabase.LoginToServer());
             mVariablen.gKunde = new Kunde() { ID = 1, KDNR = "70123", Name = "Muster GmbH", ProductKeyID = 1 };
+            // Update.GetProductInfo downloads the customer's files below the folder of the customer
+            // number that the licence DLL gives on a licensed machine.
+            Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "IXLAVIA", "70123"));
             Assert.True(mDatabase.GetProductList(1, 1));
         }
 
@@ -83,7 +87,7 @@ namespace Tests
         public void DownloadOnly_ThenOfflineRead_GivesTheSameProduct()
         {
             Product product = Evratix();
-            Assert.True(mDatabase.GetProductInfo(new List<Product>() { product }, mVariablen.gKunde));
+            Assert.True(mDatabase.GetProductInfo(new List<Product>() { product }, mVariablen.gKunde), mVariablen.gErrorMessage);
             string strCache = strTemp + "OFFLINE\\";
             mVariablen.gfrmMainInstall = new frmMainInstall() { Product = product, Download = true };
             var frm = mVariablen.gfrmMainInstall;
@@ -121,6 +125,8 @@ namespace Tests
             Assert.Equal(new[] { product.Version, product.CheckFile, product.ProgPath, product.DatPath, product.Beschreibung }, new[] { offline.Version, offline.CheckFile, offline.ProgPath, offline.DatPath, offline.Beschreibung });
             Assert.Equal(product.Bitx86, offline.Bitx86);
             Assert.Equal(product.BitX64, offline.BitX64);
+            Assert.Equal(Path.GetFullPath(strCache + "EVRATIX"), Path.GetFullPath(offline.DVDPath));
+            Assert.Equal(Path.GetFullPath(strCache + "EVRATIX64"), Path.GetFullPath(offline.DVDPathx64));
 
             // The offline copy lists the same files as the server.
             var Files = new List<File>();
@@ -139,7 +145,7 @@ namespace Tests
         public void SilentInstall_FromOfflineFolder_CopiesFilesAndWritesRegistry()
         {
             Product product = Evratix();
-            Assert.True(mDatabase.GetProductInfo(new List<Product>() { product }, mVariablen.gKunde));
+            Assert.True(mDatabase.GetProductInfo(new List<Product>() { product }, mVariablen.gKunde), mVariablen.gErrorMessage);
             string strCache = strTemp + "CACHE\\";
             var Files = new List<File>();
             mAllgemein.CheckFiles(product, mDatabase.GetFolderSizeDetails(product.DVDPath, true), ref Files, false, true, true);

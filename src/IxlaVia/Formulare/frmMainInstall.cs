@@ -275,7 +275,7 @@ namespace IxlaVia.Formulare
         private static string GetPath(string strPfad, string strStandard)
         {
             if (string.IsNullOrEmpty(strPfad))
-                strPfad = System.IO.Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.System)) + strStandard;
+                strPfad = (Environment.GetEnvironmentVariable("SystemDrive") ?? "C:") + "\\" + strStandard;
             if (!strPfad.EndsWith("\\"))
                 strPfad += "\\";
             return strPfad;
