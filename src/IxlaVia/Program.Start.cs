@@ -47,8 +47,12 @@ namespace IxlaVia
 				if (mVariablen.gDVD)
 					mAllgemein.WriteProtLine("START", "Installation von DVD.");
 
+				bool bStill = false;
+				StillInstallieren(strCommand, ref bStill);
+				if (bStill)
+					mAllgemein.WriteProtLine("START", "Stille Installation beendet.");
 				// Die Installation setzt Windows 7 (6.1) oder neuer voraus (Text von frmNotSupported).
-				if (Environment.OSVersion.Platform == PlatformID.Win32NT && Environment.OSVersion.Version < new System.Version(6, 1))
+				else if (Environment.OSVersion.Platform == PlatformID.Win32NT && Environment.OSVersion.Version < new System.Version(6, 1))
 				{
 					mAllgemein.WriteProtLine("FEHLER", "Betriebssystem wird nicht unterstützt: " + My.MyProject.Computer.Info.OSFullName);
 					Application.Run(new frmNotSupported());

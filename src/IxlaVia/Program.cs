@@ -20,5 +20,11 @@ namespace IxlaVia
 		/// Das Hauptfenster nach dem Startfenster (Program.Main.cs, mit frmMain).
 		/// </summary>
 		static partial void HauptfensterStarten();
+
+		/// <summary>
+		/// Die stille Installation (Program.Silent.cs), wenn die Startparameter sie verlangen; bStill
+		/// sagt, dass sie lief und kein Fenster folgt.
+		/// </summary>
+		static partial void StillInstallieren(string strCommand, ref bool bStill);
 	}
 }
