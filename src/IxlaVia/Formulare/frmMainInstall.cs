@@ -63,6 +63,8 @@ namespace IxlaVia.Formulare
 
         public frmMainInstall()
         {
+            // Die Frames erreichen das Fenster über gfrmMainInstall.
+            mVariablen.gfrmMainInstall = this;
             Load += frmMainInstall_Load;
             FormClosing += frmMainInstall_FormClosing;
             Text = "EVRATIX Installation";

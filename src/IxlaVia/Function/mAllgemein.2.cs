@@ -377,8 +377,8 @@ namespace IxlaVia.Function
                                                         else
                                                         {
                                                             // Both path fields point at the cache copy of the
-                                                            // x64 path while the checks run. Afterwards they are
-                                                            // reset to the value saved above.
+                                                            // x64 path while the checks run. Afterwards DVDPath gets
+                                                            // the value saved above and DVDPathx64 its own again.
                                                             folderSizeDetails = mDatabase.GetFolderSizeDetails(product.DVDPathx64, true);
 
                                                             product.DVDPath = strCache + product.DVDPathx64;
@@ -386,7 +386,7 @@ namespace IxlaVia.Function
                                                             CheckSystemFiles(product, ref fileSystemDownloadList, strRuntimeA, strRuntimeV, strRuntimes, strCache, true, true);
                                                             CheckFiles(product, folderSizeDetails, ref fileDownloadList, true, true, bAdmin);
                                                             product.DVDPath = strConfigFileContent;
-                                                            product.DVDPathx64 = strConfigFileContent;
+                                                            product.DVDPathx64 = product.DVDPathx64.Substring(strCache.Length);
 
                                                             if (!DownloadFiles(product, strCache, fileDownloadList, fileSystemDownloadList, true))
                                                             {
