@@ -60,10 +60,14 @@ namespace Tests
             mDatabase.LogoutFromServer();
             Listener.Close();
             using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(cRegPath))
+            {
                 key.DeleteValue("Server", false);
+                key.DeleteValue(mAllgemein.cRegInstallShortcutPathValue, false);
+            }
             Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(mAllgemein.cRegUninstallPath, false);
             Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(mAllgemein.cRegAppPath + "TFMAIN.exe", false);
             mVariablen.gKunde = null;
+            mVariablen.gOfflineInstallation = false;
             mVariablen.gOfflineInstallPath = "";
             try { Directory.Delete(strTemp, true); } catch (IOException) { }
         }
@@ -81,6 +85,20 @@ namespace Tests
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(20);
             }
+        }
+
+        /// <summary>The offline folder of EVRATIX x86 as the silent install's download stage writes it.</summary>
+        private string BuildOfflineFolder()
+        {
+            Product product = Evratix();
+            Assert.True(mDatabase.GetProductInfo(new List<Product>() { product }, mVariablen.gKunde), mVariablen.gErrorMessage);
+            string strCache = strTemp + "CACHE\\";
+            var Files = new List<File>();
+            mAllgemein.CheckFiles(product, mDatabase.GetFolderSizeDetails(product.DVDPath, true), ref Files, false, true, true);
+            Assert.True(mAllgemein.DownloadFiles(product, strCache, Files, new List<File>(), false));
+            mAllgemein.PrepareOfflineInstallation(product, strCache, false);
+            Assert.Equal("", mVariablen.gErrorMessage);
+            return strCache;
         }
 
         [Fact]
@@ -138,20 +156,74 @@ namespace Tests
         }
 
         /// <summary>
+        /// Install from an offline folder through the install window into the host's program and data
+        /// folders (GRetrieveParams' registry paths): files, uninstall and App Paths entries, Finish.
+        /// </summary>
+        [Fact]
+        public void InstallWindow_FromOfflineFolder_CopiesFilesWritesRegistryAndFinishes()
+        {
+            string strCache = BuildOfflineFolder();
+            const string cPfade = @"Software\EvreRel\EVRATIX\5.0\Pfade";
+            var Alt = new Dictionary<string, object>();
+            using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(cPfade))
+            {
+                foreach (string strName in new[] { "ProgPfad", "DatPfad" })
+                {
+                    Alt[strName] = key.GetValue(strName);
+                    Directory.CreateDirectory(strTemp + strName);
+                    key.SetValue(strName, strTemp + strName + "\\");
+                }
+            }
+
+            mVariablen.gOfflineInstallation = true;
+            mVariablen.gOfflineInstallPath = strCache;
+            mVariablen.gKunde = mAllgemein.GetKundeFromCache(strCache);
+            Assert.True(mAllgemein.GetProductFromCache(strCache));
+            var frm = new frmMainInstall() { Product = Evratix() };
+            try
+            {
+                frm.Show();
+                WaitFor(() => frm.Controls.OfType<FrameInstallComponent>().Any() || frm.Controls.OfType<FrameInstallError>().Any());
+                Assert.Equal("", mVariablen.gErrorMessage);
+                frm.SetFrame(frmMainInstall.Frames.Download, false);
+                WaitFor(() => frm.Controls.OfType<FrameInstallFinish>().Any() || frm.Controls.OfType<FrameInstallError>().Any() || frm.Controls.OfType<FrameInstallAdmin>().Any());
+                Assert.Equal("", mVariablen.gErrorMessage);
+                Assert.True(frm.Controls.OfType<FrameInstallFinish>().Any());
+
+                Assert.True(System.IO.File.Exists(strTemp + "ProgPfad/Setup.ini"));
+                Assert.True(System.IO.File.Exists(strTemp + "DatPfad/Setup.ini"));
+                Assert.True(System.IO.File.Exists(strCache + "EVRATIX/Setup.ini"));
+                Assert.Equal("EVRATIX", Registry.GetRegData(Microsoft.Win32.RegistryHive.CurrentUser, mAllgemein.cRegUninstallPath, "DisplayName", false));
+                Assert.Equal(strTemp + "ProgPfad\\", Registry.GetRegData(Microsoft.Win32.RegistryHive.CurrentUser, mAllgemein.cRegAppPath + "TFMAIN.exe", "Path", false));
+            }
+            finally
+            {
+                frm.Close();
+                frm.Dispose();
+                mVariablen.gfrmMainInstall = null;
+                Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(mAllgemein.cRegUninstallPath, false);
+                Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(mAllgemein.cRegAppPath + "TFMAIN.exe", false);
+                using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(cPfade))
+                {
+                    foreach (var Wert in Alt)
+                    {
+                        if (Wert.Value is null)
+                            key.DeleteValue(Wert.Key, false);
+                        else
+                            key.SetValue(Wert.Key, Wert.Value);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
         /// The offline folder as the silent install's download stage writes it, then the install stage
         /// from it into PROGRAMMUNC/DATENUNC with admin rights.
         /// </summary>
         [Fact]
         public void SilentInstall_FromOfflineFolder_CopiesFilesAndWritesRegistry()
         {
-            Product product = Evratix();
-            Assert.True(mDatabase.GetProductInfo(new List<Product>() { product }, mVariablen.gKunde), mVariablen.gErrorMessage);
-            string strCache = strTemp + "CACHE\\";
-            var Files = new List<File>();
-            mAllgemein.CheckFiles(product, mDatabase.GetFolderSizeDetails(product.DVDPath, true), ref Files, false, true, true);
-            Assert.True(mAllgemein.DownloadFiles(product, strCache, Files, new List<File>(), false));
-            mAllgemein.PrepareOfflineInstallation(product, strCache, false);
-            Assert.Equal("", mVariablen.gErrorMessage);
+            string strCache = BuildOfflineFolder();
             mVariablen.gKunde = null;
 
             string strConfig = strTemp + "silent.txt";
