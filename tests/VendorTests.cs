@@ -15,9 +15,12 @@ namespace Tests
     {
         private const string cRegPath = @"SOFTWARE\EvreRel\Installation";
         private readonly HttpListener Listener;
+        private readonly object Previous;
 
         public VendorTests()
         {
+            using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(cRegPath))
+                Previous = key.GetValue("Server");
             int port = FreePort();
             Listener = VendorServer.Program.Start(port);
             SetServer("http://127.0.0.1:" + port + "/");
@@ -29,7 +32,12 @@ namespace Tests
         {
             Listener.Close();
             using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(cRegPath))
-                key.DeleteValue("Server", false);
+            {
+                if (Previous is null)
+                    key.DeleteValue("Server", false);
+                else
+                    key.SetValue("Server", Previous);
+            }
         }
 
         private static int FreePort()
