@@ -27,7 +27,9 @@ namespace VendorServer
             int port = args.Length > 0 ? int.Parse(args[0]) : 8765;
             Start(port);
             Console.WriteLine("VendorServer: http://127.0.0.1:" + port + "/ (Enter beendet)");
-            Console.ReadLine();
+            // Without a console (started in the background) it runs until it is stopped.
+            if (Console.ReadLine() == null)
+                System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
         }
 
         /// <summary>Starts listening on 127.0.0.1:port and answers on a background thread.</summary>
