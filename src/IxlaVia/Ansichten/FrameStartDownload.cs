@@ -738,7 +738,7 @@ namespace IxlaVia.Ansichten
                 mVariablen.gErrorMessage = "";
                 mAllgemein.WriteProtLine("START", "Neuste Version der Anwendung wird vom Server heruntergeladen...");
                 mDatabase.SetIxlaViaStatus();
-                string strDownloadUrl = "https://www.updates.example/download";
+                string strDownloadUrl = ServerAdresse.URL("https://www.updates.example/download");
                 strDownloadUrl += "/IXLAVIA.obrodex";
                 string strCopyTo = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\IXLAVIA.obrodex";
                 string strPathTo = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\IXLAVIA2024";
@@ -771,7 +771,7 @@ namespace IxlaVia.Ansichten
                 }
 
                 var DLClient = new DownloadClient();
-                mVariablen.gProxy.SetProxyToObject(ref DLClient, "https://www.updates.example/");
+                mVariablen.gProxy.SetProxyToObject(ref DLClient, ServerAdresse.URL("https://www.updates.example/"));
                 DLClient.DownloadCompleted += DLClient_DownloadCompleted;
                 DLClient.DownloadProgressChanged += DLClient_DownloadProgressChanged;
                 DLClient.DownloadFileAsync(new Uri(strDownloadUrl), strCopyTo);
