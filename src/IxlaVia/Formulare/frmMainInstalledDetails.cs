@@ -11,6 +11,7 @@ using DrataTec.Function;
 using System.IO;
 using System.Diagnostics;
 using Microsoft.VisualBasic;
+using File = System.IO.File;
 
 namespace IxlaVia.Formulare
 {
