@@ -377,6 +377,8 @@ namespace IxlaVia.Formulare
 
         private void btnAbbrechen_Click(object sender, EventArgs e)
         {
+            // frmMain liest am Ergebnis, ob die Installation abgeschlossen wurde.
+            DialogResult = CurrentFrame == Frames.Finish ? DialogResult.OK : DialogResult.Cancel;
             Close();
         }
 
