@@ -31,8 +31,8 @@ namespace IxlaVia.Function
         private const string cCacheKundeFile = "Setup32.004";
         private const string cCacheTF0003File = "TF0003.dll";
         private const string cCacheIconFolder = "ICONS";
-        // Der Ordner der 64-Bit-Fassung heißt wie der 32-Bit-Ordner mit diesem Zusatz (wie Update ihn liest).
-        private const string cCacheFolderx64 = "_64";
+        // Der Ordner der 64-Bit-Fassung endet auf 64 (wie "_64" bei Update, "64" beim Server).
+        private const string cCacheFolderx64 = "64";
 
         /// <summary>Die gefundenen Access-Installationen (GetInstalledAccessList).</summary>
         public static List<Access> AccessList = new List<Access>();
@@ -119,7 +119,8 @@ namespace IxlaVia.Function
                             Products.Add(Found);
                         }
 
-                        if (strFolder.EndsWith(cCacheFolderx64, StringComparison.OrdinalIgnoreCase) || !Found.Bitx86)
+                        // Mit beiden Bitversionen gibt der Ordnername den Ausschlag: der 64-Bit-Ordner endet auf "64".
+                        if (!Found.Bitx86 || (Found.BitX64 && strFolder.EndsWith(cCacheFolderx64, StringComparison.OrdinalIgnoreCase)))
                         {
                             Found.DVDPathx64 = strFolder;
                             Found.PCHFilex64 = cCachePCHFile;
