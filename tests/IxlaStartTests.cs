@@ -1,5 +1,8 @@
+using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using DrataTec.Function;
 using IxlaVia.Ansichten;
 using IxlaVia.Formulare;
 using IxlaVia.Function;
@@ -42,6 +45,55 @@ namespace Tests
                 frm.Dispose();
                 mVariablen.gfrmStart = null;
                 mVariablen.gForceClose = false;
+            }
+        }
+
+        [Fact]
+        public void ProxyDialogSavesWhatTheNextStartReads()
+        {
+            string strDir = MAllgemein.dwRP.tfProgPfad;
+            if (!Directory.Exists(strDir))
+                strDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "IxlaVia");
+            string strFile = Path.Combine(strDir.TrimEnd('\\'), "proxyv2_" + Environment.UserName + ".txt");
+            string strBackup = File.Exists(strFile) ? File.ReadAllText(strFile) : null;
+            var gProxy = mVariablen.gProxy;
+            // Under Mono the text box's touch probe (user32) reports its error in a message box.
+            var closeMessageBoxes = new Timer { Interval = 50 };
+            closeMessageBoxes.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                    if (form.GetType().Name.Contains("MessageBox"))
+                        form.Close();
+            };
+            closeMessageBoxes.Start();
+            var frm = new frmVerbindungseinstellungen();
+            try
+            {
+                File.Delete(strFile);
+                mVariablen.gProxy = new Proxy2();
+                mVariablen.gProxy.Read();
+                frm.Show();
+                Application.DoEvents();
+                frm.rbManuell.Checked = true;
+                frm.txtServer.Text = "http://proxy.local";
+                frm.txtPort.Text = "3128";
+                frm.btnSpeichern.PerformClick();
+
+                var read = new Proxy2();
+                read.Read();
+                Assert.Equal(Proxy2.ProxyTyp.Manuell, read.Typ);
+                Assert.Equal("http://proxy.local", read.Server);
+                Assert.Equal("3128", read.Port);
+            }
+            finally
+            {
+                closeMessageBoxes.Dispose();
+                frm.Dispose();
+                mVariablen.gProxy = gProxy;
+                if (strBackup == null)
+                    File.Delete(strFile);
+                else
+                    File.WriteAllText(strFile, strBackup);
             }
         }
     }
