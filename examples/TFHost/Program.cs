@@ -37,6 +37,9 @@ namespace TFHost
                         return 1;
                     new CTFSysObj().get_Projekt(MAllgemein.dwRP.tfProjektAuswahlLastName).ShowProperties();
                     return 0;
+                case "full":
+                    using (DrataTec.Formulare.frmPWDlgFull frm = new DrataTec.Formulare.frmPWDlgFull())
+                        return Ergebnis(frm.ShowDialog() == DialogResult.OK, "Projekt: " + frm.ProjektName + ", Bearbeitersystem: " + frm.Bearbeitersystem);
                 case "tables":
                     return Sitzung(() => new CTFSysObj().GetTabLst(CTFSysObj.Bezuege.KeinBzg, 0).ShowLst());
                 case "fields":
@@ -101,7 +104,7 @@ namespace TFHost
                     new DrataTec.Formulare.frmEVRATIXBenutzerZugriff().ShowDialog();
                     return 0;
                 default:
-                    Console.WriteLine("TFHost <login|loginsystem|loginbild|projects|properties|tables|fields|reservefields|dataareas|forms|help|helpgroups|helpfilter|symbol|delete|gbsmass|review|searchfile|selectpath|input|zoom|save|maxlocks|damages|info|helpfile|options|maintenance|connection|access> [Datenordner] [Tabelle] [Feld]");
+                    Console.WriteLine("TFHost <login|loginsystem|loginbild|projects|properties|full|tables|fields|reservefields|dataareas|forms|help|helpgroups|helpfilter|symbol|delete|gbsmass|review|searchfile|selectpath|input|zoom|save|maxlocks|damages|info|helpfile|options|maintenance|connection|access> [Datenordner] [Tabelle] [Feld]");
                     return 2;
             }
         }

@@ -27,13 +27,16 @@ namespace VendorServer
             int port = args.Length > 0 ? int.Parse(args[0]) : 8765;
             Start(port);
             Console.WriteLine("VendorServer: http://127.0.0.1:" + port + "/ (Enter beendet)");
-            Console.ReadLine();
+            // Without a console (started in the background) it runs until it is stopped.
+            if (Console.ReadLine() == null)
+                System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
         }
 
         /// <summary>Starts listening on 127.0.0.1:port and answers on a background thread.</summary>
         public static HttpListener Start(int port)
         {
-            DataPath = Path.Combine(Path.GetDirectoryName(typeof(Program).Assembly.Location), "Data");
+            // CodeBase, not Location: a test runner may run a shadow copy without the Data folder.
+            DataPath = Path.Combine(Path.GetDirectoryName(new Uri(typeof(Program).Assembly.CodeBase).LocalPath), "Data");
             var listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
