@@ -289,6 +289,9 @@ namespace IxlaVia.Formulare
             {
                 mAllgemein.WriteProtLine("INSTALL", "Installationsfenster für \"" + (Product is object ? Product.Name : "") + "\" geladen (Download: " + Download + ", Reparatur: " + Repair + ", Aktualisierung: " + UpdateProd + ", x64: " + Activex64 + ").");
                 lblTitel.Text = Product is object ? Product.Name : "";
+                // Unter Mono liegt der Streifen (pbColorArea) sonst über den Schaltflächen, die Maus erreicht sie nicht.
+                btnWeiter.BringToFront();
+                btnAbbrechen.BringToFront();
                 SetFrame(Frames.Loading, false);
                 if (mVariablen.gAnsichtInstallLoading is object)
                     mVariablen.gAnsichtInstallLoading.SetInfoText("Einen Moment bitte... Die Dateien des Produkts werden ermittelt.");
