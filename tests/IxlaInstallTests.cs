@@ -24,8 +24,10 @@ namespace Tests
     public class IxlaInstallTests : IDisposable
     {
         private const string cRegPath = @"SOFTWARE\EvreRel\Installation";
+        private const string cPfade = @"Software\EvreRel\EVRATIX\5.0\Pfade";
         private readonly HttpListener Listener;
         private readonly string strTemp;
+        private readonly Dictionary<string, object> AltePfade = new Dictionary<string, object>();
 
         public IxlaInstallTests()
         {
@@ -66,6 +68,18 @@ namespace Tests
             }
             Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(mAllgemein.cRegUninstallPath, false);
             Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(mAllgemein.cRegAppPath + "TFMAIN.exe", false);
+            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(mAllgemein.cRegUninstallPath, false);
+            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(mAllgemein.cRegAppPath + "TFMAIN.exe", false);
+            using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(cPfade))
+            {
+                foreach (var Wert in AltePfade)
+                {
+                    if (Wert.Value is null)
+                        key.DeleteValue(Wert.Key, false);
+                    else
+                        key.SetValue(Wert.Key, Wert.Value);
+                }
+            }
             mVariablen.gKunde = null;
             mVariablen.gOfflineInstallation = false;
             mVariablen.gOfflineInstallPath = "";
@@ -85,6 +99,19 @@ namespace Tests
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(20);
             }
+        }
+
+        /// <summary>One of the host's folders (GRetrieveParams' registry paths), made in the temporary folder; Dispose restores the value.</summary>
+        private string SetHostPath(string strName, string strFolder)
+        {
+            Directory.CreateDirectory(strTemp + strFolder);
+            using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(cPfade))
+            {
+                AltePfade[strName] = key.GetValue(strName);
+                key.SetValue(strName, strTemp + strFolder + "\\");
+            }
+
+            return strTemp + strFolder + "/";
         }
 
         /// <summary>The offline folder of EVRATIX x86 as the silent install's download stage writes it.</summary>
@@ -163,18 +190,8 @@ namespace Tests
         public void InstallWindow_FromOfflineFolder_CopiesFilesWritesRegistryAndFinishes()
         {
             string strCache = BuildOfflineFolder();
-            const string cPfade = @"Software\EvreRel\EVRATIX\5.0\Pfade";
-            var Alt = new Dictionary<string, object>();
-            using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(cPfade))
-            {
-                foreach (string strName in new[] { "ProgPfad", "DatPfad" })
-                {
-                    Alt[strName] = key.GetValue(strName);
-                    Directory.CreateDirectory(strTemp + strName);
-                    key.SetValue(strName, strTemp + strName + "\\");
-                }
-            }
-
+            SetHostPath("ProgPfad", "ProgPfad");
+            SetHostPath("DatPfad", "DatPfad");
             mVariablen.gOfflineInstallation = true;
             mVariablen.gOfflineInstallPath = strCache;
             mVariablen.gKunde = mAllgemein.GetKundeFromCache(strCache);
@@ -201,18 +218,65 @@ namespace Tests
                 frm.Close();
                 frm.Dispose();
                 mVariablen.gfrmMainInstall = null;
-                Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(mAllgemein.cRegUninstallPath, false);
-                Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(mAllgemein.cRegAppPath + "TFMAIN.exe", false);
-                using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(cPfade))
+            }
+        }
+
+        /// <summary>
+        /// An older EVRATIX in the host's folders is listed under "Installierte Produkte" from the offline
+        /// folder; "Aktualisieren" installs the offline folder's version over it and runs to Finish.
+        /// </summary>
+        [Fact]
+        public void UpdateFromOfflineFolder_ReplacesTheInstalledFiles()
+        {
+            string strCache = BuildOfflineFolder();
+            string strProg = SetHostPath("ProgPfad", "ProgPfad");
+            SetHostPath("DatPfad", "DatPfad");
+            // The server's ProgPath ("TIFF32" without \) is looked for in the cloud path.
+            SetHostPath("CloudPfad", "ProgPfad");
+            var Alt = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(new System.CodeDom.Compiler.CompilerParameters() { GenerateExecutable = true, OutputAssembly = strProg + "TFMAIN.exe" }, "[assembly: System.Reflection.AssemblyFileVersion(\"24.0.0.0\")] class P { static void Main() { } }");
+            Assert.False(Alt.Errors.HasErrors);
+            System.IO.File.WriteAllText(strProg + "Setup.ini", "alt");
+            mVariablen.gOfflineInstallation = true;
+            mVariablen.gOfflineInstallPath = strCache;
+            // The key frame's text box asks user32 for touch input; the error box of its catch is closed.
+            bool bFinish = false;
+            var Treiber = new Timer() { Interval = 50 };
+            Treiber.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                    if (form.GetType().Name.Contains("MessageBox"))
+                        form.Close();
+                var frm = mVariablen.gfrmMainInstall;
+                if (frm is null)
+                    return;
+                if (frm.Controls.OfType<FrameInstallComponent>().Any())
+                    frm.SetFrame(frmMainInstall.Frames.Download, false);
+                else if (frm.Controls.OfType<FrameInstallFinish>().Any() || frm.Controls.OfType<FrameInstallError>().Any() || frm.Controls.OfType<FrameInstallAdmin>().Any())
                 {
-                    foreach (var Wert in Alt)
-                    {
-                        if (Wert.Value is null)
-                            key.DeleteValue(Wert.Key, false);
-                        else
-                            key.SetValue(Wert.Key, Wert.Value);
-                    }
+                    bFinish = frm.Controls.OfType<FrameInstallFinish>().Any();
+                    frm.Close();
                 }
+            };
+            Treiber.Start();
+            mVariablen.gfrmMain = new frmMain();
+            try
+            {
+                mVariablen.gfrmMain.Show();
+                WaitFor(() => mVariablen.gfrmMain.Controls.OfType<FrameMainInstalled>().Any(f => f.Visible));
+                var Item = mVariablen.gfrmMain.Controls.OfType<FrameMainInstalled>().Single().PLInstalled.Items.Single();
+                Assert.Equal("EVRATIX x86", Item.Header);
+                Assert.Equal("24.0.0.0", Item.Version);
+                Assert.True(Item.Button2Visible);
+                mVariablen.gfrmMain.ShowRepairForm(0, true);
+                Assert.True(bFinish, mVariablen.gErrorMessage);
+                Assert.Equal(System.IO.File.ReadAllText(strCache + "EVRATIX/Setup.ini"), System.IO.File.ReadAllText(strProg + "Setup.ini"));
+            }
+            finally
+            {
+                Treiber.Dispose();
+                mVariablen.gfrmMain.Close();
+                mVariablen.gfrmMain.Dispose();
+                mVariablen.gfrmMain = null;
             }
         }
 

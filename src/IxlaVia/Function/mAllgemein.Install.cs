@@ -467,7 +467,8 @@ namespace IxlaVia.Function
             WriteProtLine("INSTALL", "Dateien werden nach \"" + strProgrammPath + "\" und \"" + strDatenPath + "\" kopiert.");
             foreach (File tmpFile in Files)
             {
-                if (tmpFile.Action != File.Actions.Copy | tmpFile.Method == File.Methods.SYSTEM)
+                // Die Zeile "[OPTIONAL] Titel|Beschreibung" (mit Title) ist keine Datei.
+                if (tmpFile.Action != File.Actions.Copy | tmpFile.Method == File.Methods.SYSTEM | tmpFile.Title != "")
                     continue;
                 if (bClient & (tmpFile.DestinationObj.Contains("%4") | tmpFile.DestinationObj.Contains("%5") | tmpFile.DestinationObj.Contains("%6")))
                     continue;

@@ -106,33 +106,7 @@ namespace IxlaVia.Function
                 if (mVariablen.gKunde is null)
                     return false;
                 var Products = new List<Product>();
-                if (Directory.Exists(strPath))
-                {
-                    foreach (string strFile in Datei.GetAllAccessibleFiles(strPath, cCacheProductFile, null, SearchOption.AllDirectories))
-                    {
-                        var tmpProduct = ReadCacheProduct(System.IO.File.ReadAllText(strFile, Encoding.Default).Replace("\r\n", ""));
-                        string strFolder = Path.GetDirectoryName(strFile);
-                        Product Found = Products.Find(p => Strings.UCase(p.Name) == Strings.UCase(tmpProduct.Name));
-                        if (Found is null)
-                        {
-                            Found = tmpProduct;
-                            Products.Add(Found);
-                        }
-
-                        // Mit beiden Bitversionen gibt der Ordnername den Ausschlag: der 64-Bit-Ordner endet auf "64".
-                        if (!Found.Bitx86 || (Found.BitX64 && strFolder.EndsWith(cCacheFolderx64, StringComparison.OrdinalIgnoreCase)))
-                        {
-                            Found.DVDPathx64 = strFolder;
-                            Found.PCHFilex64 = cCachePCHFile;
-                        }
-                        else
-                        {
-                            Found.DVDPath = strFolder;
-                            Found.PCHFile = cCachePCHFile;
-                        }
-                    }
-                }
-
+                SetCacheFolders(Products, strPath);
                 mVariablen.gKunde.ProductList = Products;
                 if (Products.Count == 0)
                     mVariablen.gErrorMessage = "Im Verzeichnis \"" + strPath + "\" wurden keine Produkte gefunden.\r\n\r\nLaden Sie das Produkt erneut über die Schaltfläche \"Herunterladen\" herunter.";
@@ -145,6 +119,39 @@ namespace IxlaVia.Function
             }
 
             return false;
+        }
+
+        /// <summary>
+        /// Gibt den Produkten ihre Ordner (mit Setup32.002) im Verzeichnis; ein Produkt, das noch nicht
+        /// in der Liste steht, kommt hinzu. Die beiden Ordner eines Produktes mit x86 und x64 ergeben ein Produkt.
+        /// </summary>
+        private static void SetCacheFolders(List<Product> Products, string strPath)
+        {
+            if (!Directory.Exists(strPath))
+                return;
+            foreach (string strFile in Datei.GetAllAccessibleFiles(strPath, cCacheProductFile, null, SearchOption.AllDirectories))
+            {
+                var tmpProduct = ReadCacheProduct(System.IO.File.ReadAllText(strFile, Encoding.Default).Replace("\r\n", ""));
+                string strFolder = Path.GetDirectoryName(strFile);
+                Product Found = Products.Find(p => Strings.UCase(p.Name) == Strings.UCase(tmpProduct.Name));
+                if (Found is null)
+                {
+                    Found = tmpProduct;
+                    Products.Add(Found);
+                }
+
+                // Mit beiden Bitversionen gibt der Ordnername den Ausschlag: der 64-Bit-Ordner endet auf "64".
+                if (!Found.Bitx86 || (Found.BitX64 && strFolder.EndsWith(cCacheFolderx64, StringComparison.OrdinalIgnoreCase)))
+                {
+                    Found.DVDPathx64 = strFolder;
+                    Found.PCHFilex64 = cCachePCHFile;
+                }
+                else
+                {
+                    Found.DVDPath = strFolder;
+                    Found.PCHFile = cCachePCHFile;
+                }
+            }
         }
 
         public static bool GetProductInfoFromCache(List<Product> Products, bool bIcons)
@@ -211,7 +218,7 @@ namespace IxlaVia.Function
             return false;
         }
 
-        /// <summary>Alle Produkte aus Setup32.003; null, wenn die Datei fehlt.</summary>
+        /// <summary>Alle Produkte aus Setup32.003 mit ihren Ordnern im Verzeichnis (Reparieren, Aktualisieren); null, wenn die Datei fehlt.</summary>
         public static List<Product> GetAllProductListFromCache(string strPath)
         {
             try
@@ -222,6 +229,7 @@ namespace IxlaVia.Function
                 var Products = new List<Product>();
                 foreach (string strLine in System.IO.File.ReadAllText(strFile, Encoding.Default).Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries))
                     Products.Add(ReadCacheProduct(strLine));
+                SetCacheFolders(Products, strPath);
                 return Products;
             }
             catch (Exception ex)
