@@ -179,7 +179,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void GetCurrentPosition_GivesTheWatchersFirstPosition()
+		public void GetCurrentPosition_GivesTheWatchersFirstPosition_NoneWithoutFix()
 		{
 			System.Device.Location.GeoCoordinateWatcher.GivenPosition = new System.Device.Location.GeoCoordinate(49.0134, 12.1016);
 			double lon = 0, lat = 0;
@@ -187,6 +187,12 @@ namespace Tests
 			Assert.True(GPS.GetCurrentPosition(ref lon, ref lat));
 			Assert.Equal(12.1016, lon);
 			Assert.Equal(49.0134, lat);
+
+			// No fix within the 15 seconds: 0,0 and false, not the previous call's position.
+			System.Device.Location.GeoCoordinateWatcher.GivenPosition = null;
+			Assert.False(GPS.GetCurrentPosition(ref lon, ref lat));
+			Assert.Equal(0, lon);
+			Assert.Equal(0, lat);
 		}
 	}
 

@@ -28,6 +28,7 @@ namespace DrataTec.Function
             try
             {
                 GPSLoaded = false;
+                GPSKoordinate = null;
                 GPSWatcher = new GeoCoordinateWatcher();
                 GPSWatcher.PositionChanged += GPSWatcher_PositionChanged;
                 GPSStartedTime = DateTime.Now;
@@ -41,9 +42,7 @@ namespace DrataTec.Function
                     Application.DoEvents();
                 }
 
-                // GPSKoordinate is never cleared. A timeout with no earlier fix gives 0,0. A
-                // timeout after an earlier call returns that earlier position. Either way the
-                // method returns true.
+                // A timeout without a fix gives 0,0 and false.
                 try
                 {
                     lon = GPSKoordinate.Longitude;
@@ -58,7 +57,7 @@ namespace DrataTec.Function
                 GPSWatcher.Dispose();
                 GPSWatcher = null;
 
-                return true;
+                return GPSLoaded;
             }
             catch (Exception ex)
             {
