@@ -320,6 +320,7 @@ namespace Tests
 
 			Assert.Equal(new[] { "Neue Version 24.1 steht zum Download bereit.", "Wartungsarbeiten am Server am Samstag von 8 bis 12 Uhr." }, APIServer.GetLatestNews());
 			Assert.Equal("V2024R15062024", APIServer.GetDWUpdateVersion());
+			Assert.True(APIServer.SetDWUStatus());
 
 			Assert.True(APIServer.LogoutFromServer());
 			Assert.False(APIServer.IsServerHashValidated());

@@ -158,6 +158,7 @@ namespace VendorServer
                 case "productupdateend":
                 case "productupdatestartx64":
                 case "productupdateendx64":
+                case "dwudownload":
                     Console.WriteLine("VendorServer: " + Sessions[hash] + " " + action + " " + value);
                     return "Result: Success";
             }

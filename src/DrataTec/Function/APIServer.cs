@@ -138,6 +138,10 @@ internal class APIServer
                     s = "productupdateendx64";
                     flag = true;
                     break;
+                case Constants.APIDBAction.DWUDownload:
+                    s = "dwudownload";
+                    flag = true;
+                    break;
                 // Unmapped actions are sent as "error" and without the session hash.
                 default:
                     s = "error";
@@ -419,8 +423,7 @@ internal class APIServer
         try
         {
             Constants.APIServerStatus status;
-            // Passes bForce, so the reply reaches CheckResult without its prefix stripped.
-            if ((status = APIServer.IsDatabaseAvailable()) == Constants.APIServerStatus.Success && (status = APIServer.CheckResult(APIServer.GetResult(Constants.APIDBAction.DWUDownload, "", true))) == Constants.APIServerStatus.Success)
+            if ((status = APIServer.IsDatabaseAvailable()) == Constants.APIServerStatus.Success && (status = APIServer.CheckResult(APIServer.GetResult(Constants.APIDBAction.DWUDownload, ""))) == Constants.APIServerStatus.Success)
                 return true;
         }
         catch (Exception ex)
