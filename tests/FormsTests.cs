@@ -111,12 +111,14 @@ namespace Tests
             Assert.True(closed);
         }
 
-        [Fact]
-        public void MessageDialog_YesNo_ClickOnJaGivesYesAndCloses()
+        [Theory]
+        [InlineData("YesNo", "Ja", "Yes")]
+        [InlineData("OK", "OK", "OK")]
+        public void MessageDialog_ClickOnButtonGivesItsResultAndCloses(string buttons, string label, string result)
         {
             var dlg = new DrataTec.Controls.MessageDialog.frmMessageDialog
             {
-                Buttons = DrataTec.Controls.MessageDialog.MessageDialogButton.YesNo,
+                Buttons = (DrataTec.Controls.MessageDialog.MessageDialogButton)Enum.Parse(typeof(DrataTec.Controls.MessageDialog.MessageDialogButton), buttons),
                 InstructionText = "Weiter?",
                 StartPosition = FormStartPosition.Manual
             };
@@ -125,16 +127,16 @@ namespace Tests
             dlg.Show();
             Application.DoEvents();
 
-            AdvancedButton ja = null;
+            AdvancedButton btn = null;
             foreach (Control c in dlg.Controls)
-                if (c is AdvancedButton b && Equals(b.Tag, "Ja"))
-                    ja = b;
-            Assert.NotNull(ja);
-            Assert.Equal("Ja", ja.HoverMode.Title.Text);
+                if (c is AdvancedButton b && Equals(b.Tag, label))
+                    btn = b;
+            Assert.NotNull(btn);
+            Assert.Equal(label, btn.HoverMode.Title.Text);
 
-            PressAndRelease(ja);
+            PressAndRelease(btn);
             Application.DoEvents();
-            Assert.Equal(DrataTec.Controls.MessageDialog.MessageDialogResult.Yes, dlg.Result);
+            Assert.Equal(result, dlg.Result.ToString());
             Assert.True(closed);
         }
 

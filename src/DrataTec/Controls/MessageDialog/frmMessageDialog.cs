@@ -559,8 +559,8 @@ namespace DrataTec.Controls.MessageDialog
 
             set
             {
-                // Raises no event. Button_Clicked sets it only for the Retry, Ignore, Cancel, Yes
-                // and No labels, so any other choice leaves it at its previous value.
+                // Raises no event. Button_Clicked sets it only for the OK, Retry, Ignore, Cancel,
+                // Yes and No labels, so any other choice leaves it at its previous value.
                 _Result = value;
             }
         }
@@ -2501,6 +2501,12 @@ namespace DrataTec.Controls.MessageDialog
                 var tag = Strings.UCase(lvBtn.Tag.ToString());
                 switch (tag ?? "")
                 {
+                    case "OK":
+                        {
+                            Result = MessageDialogResult.OK;
+                            break;
+                        }
+
                     case "WIEDERHOLEN":
                         {
                             Result = MessageDialogResult.Retry;
@@ -2531,7 +2537,7 @@ namespace DrataTec.Controls.MessageDialog
                             break;
                         }
 
-                    // Every tag not listed above lands here, including "OK" and every custom
+                    // Every tag not listed above lands here, that is every custom
                     // label. Result keeps whatever value it had, and CustomResult takes the tag
                     // exactly as written. A custom label that reads "Ja" or "ja" therefore yields
                     // Yes, not a CustomResult.
