@@ -550,8 +550,8 @@ namespace DrataTec.Controls
                     Value = lv.Rows[e.RowIndex].Tag.ToString();
                 if (frmDropDown != null)
                 {
-                    // Closing follows the same route as an outside click: activate the owner form,
-                    // or without one, close directly.
+                    // The owner form is activated as on an outside click. The pop-up, shown
+                    // without activation, then gets no Deactivate, so it is closed directly.
                     Form parentForm = Window.GetParentOwnerForm(frmDropDown);
                     if (parentForm != null)
                         parentForm.Activate();
@@ -559,6 +559,7 @@ namespace DrataTec.Controls
                     {
                         DropDown_Deactivate(sender, new EventArgs());
                     }
+                    DropDown_Deactivate(sender, new EventArgs());
                 }
             }
             catch (Exception ex2)
