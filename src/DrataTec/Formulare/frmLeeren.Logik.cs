@@ -16,9 +16,6 @@ namespace DrataTec.Formulare
     /// </summary>
     partial class frmLeeren
     {
-        private System.ComponentModel.IContainer components;
-        public ToolTip ToolTip1;
-
         private CheckBox __chkB_17, __chkB_15, __chkB_13, __chkB_4, __chkB_2, __chkB_1, __chkB_12;
         private Label __lblANZ_23, __lblANZ_24, __lblANZ_25, __lblANZ_26, __lblANZ_12, __lblANZ_13, __lblANZ_14, __lblANZ_15, __lblANZ_16, __lblANZ_17, __lblANZ_18, __lblANZ_19, __lblANZ_20, __lblANZ_21, __lblANZ_22;
         private Label __lblANZ_11, __lblANZ_10, __lblANZ_9, __lblANZ_8, __lblANZ_7, __lblANZ_6, __lblANZ_5, __lblANZ_4, __lblANZ_3, __lblANZ_2, __lblANZ_1;
@@ -28,16 +25,6 @@ namespace DrataTec.Formulare
         private Button _cmdStarten;
         private ProgressBar _ProgressBar1;
         private Label _lblInfo;
-
-        private const short intItem = 53;
-        private bool bAktuell = false;
-        private List<CheckBox> listChb;
-        private List<Label> listlbl;
-
-        // Deklarationen
-        Components.CTFProjekt dProjekt;   // lokale Variable für das Projekt
-        private const string cProjectName = "DrataTec.Formulare";
-        private const string cClassName = "frmLeeren";   // der Name dieser Klasse für die Fehlermeldung
 
         public bool Init(Components.CTFProjekt Projekt)
         {
