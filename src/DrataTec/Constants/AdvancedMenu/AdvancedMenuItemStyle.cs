@@ -7,5 +7,6 @@ namespace DrataTec.Constants.AdvancedMenu
     {
         Default,
         Seperator,
+        Normal = Default,
     }
 }

@@ -64,7 +64,7 @@ namespace DrataTec.Controls.AdvancedMenu
                     for (int i = 0, loopTo = Items.Count - 1; i <= loopTo; i++)
                     {
                         var loopTo1 = Items[i].Style;
-                        if (loopTo1 == AdvancedMenuItemStyle.Default)
+                        if (loopTo1 == AdvancedMenuItemStyle.Normal)
                         {
                             if (Title.Visible)
                             {
@@ -128,7 +128,7 @@ namespace DrataTec.Controls.AdvancedMenu
                         {
                             var loopTo3 = Items[i].Style;
 
-                            if (loopTo3 == AdvancedMenuItemStyle.Default)
+                            if (loopTo3 == AdvancedMenuItemStyle.Normal)
                             {
                                 // Only rectFrame's height is used below, as the height of the
                                 // background fill. Its width is not read.
