@@ -36,7 +36,7 @@ namespace DrataTec.Controls
         private ControlMode _CurrentMode = ControlMode.Default;
 
         [Browsable(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Content), Category("Darstellung"), Description("Bestimmt die Texte der vier Zustände.")]
-        public IText Texts { get; private set; }
+        public IState<string> Texts { get; private set; }
 
         [Browsable(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Content), Category("Darstellung"), Description("Bestimmt die Schriftfarben der vier Zustände.")]
         public IColor FontColors { get; private set; }
@@ -51,7 +51,7 @@ namespace DrataTec.Controls
         public IColor CheckedColor { get; private set; }
 
         [Browsable(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Content), Category("Darstellung"), Description("Bestimmt die Bilder der vier Zustände.")]
-        public IImage Images { get; private set; }
+        public IState<System.Drawing.Image> Images { get; private set; }
 
         [Browsable(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Content), Category("Darstellung"), Description("Bestimmt die Rahmen der vier Zustände.")]
         public IBorder Border { get; private set; }
@@ -140,12 +140,12 @@ namespace DrataTec.Controls
             {
                 base.Initialize();
                 SetStyle(ControlStyles.SupportsTransparentBackColor, true);
-                Texts = new IText("", "", "", "");
+                Texts = new IState<string>("", "", "", "");
                 FontColors = new IColor(Color.Black, Color.Black, Color.Black, Color.Black);
                 BoxColor = new IColor(Color.FromArgb(51, 51, 51), Color.FromArgb(0, 120, 215), Color.FromArgb(51, 51, 51), Color.FromArgb(0, 120, 215));
                 BoxBackColor = new IColor(Color.White, Color.White, Color.White, Color.White);
                 CheckedColor = new IColor(Color.Black, Color.Black, Color.Black, Color.Black);
-                Images = new IImage();
+                Images = new IState<System.Drawing.Image>();
                 Border = new IBorder(new Border(false), new Border(false), new Border(false), new Border(false));
                 Border.Default.Visible = false;
                 Border.Hover.Visible = false;

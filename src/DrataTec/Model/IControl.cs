@@ -584,60 +584,42 @@ namespace DrataTec.Model
             }
         }
 
-        internal void OnPropertyChanged(EventArgs e)
+        /// <summary>
+        /// Raises an event of IControl or IPanel. The delegate is handed over as a copy, so it cannot
+        /// change between the null check and the call. An exception from a handler goes to the debug
+        /// console, named after the raiser's caller, and does not reach the caller.
+        /// </summary>
+        internal static void RaiseEvent(Control sender, EventHandler eventHandler, EventArgs e, string strClassName)
         {
             try
             {
-                EventHandler eventHandler = this.PropertyChangedEvent;
-                eventHandler?.Invoke(this, e);
+                eventHandler?.Invoke(sender, e);
             }
             catch (Exception ex)
             {
                 Exception ex2 = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, strClassName, ErrorF.GetCalledMethod(strClassName, 2), ex2, cTitle);
             }
+        }
+
+        internal void OnPropertyChanged(EventArgs e)
+        {
+            RaiseEvent(this, PropertyChangedEvent, e, cClassName);
         }
 
         internal void OnRoundedCornersChanged(EventArgs e)
         {
-            try
-            {
-                EventHandler eventHandler = this.RoundedCornersChangedEvent;
-                eventHandler?.Invoke(this, e);
-            }
-            catch (Exception ex)
-            {
-                Exception ex2 = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
-            }
+            RaiseEvent(this, RoundedCornersChangedEvent, e, cClassName);
         }
 
         internal void OnRoundedCornersSidesChanged(EventArgs e)
         {
-            try
-            {
-                EventHandler eventHandler = this.RoundedCornersSidesChangedEvent;
-                eventHandler?.Invoke(this, e);
-            }
-            catch (Exception ex)
-            {
-                Exception ex2 = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
-            }
+            RaiseEvent(this, RoundedCornersSidesChangedEvent, e, cClassName);
         }
 
         internal void OnRoundedCornersDiamaterChanged(EventArgs e)
         {
-            try
-            {
-                EventHandler eventHandler = this.RoundedCornersDiamaterChangedEvent;
-                eventHandler?.Invoke(this, e);
-            }
-            catch (Exception ex)
-            {
-                Exception ex2 = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
-            }
+            RaiseEvent(this, RoundedCornersDiamaterChangedEvent, e, cClassName);
         }
 
         /// <summary>
@@ -646,16 +628,7 @@ namespace DrataTec.Model
         /// </summary>
         internal new void OnVisibleChanged(EventArgs e)
         {
-            try
-            {
-                EventHandler eventHandler = this.VisibleChangedEvent;
-                eventHandler?.Invoke(this, e);
-            }
-            catch (Exception ex)
-            {
-                Exception ex2 = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
-            }
+            RaiseEvent(this, VisibleChangedEvent, e, cClassName);
         }
 
         /// <summary>
@@ -663,16 +636,7 @@ namespace DrataTec.Model
         /// </summary>
         internal void OnParentPaint(PaintEventArgs e)
         {
-            try
-            {
-                EventHandler eventHandler = this.ParentPaintEvent;
-                eventHandler?.Invoke(this, e);
-            }
-            catch (Exception ex)
-            {
-                Exception ex2 = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
-            }
+            RaiseEvent(this, ParentPaintEvent, e, cClassName);
         }
 
         /// <summary>
@@ -693,105 +657,37 @@ namespace DrataTec.Model
         }
         internal void OnUseParentBackColorChanged(EventArgs e)
         {
-            try
-            {
-                EventHandler eventHandler = this.UseParentBackColorChangedEvent;
-                eventHandler?.Invoke(this, e);
-            }
-            catch (Exception ex)
-            {
-                Exception ex2 = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
-            }
+            RaiseEvent(this, UseParentBackColorChangedEvent, e, cClassName);
         }
 
-        /// <summary>
-        /// Copying the delegate to a local first keeps it from changing between the null check and
-        /// the call. An exception from a handler goes to the debug console and does not reach the
-        /// caller. The other event raisers below follow the same pattern.
-        /// </summary>
         internal void OnDisableColorChanged(EventArgs e)
         {
-            try
-            {
-                EventHandler eventHandler = this.DisableColorChangedEvent;
-                eventHandler?.Invoke(this, e);
-            }
-            catch (Exception ex)
-            {
-                Exception ex2 = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
-            }
+            RaiseEvent(this, DisableColorChangedEvent, e, cClassName);
         }
 
         internal void OnEnabledChanged(EventArgs e)
         {
-            try
-            {
-                EventHandler eventHandler = this.EnabledChangedEvent;
-                eventHandler?.Invoke(this, e);
-            }
-            catch (Exception ex)
-            {
-                Exception ex2 = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
-            }
+            RaiseEvent(this, EnabledChangedEvent, e, cClassName);
         }
 
         internal void OnMouseClickEnabledChanged(EventArgs e)
         {
-            try
-            {
-                EventHandler eventHandler = this.MouseClickEnabledChangedEvent;
-                eventHandler?.Invoke(this, e);
-            }
-            catch (Exception ex)
-            {
-                Exception ex2 = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
-            }
+            RaiseEvent(this, MouseClickEnabledChangedEvent, e, cClassName);
         }
 
         internal void OnPaddingChanged(EventArgs e)
         {
-            try
-            {
-                EventHandler eventHandler = this.PaddingChangedEvent;
-                eventHandler?.Invoke(this, e);
-            }
-            catch (Exception ex)
-            {
-                Exception ex2 = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
-            }
+            RaiseEvent(this, PaddingChangedEvent, e, cClassName);
         }
 
         internal void OnSizeChanged(EventArgs e)
         {
-            try
-            {
-                EventHandler eventHandler = this.SizeChangedEvent;
-                eventHandler?.Invoke(this, e);
-            }
-            catch (Exception ex)
-            {
-                Exception ex2 = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
-            }
+            RaiseEvent(this, SizeChangedEvent, e, cClassName);
         }
 
         internal void OnBackColorChanged(EventArgs e)
         {
-            try
-            {
-                EventHandler eventHandler = this.BackColorChangedEvent;
-                eventHandler?.Invoke(this, e);
-            }
-            catch (Exception ex)
-            {
-                Exception ex2 = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
-            }
+            RaiseEvent(this, BackColorChangedEvent, e, cClassName);
         }
 
         /// <summary>

@@ -31,86 +31,32 @@ namespace DrataTec.Model
 
         internal void OnPropertyChanged(EventArgs e)
         {
-            try
-            {
-                EventHandler eventHandler = this.PropertyChangedEvent;
-                eventHandler?.Invoke(this, e);
-            }
-            catch (Exception ex)
-            {
-                Exception ex2 = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
-            }
+            IControl.RaiseEvent(this, PropertyChangedEvent, e, cClassName);
         }
 
         internal void OnSendMouseMoveToParentChanged(EventArgs e)
         {
-            try
-            {
-                EventHandler eventHandler = this.SendMouseMoveToParentChangedEvent;
-                eventHandler?.Invoke(this, e);
-            }
-            catch (Exception ex)
-            {
-                Exception ex2 = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
-            }
+            IControl.RaiseEvent(this, SendMouseMoveToParentChangedEvent, e, cClassName);
         }
 
         internal void OnClickThroughChanged(EventArgs e)
         {
-            try
-            {
-                EventHandler eventHandler = this.ClickThroughChangedEvent;
-                eventHandler?.Invoke(this, e);
-            }
-            catch (Exception ex)
-            {
-                Exception ex2 = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
-            }
+            IControl.RaiseEvent(this, ClickThroughChangedEvent, e, cClassName);
         }
 
         internal void OnRoundedCornersChanged(EventArgs e)
         {
-            try
-            {
-                EventHandler eventHandler = this.RoundedCornersChangedEvent;
-                eventHandler?.Invoke(this, e);
-            }
-            catch (Exception ex)
-            {
-                Exception ex2 = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
-            }
+            IControl.RaiseEvent(this, RoundedCornersChangedEvent, e, cClassName);
         }
 
         internal void OnRoundedCornersSidesChanged(EventArgs e)
         {
-            try
-            {
-                EventHandler eventHandler = this.RoundedCornersSidesChangedEvent;
-                eventHandler?.Invoke(this, e);
-            }
-            catch (Exception ex)
-            {
-                Exception ex2 = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
-            }
+            IControl.RaiseEvent(this, RoundedCornersSidesChangedEvent, e, cClassName);
         }
 
         internal void OnRoundedCornersDiamaterChanged(EventArgs e)
         {
-            try
-            {
-                EventHandler eventHandler = this.RoundedCornersDiamaterChangedEvent;
-                eventHandler?.Invoke(this, e);
-            }
-            catch (Exception ex)
-            {
-                Exception ex2 = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
-            }
+            IControl.RaiseEvent(this, RoundedCornersDiamaterChangedEvent, e, cClassName);
         }
 
         /// <summary>
@@ -119,16 +65,7 @@ namespace DrataTec.Model
         /// </summary>
         internal new void OnVisibleChanged(EventArgs e)
         {
-            try
-            {
-                EventHandler eventHandler = this.VisibleChangedEvent;
-                eventHandler?.Invoke(this, e);
-            }
-            catch (Exception ex)
-            {
-                Exception ex2 = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
-            }
+            IControl.RaiseEvent(this, VisibleChangedEvent, e, cClassName);
         }
 
         /// <summary>
@@ -136,16 +73,7 @@ namespace DrataTec.Model
         /// </summary>
         internal void OnParentPaint(PaintEventArgs e)
         {
-            try
-            {
-                EventHandler eventHandler = this.ParentPaintEvent;
-                eventHandler?.Invoke(this, e);
-            }
-            catch (Exception ex)
-            {
-                Exception ex2 = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
-            }
+            IControl.RaiseEvent(this, ParentPaintEvent, e, cClassName);
         }
 
         /// <summary>
@@ -166,16 +94,7 @@ namespace DrataTec.Model
         }
         internal void OnUseParentBackColorChanged(EventArgs e)
         {
-            try
-            {
-                EventHandler eventHandler = this.UseParentBackColorChangedEvent;
-                eventHandler?.Invoke(this, e);
-            }
-            catch (Exception ex)
-            {
-                Exception ex2 = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
-            }
+            IControl.RaiseEvent(this, UseParentBackColorChangedEvent, e, cClassName);
         }
 
         /// <summary>
