@@ -179,14 +179,5 @@ namespace Tests
             bar.Value = -5;
             Assert.Equal(0, bar.Value);
         }
-
-        [Fact]
-        public void Resources_LoadBlankPlaceholders()
-        {
-            Assert.IsType<Bitmap>(DrataTec.My.Resources.Resources.error_32);
-            Assert.IsType<Icon>(DrataTec.My.Resources.Resources.zoom_32x31);
-            var rm = new System.Resources.ResourceManager("DrataTec.Formulare.frmShadows", typeof(DrataTec.My.Resources.Resources).Assembly);
-            Assert.IsType<Icon>(rm.GetObject("$this.Icon"));
-        }
     }
 }

@@ -77,13 +77,17 @@ namespace Tests
                 frm.rbManuell.Checked = true;
                 frm.txtServer.Text = "http://proxy.local";
                 frm.txtPort.Text = "3128";
+                frm.txtBenutzername.Text = "anna";
+                frm.txtPasswort.Text = "ge;heim|:=1";
                 frm.btnSpeichern.PerformClick();
+                Assert.DoesNotContain("ge;heim", File.ReadAllText(strFile));
 
                 var read = new Proxy2();
                 read.Read();
                 Assert.Equal(Proxy2.ProxyTyp.Manuell, read.Typ);
                 Assert.Equal("http://proxy.local", read.Server);
                 Assert.Equal("3128", read.Port);
+                Assert.Equal("ge;heim|:=1", read.Password);
             }
             finally
             {

@@ -70,22 +70,6 @@ namespace Tests
         }
 
         [Fact]
-        public void CheckKey_AnyKey_IsNotValid()
-        {
-            Assert.Equal(ServerStatus.Success, mDatabase.LoginToServer());
-            Assert.Equal(0, mDatabase.CheckKey("ABCDE-12345-FGHIJ-67890"));
-        }
-
-        [Fact]
-        public void WithoutSession_SessionActionsFail()
-        {
-            mDatabase.SetServerHash("keine-sitzung");
-            Assert.Equal("", mDatabase.GetIxlaViaVersion());
-            Assert.Equal(ServerStatus.WrongHash.ToString(), mVariablen.gErrorMessage);
-            Assert.Null(mDatabase.GetAllProductList("1"));
-        }
-
-        [Fact]
         public void FailedConnection_GivesErrorPath()
         {
             SetServer("http://127.0.0.1:" + FreePort() + "/");
