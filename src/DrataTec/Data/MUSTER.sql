@@ -51,6 +51,13 @@ CREATE TABLE ABSystemVerbindungen (
     BearbSystem VARCHAR(50)
 );
 
+-- The display names of the project's tables (frmLoesch names the table it deletes from).
+CREATE TABLE ABTabellen (
+    SYSTABID INTEGER PRIMARY KEY,
+    Tabellenname VARCHAR(64),
+    TabDisplayName VARCHAR(255)
+);
+
 CREATE TABLE ABOptionen (
     Option INT,
     Benutzer VARCHAR(50),
