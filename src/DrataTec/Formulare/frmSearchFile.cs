@@ -1253,11 +1253,15 @@ namespace DrataTec.Formulare
 			try
 			{
 				// SelectedIndex is -1 when nothing is chosen. The access message is suppressed
-				// while Init runs.
+				// while Init runs. The drive is the item's text before its label ("C: [System]");
+				// the drive list raises this on every refresh, so the folder moves only to another drive.
 				if (!(drvLaufwerk.SelectedIndex < 0))
-					if (!dirVerzeichnis.SetDirPath(Conversions.ToString(drvLaufwerk.Items[drvLaufwerk.SelectedIndex])))
+				{
+					string strLaufwerk = Strings.Split(Conversions.ToString(drvLaufwerk.Items[drvLaufwerk.SelectedIndex]), " [")[0];
+					if (!dirVerzeichnis.Path.StartsWith(strLaufwerk, StringComparison.OrdinalIgnoreCase) && !dirVerzeichnis.SetDirPath(strLaufwerk))
 						if (!bInit)
 							Interaction.MsgBox("Auf das ausgewählte Laufwerk konnte nicht zugegriffen werden.", MsgBoxStyle.Critical, "Beispiel EVRATIX");
+				}
 			}
             catch (System.Exception ex)
 			{
