@@ -51,8 +51,14 @@ namespace TFHost
                 case "forms":
                     return Sitzung(() => new CTFSysObj().GetFrmLst(CTFSysObj.Bezuege.KeinBzg, 0).ShowLst());
                 case "help":
-                    return Sitzung(() => { var hlp = new DrataTec.Components.CTFHlp(); hlp.Create(MAllgemein.giUser, MAllgemein.giPassword, MAllgemein.Session.AktProjekt); hlp.ShowHlp((DrataTec.Components.CTFHlp.HlpBereich)(2 | 4 | 8), "", "", 2 | 4 | 8, true, false); Console.WriteLine("Gewählt: " + hlp.SelectedItem); });
+                    return Sitzung(() => { var hlp = new DrataTec.Components.CTFHlp(); hlp.Create(MAllgemein.giUser, MAllgemein.giPassword, strProjektDatei, MAllgemein.dwRP.tfTIFFDatei, MAllgemein.dwRP.tfSYSDatei, "", MAllgemein.dwRP.tfSystemDBDatei); hlp.ShowHlp((DrataTec.Components.CTFHlp.HlpBereich)(2 | 4 | 8), "", "", 2 | 4 | 8, true, false); Console.WriteLine("Gewählt: " + hlp.SelectedItem); });
                 case "helpgroups":
+                    // CTFHlpGrup reads the project's path through System.Data.OleDb, which Mono lacks.
+                    if (Type.GetType("Mono.Runtime") != null)
+                    {
+                        Console.WriteLine("helpgroups (CTFHlpGrup -> frmHlpGrup) geht nur unter Windows: System.Data.OleDb fehlt unter Mono.");
+                        return 1;
+                    }
                     return Sitzung(() => { var grp = new DrataTec.Components.CTFHlpGrup(); grp.Create(MAllgemein.giUser, MAllgemein.giPassword, MAllgemein.Session.AktProjekt, Arg(args, 2), Arg(args, 3), false); Console.WriteLine("Gewählt: " + grp.SelectedItem); });
                 case "helpfilter":
                     return Sitzung(() => { var flt = new DrataTec.Components.CTFHlpGrpFilter(); flt.Create(MAllgemein.giUser, MAllgemein.giPassword, MAllgemein.Session.AktProjekt, Arg(args, 2), Arg(args, 3), false); Console.WriteLine("Gewählt: " + flt.SelectedItem); });
@@ -79,7 +85,7 @@ namespace TFHost
                     Console.WriteLine("Text: " + MAllgemein.dwTP.ZoomDlg(true, Arg(args, 2), "TFHost"));
                     return 0;
                 case "save":
-                    return Sitzung(() => Console.WriteLine("Gesichert: " + MAllgemein.dwTP.SaveProjekt(MAllgemein.Session.AktProjekt)));
+                    return Sitzung(() => Console.WriteLine("Gesichert: " + MAllgemein.dwTP.SaveProjekt(strProjektDatei)));
                 case "maxlocks":
                     Console.WriteLine("Antwort: " + MAllgemein.dwTP.OpenDialogForMaxLocks(true, false));
                     return 0;
@@ -109,6 +115,9 @@ namespace TFHost
             }
         }
 
+        // The chosen project's database file, as the project list gives it (in this system's separators).
+        private static string strProjektDatei = "";
+
         /// <summary>
         /// Anmelden, dann das Projekt aus der Liste der Projekte des Benutzers wählen (ein Projekt
         /// mit Kennwort fragt es ab).
@@ -117,7 +126,8 @@ namespace TFHost
         {
             if (!MAllgemein.dwTP.bAnmeldungEVRATIXAlle(null))
                 return false;
-            return MAllgemein.dwRP.tfProjektAuswahlFP(MAllgemein.giUser, MAllgemein.giPassword, "I", 4) != "";
+            strProjektDatei = MAllgemein.dwRP.tfProjektAuswahlFP(MAllgemein.giUser, MAllgemein.giPassword, "I", 4).Replace('\\', Path.DirectorySeparatorChar);
+            return strProjektDatei != "";
         }
 
         /// <summary>
@@ -170,6 +180,8 @@ namespace TFHost
             Erstelle(Path.Combine(strDir, "TIFF.MDB"), "TIFF.sql");
             Erstelle(Path.Combine(strDir, "SYS.MDB"), "SYS.sql");
             Erstelle(Path.Combine(strProg, "MUSTER", "MUSTER.mdb"), "MUSTER.sql");
+            // frmSave starts DWZip.exe (the stand-in in stubs/DWZip, built beside the host) from the program folder.
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DWZip.exe"), Path.Combine(strProg, "DWZip.exe"), true);
         }
 
         private static void Erstelle(string strDatei, string strSchema)

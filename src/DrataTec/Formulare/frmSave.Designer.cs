@@ -201,7 +201,8 @@ namespace DrataTec.Formulare
 
                 if (System.IO.File.Exists(programm))
                 {
-                    System.Diagnostics.Process.Start(programm, "Proj:=" + System.IO.Path.GetFileNameWithoutExtension(strProj) + "||Pfad:=" + System.IO.Path.GetDirectoryName(strProj) + @"\").WaitForExit();
+                    // The folder ends in the system's separator: Mono splits the arguments like a shell, where a closing backslash is an unfinished escape.
+                    System.Diagnostics.Process.Start(programm, "Proj:=" + System.IO.Path.GetFileNameWithoutExtension(strProj) + "||Pfad:=" + System.IO.Path.GetDirectoryName(strProj) + System.IO.Path.DirectorySeparatorChar).WaitForExit();
                 }
                 else
                 {
