@@ -51,7 +51,7 @@ namespace TFHost
                 case "forms":
                     return Sitzung(() => new CTFSysObj().GetFrmLst(CTFSysObj.Bezuege.KeinBzg, 0).ShowLst());
                 case "help":
-                    return Sitzung(() => { var hlp = new DrataTec.Components.CTFHlp(); hlp.Create(MAllgemein.giUser, MAllgemein.giPassword, strProjektDatei, MAllgemein.dwRP.tfTIFFDatei, MAllgemein.dwRP.tfSYSDatei, "", MAllgemein.dwRP.tfSystemDBDatei); hlp.ShowHlp((DrataTec.Components.CTFHlp.HlpBereich)(2 | 4 | 8), "", "", 2 | 4 | 8, true, false); Console.WriteLine("Gewählt: " + hlp.SelectedItem); });
+                    return Sitzung(() => { var hlp = new DrataTec.Components.CTFHlp(); hlp.Create(MAllgemein.giUser, MAllgemein.giPassword, strProjektDatei, MAllgemein.dwRP.tfTIFFDatei, MAllgemein.dwRP.tfSYSDatei, "", MAllgemein.dwRP.tfSystemDBDatei); hlp.ShowHlp((DrataTec.Components.CTFHlp.HlpBereich)(2 | 4 | 8), "", "", 2 | 4 | 8 | 16, true, false); Console.WriteLine("Gewählt: " + hlp.SelectedItem); });
                 case "helpgroups":
                     // CTFHlpGrup reads the project's path through System.Data.OleDb, which Mono lacks.
                     if (Type.GetType("Mono.Runtime") != null)
