@@ -108,6 +108,25 @@ namespace Tests
             Assert.Equal("Reservefeld 1", Wert(mDir + "SYS.MDB", "SELECT Langtext FROM SYSTEMFelder WHERE SYSFELDID = 7"));
         }
 
+        // Beenden in the editor-module frame, which the frame signals as the module "BEENDEN",
+        // ends the full-screen login with Cancel and no module.
+        [Fact]
+        public void BeendenImBearbeiterrahmenBrichtDieAnmeldungAb()
+        {
+            using (var frm = new frmPWDlgFull())
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    timer.Stop();
+                    Klick(typeof(frmPWDlgFull).GetField("frmBearb", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(frm), "btnBeenden_Click");
+                };
+                timer.Start();
+                Assert.Equal(DialogResult.Cancel, frm.ShowDialog());
+                Assert.Equal("", frm.Bearbeitersystem);
+            }
+        }
+
         // A help text added in frmHlp (opened by CTFHlp.ShowHlp) and saved with its own save is
         // in HilfeTexte of the project and is listed again when the help list is opened anew.
         [Fact]

@@ -8,6 +8,7 @@ using DrataTec.Components;
 using DrataTec.Formulare;
 using DrataTec.Function;
 using Xunit;
+using Timer = System.Windows.Forms.Timer;
 
 namespace Tests
 {
@@ -85,6 +86,28 @@ namespace Tests
             }
         }
 
+        // Chooses the project in the modal project list (frmProjLst) as the user does, answering
+        // a question with Yes.
+        private static Timer Waehle(string strName)
+        {
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                Form[] forms = Application.OpenForms.Cast<Form>().ToArray();
+                Form msg = forms.FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
+                if (msg != null)
+                    msg.DialogResult = DialogResult.Yes;
+                else if (forms.OfType<frmProjLst>().FirstOrDefault() is frmProjLst frm)
+                {
+                    frm.lvwProjekte.Items.Cast<ListViewItem>().First(i => i.Text == strName).Selected = true;
+                    // Posted, so that the timer ticks again while the click shows its question.
+                    frm.BeginInvoke(new Action(frm.cmdAuswahl.PerformClick));
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
         [Fact]
         public void AnmeldungNurFuerBenutzerDerManagerdatenbank()
         {
@@ -107,6 +130,34 @@ namespace Tests
             string strFehler = "";
             Assert.Equal(DrataTec.Constants.VersionState.OK, DrataTec.Function.Version.GetVersion(mDir + "NORD.mdb", "V2024R01012024", "20240101", "MASTER", "", mDir + "SYSTEM.MDW", ref strFehler));
             Assert.Equal(DrataTec.Constants.VersionState.AnpassungNotwendig, DrataTec.Function.Version.GetVersion(mDir + "NORD.mdb", "V2025R01012025", "20250101", "MASTER", "", mDir + "SYSTEM.MDW", ref strFehler));
+        }
+
+        // A project older than this version, lacking a table and a column of the template project
+        // (MUSTER in the program folder), is adjusted from the project list (its question answered
+        // Yes) and then opens, its rows kept.
+        [Fact]
+        public void VersionsanpassungErgaenztTabelleUndSpalteDesMusters()
+        {
+            Directory.CreateDirectory(mDir + "PROG/MUSTER");
+            Ausfuehren(mDir + "PROG/MUSTER/MUSTER.mdb", File.ReadAllText(Schema("MUSTER.sql")) + "CREATE TABLE NEU (NEU_NR INTEGER, NEU_TEXT VARCHAR(20)); ALTER TABLE HSTR ADD COLUMN PLZ VARCHAR(5);");
+            MAllgemein.dwRP.tfProgPfad = mDir + "PROG";
+            Ausfuehren(mDir + "NORD.mdb", "UPDATE VERSION SET DATUM = '20200101'; INSERT INTO HSTR (STRINTN, STNAME) VALUES (1, 'Hauptstraße');");
+            CTFProjekte lst = new CTFSysObj().GetProjLst("I", "MASTER");
+            using (Waehle("NORD"))
+                lst.ShowLst();
+            Assert.Equal("NORD", lst.SelectedItem.Name);
+            Assert.Equal(0, Anzahl(mDir + "NORD.mdb", "NEU"));
+            Assert.Equal(1, Anzahl(mDir + "NORD.mdb", "HSTR WHERE PLZ IS NULL AND STNAME = 'Hauptstraße'"));
+        }
+
+        // The damage table is read from the database of the project chosen in the project list.
+        [Fact]
+        public void SchadenstabelleDesGewaehltenProjekts()
+        {
+            Ausfuehren(mDir + "NORD.mdb", "INSERT INTO HSTE (SCHART, SCHADENZ) VALUES (1, 'BCBZA');");
+            using (Waehle("NORD"))
+                Assert.True(MAllgemein.dwTP.bProjektAuswahl(null));
+            Assert.Equal("DIN-EN 13508-2:2011 / Nationale Festlegung Arbeitshilfen Abwasser", MAllgemein.dwTP.gSchadenstabelle());
         }
 
         [Fact]

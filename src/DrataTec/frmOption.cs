@@ -25,6 +25,7 @@ namespace DrataTec
             // Load.
             this.ucInfo = new UcInfo();
             this.ucVerbindungseinstellungen = new UcVerbindungseinstellungen();
+            this.ucVerbindungseinstellungen.gProxy = MAllgemein.gProxy;
             this.ucBenutzerAbmelden = new UcBenutzerAbmelden();
 
             this.InitializeComponent();

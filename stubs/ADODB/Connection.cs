@@ -67,6 +67,33 @@ namespace ADODB
             Recordset.Run(this, "COMMIT", null, out _);
         }
 
+        // ADO's schema rowsets, answered from SQLite's catalogue: the tables (TABLE_NAME, TABLE_TYPE)
+        // and their columns (TABLE_NAME, COLUMN_NAME, DATA_TYPE and CHARACTER_MAXIMUM_LENGTH as Jet
+        // reports them, from the declared type). Restrictions as ADO's: catalog, schema, table name,
+        // then table type or column name.
+        public Recordset OpenSchema(SchemaEnum Schema, object Restrictions = null, object SchemaID = null)
+        {
+            string strSql = Schema == SchemaEnum.adSchemaTables
+                ? "SELECT name AS TABLE_NAME, 'TABLE' AS TABLE_TYPE FROM sqlite_master WHERE type = 'table' AND name NOT LIKE 'sqlite%'"
+                : "SELECT m.name AS TABLE_NAME, p.name AS COLUMN_NAME, CASE WHEN instr(upper(p.type), 'INT') > 0 THEN 3"
+                    + " WHEN instr(upper(p.type), 'CHAR') + instr(upper(p.type), 'CLOB') + instr(upper(p.type), 'TEXT') > 0 THEN 130"
+                    + " WHEN instr(upper(p.type), 'BLOB') > 0 OR p.type = '' THEN 128 WHEN instr(upper(p.type), 'REAL') + instr(upper(p.type), 'FLOA') + instr(upper(p.type), 'DOUB') > 0 THEN 5"
+                    + " WHEN upper(p.type) IN ('BIT', 'BOOLEAN', 'YESNO') THEN 11 WHEN instr(upper(p.type), 'DATE') + instr(upper(p.type), 'TIME') > 0 THEN 7 ELSE 131 END AS DATA_TYPE,"
+                    + " CASE WHEN instr(p.type, '(') > 0 THEN CAST(substr(p.type, instr(p.type, '(') + 1) AS INTEGER) END AS CHARACTER_MAXIMUM_LENGTH"
+                    + " FROM sqlite_master AS m, pragma_table_info(m.name) AS p WHERE m.type = 'table' AND m.name NOT LIKE 'sqlite%'";
+            string[] names = { null, null, "TABLE_NAME", Schema == SchemaEnum.adSchemaTables ? "TABLE_TYPE" : "COLUMN_NAME" };
+            var listParams = new List<object>();
+            strSql = "SELECT * FROM (" + strSql + ") WHERE 1 = 1";
+            object[] restrictions = Restrictions as object[] ?? new object[0];
+            for (int i = 0; i < restrictions.Length && i < names.Length; i++)
+                if (names[i] != null && restrictions[i] != null && !(restrictions[i] is System.Reflection.Missing))
+                {
+                    strSql += " AND " + names[i] + " = ? COLLATE NOCASE";
+                    listParams.Add(restrictions[i]);
+                }
+            return Recordset.Run(this, strSql, listParams, out _);
+        }
+
         // A Jet connection string holds "Data Source=<file>"; a string without "=" is the file itself.
         private static string DataSource(string strConnection)
         {

@@ -40,7 +40,24 @@ namespace ADODB
     public enum DataTypeEnum
     {
         adEmpty = 0,
+        adSmallInt = 2,
+        adInteger = 3,
+        adSingle = 4,
+        adDouble = 5,
+        adCurrency = 6,
+        adDate = 7,
+        adBoolean = 11,
+        adUnsignedTinyInt = 17,
+        adGUID = 72,
+        adWChar = 130,
+        adNumeric = 131,
         adVarWChar = 202
+    }
+
+    public enum SchemaEnum
+    {
+        adSchemaColumns = 4,
+        adSchemaTables = 20
     }
 
     public enum ParameterDirectionEnum

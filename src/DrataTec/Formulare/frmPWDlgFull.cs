@@ -98,16 +98,20 @@ namespace DrataTec.Formulare
         }
 
         /// <summary>
-        /// Ob das Bearbeitersystem eines Eintrags ("Name|Datenbank|Modulnummer|...") freigeschaltet
-        /// ist: die Lizenzprüfung der TF0001.DLL nach der Modulnummer. Ohne die DLL ist keines
-        /// freigeschaltet.
+        /// Ob das Bearbeitersystem eines Eintrags ("Name|Datenbank|Handle|...") freigeschaltet
+        /// ist: die Lizenzprüfung der TF0001.DLL nach dem Handle (Bit 0), mehrere mit "§"
+        /// verbunden, von denen eines genügt. Ohne die DLL ist keines freigeschaltet.
         /// </summary>
         public bool CheckBearbSys(string strEintrag)
         {
             try
             {
-                string strModul = Strings.Split(strEintrag, "|")[2];
-                return MAllgemein.SKTF0001_QueryAnw(ref strModul, 0) != 0;
+                foreach (string strModul in Strings.Split(Strings.Split(strEintrag, "|")[2], "§"))
+                {
+                    string sHandle = strModul;
+                    if ((MAllgemein.SKTF0001_GetHandle(ref sHandle, 0) & 1) != 0)
+                        return true;
+                }
             }
             catch (Exception ex)
             {
@@ -187,6 +191,12 @@ namespace DrataTec.Formulare
 
         private void BearbGewaehlt(string strBearbeitersystem, string strMacro)
         {
+            // Beenden der Rahmen kommt als Bearbeitersystem "BEENDEN"
+            if (strBearbeitersystem == "BEENDEN")
+            {
+                Beenden();
+                return;
+            }
             Bearbeitersystem = strBearbeitersystem;
             BearbeiterMacro = strMacro;
             DialogResult = DialogResult.OK;

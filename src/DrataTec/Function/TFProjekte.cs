@@ -368,19 +368,21 @@ internal class TFProjekte
 	}
 
 	/// <summary>
-	/// Works out the catalogue label for gProjektPfad, which a project selection must have set
-	/// first. A result of 1 from PruefeUmsetzung goes to PruefeNeu, 0 goes to the four-way check in
-	/// PruefeArt, and anything else gives "Fehler".
+	/// Works out the catalogue label for the project database in gProjektPfad, which a project
+	/// selection must have set first. A result of 1 from PruefeUmsetzung goes to PruefeNeu, 0 goes
+	/// to the four-way check in PruefeArt, and anything else gives "Fehler".
 	/// </summary>
 	public string gSchadenstabelle()
 	{
 		try
 		{
-			int num = PruefeUmsetzung(gProjektPfad);
+			// gProjektPfad ist der Ordner des Projekts, geöffnet wird seine Datenbank
+			string strProjekt = gProjektPfad + gProjektName + ".mdb";
+			int num = PruefeUmsetzung(strProjekt);
 			string result;
 			if (num == 1)
 			{
-				result = PruefeNeu(gProjektPfad);
+				result = PruefeNeu(strProjekt);
 			}
 			else
 			{
@@ -389,7 +391,7 @@ internal class TFProjekte
 					return "Fehler";
 				}
 				// A -1 from PruefeArt falls through to the default and gives "Fehler".
-				switch (PruefeArt(gProjektPfad))
+				switch (PruefeArt(strProjekt))
 				{
 				case 1:
 					result = "Konnte nicht ermittelt werden";

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using ADODB;
 using DrataTec.Constants;
@@ -65,17 +66,40 @@ namespace DrataTec.Function
 		}
 
 		/// <summary>
-		/// Brings the project database to this program's version: the table VERSION is created
-		/// when it is missing and then holds this version.
+		/// Brings the project database to this program's version: the tables and columns of the
+		/// template project (MUSTER\MUSTER.mdb in the program folder, from which new projects are
+		/// made) that the project lacks are added, then the table VERSION is created when it is
+		/// missing and holds this version.
 		/// </summary>
 		public static bool VersionsanpassungStarten(string strPfad, string strUser, string strPWD, string strSystemMDA)
 		{
 			Connection cnnDB = null;
+			Connection cnnMuster = null;
 			Recordset rsDB = null;
 			try
 			{
 				if (!MAllgemein.dwDB.OpenDBShared(ref cnnDB, strPfad, strUser, strPWD, strSystemMDA))
 					return false;
+				if (!MAllgemein.dwDB.OpenDBShared(ref cnnMuster, MAllgemein.dwRP.tfProgrammVerzeichnis + "MUSTER\\MUSTER.mdb", strUser, strPWD, strSystemMDA))
+					return false;
+				Recordset rsTab = cnnMuster.OpenSchema(SchemaEnum.adSchemaTables, new object[] { null, null, null, "TABLE" });
+				for (; !rsTab.EOF; rsTab.MoveNext())
+				{
+					string strTab = Convert.ToString(rsTab.Fields["TABLE_NAME"].Value);
+					var vorhanden = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+					for (Recordset rsCol = cnnDB.OpenSchema(SchemaEnum.adSchemaColumns, new object[] { null, null, strTab }); !rsCol.EOF; rsCol.MoveNext())
+						vorhanden.Add(Convert.ToString(rsCol.Fields["COLUMN_NAME"].Value));
+					var fehlend = new List<string>();
+					for (Recordset rsCol = cnnMuster.OpenSchema(SchemaEnum.adSchemaColumns, new object[] { null, null, strTab }); !rsCol.EOF; rsCol.MoveNext())
+						if (!vorhanden.Contains(Convert.ToString(rsCol.Fields["COLUMN_NAME"].Value)))
+							fehlend.Add("[" + rsCol.Fields["COLUMN_NAME"].Value + "] " + JetTyp((DataTypeEnum)Convert.ToInt32(rsCol.Fields["DATA_TYPE"].Value), rsCol.Fields["CHARACTER_MAXIMUM_LENGTH"].Value));
+					// Eine fehlende Tabelle anlegen, sonst die fehlenden Spalten
+					if (vorhanden.Count == 0)
+						cnnDB.Execute("CREATE TABLE [" + strTab + "] (" + string.Join(", ", fehlend) + ")", out _);
+					else
+						foreach (string strSpalte in fehlend)
+							cnnDB.Execute("ALTER TABLE [" + strTab + "] ADD COLUMN " + strSpalte, out _);
+				}
 				rsDB = new Recordset();
 				try
 				{
@@ -105,8 +129,35 @@ namespace DrataTec.Function
 					rsDB.Close();
 				if (cnnDB != null && cnnDB.State != 0)
 					cnnDB.Close();
+				if (cnnMuster != null && cnnMuster.State != 0)
+					cnnMuster.Close();
 			}
 			return false;
+		}
+
+		/// <summary>
+		/// The Jet SQL type of a column from its ADO data type and, for text, its length (none or
+		/// more than 255 is a memo).
+		/// </summary>
+		private static string JetTyp(DataTypeEnum Typ, object objLaenge)
+		{
+			switch (Typ)
+			{
+				case DataTypeEnum.adSmallInt: return "SHORT";
+				case DataTypeEnum.adInteger: return "INTEGER";
+				case DataTypeEnum.adSingle: return "REAL";
+				case DataTypeEnum.adDouble: return "DOUBLE";
+				case DataTypeEnum.adCurrency: return "CURRENCY";
+				case DataTypeEnum.adDate: return "DATETIME";
+				case DataTypeEnum.adBoolean: return "BIT";
+				case DataTypeEnum.adUnsignedTinyInt: return "BYTE";
+				case DataTypeEnum.adGUID: return "GUID";
+				case DataTypeEnum.adNumeric: return "DECIMAL";
+				case DataTypeEnum.adWChar:
+					int iLaenge = objLaenge is DBNull || objLaenge == null ? 0 : Convert.ToInt32(objLaenge);
+					return iLaenge > 0 && iLaenge <= 255 ? "VARCHAR(" + iLaenge + ")" : "LONGTEXT";
+				default: return "LONGBINARY";
+			}
 		}
 	}
 }
