@@ -73,9 +73,11 @@ namespace DrataTec
             this.Controls.Add(usc);
             // Every panel shares this rectangle, so visibility alone decides which one shows. It
             // ends at x = 164 + 635 = 799 and y = 52 + 390 = 442, inside the 800 x 450 client
-            // area.
-            usc.Location = new System.Drawing.Point(164, 52);
-            usc.Size = new System.Drawing.Size(635, 390);
+            // area. Those are design units: by Load the form is scaled to its font, so the rectangle
+            // is scaled with the client area.
+            SizeF fScale = new SizeF(this.ClientSize.Width / 800f, this.ClientSize.Height / 450f);
+            usc.Location = new System.Drawing.Point((int)(164 * fScale.Width), (int)(52 * fScale.Height));
+            usc.Size = new System.Drawing.Size((int)(635 * fScale.Width), (int)(390 * fScale.Height));
         }
 
         private void AdvancedMenu1_ItemClicked(object sender, DrataTec.Constants.AdvancedMenu.AdvancedMenuItemEventArgs e, MouseEventArgs Mouse)
