@@ -375,8 +375,8 @@ namespace DrataTec.Formulare
             {
                 // When this runs from SizeChanged, setting the size again raises the event only if
                 // the size differs. The second call sets the same value, so the recursion stops
-                // there.
-                Size = new Size(551, 145);
+                // there. The size is the designer's, scaled as Windows Forms scales the children.
+                Size = new Size((int)Math.Round(551 * CurrentAutoScaleDimensions.Width / 7f), (int)Math.Round(145 * CurrentAutoScaleDimensions.Height / 15f));
                 pbColorArea.Location = new Point(Border.GetAbsoluteLocation().X, ClientSize.Height - Border.GetAbsoluteSize().Height - pbColorArea.Size.Height);
                 pbColorArea.Size = new Size(ClientSize.Width - Border.GetAbsoluteSize().Width, pbColorArea.Size.Height);
                 // The Cancel button is 15 px from the strip's right edge and centred vertically.

@@ -250,6 +250,7 @@ namespace IxlaVia.Formulare
 				IxlaVia.Function.mAllgemein.WriteProtLine("START", "Formular geladen...");
 				InitializeFrames();
 				SetFrame(Frames.Info, bSizeChanged: false);
+				CheckSizeAndLocation();
 				TopMost = false;
 			}
 			catch (System.Exception e2)

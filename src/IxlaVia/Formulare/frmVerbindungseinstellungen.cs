@@ -1108,6 +1108,7 @@ namespace IxlaVia.Formulare
             try
             {
                 InitProxyConfiguration();
+                CheckSizeAndLocation();
             }
             catch (Exception ex)
             {
