@@ -1121,10 +1121,10 @@ namespace IxlaVia.Ansichten
                             txtKey.SelectionStart = iSel;
                         }
                     }
-
-                    if (btnOK.Visible != bEntfernbar)
-                        btnOK.Visible = bEntfernbar;
                 }
+
+                if (btnOK.Visible != bEntfernbar)
+                    btnOK.Visible = bEntfernbar;
             }
             catch (Exception ex)
             {
