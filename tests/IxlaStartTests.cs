@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -94,6 +95,31 @@ namespace Tests
                     File.Delete(strFile);
                 else
                     File.WriteAllText(strFile, strBackup);
+            }
+        }
+
+        [Fact]
+        public void TheNewInstallerRunsAloneAndCopiesItselfOverTheOld()
+        {
+            // The self-update copies IxlaVia.exe alone into the temp folder and restarts it with
+            // COPY:=Y;COPYPATH:=<the old installer>; SILENT:= with a missing file keeps it without a window.
+            string strDir = Path.Combine(Path.GetTempPath(), "IxlaViaUpdate" + Guid.NewGuid().ToString("N"));
+            string strExe = Path.Combine(strDir, "IxlaVia.exe");
+            string strOld = Path.Combine(strDir, "alt", "IxlaVia.exe");
+            Directory.CreateDirectory(Path.GetDirectoryName(strOld));
+            try
+            {
+                File.Copy(typeof(mVariablen).Assembly.Location, strExe);
+                File.WriteAllText(strOld, "alt");
+                var psi = new ProcessStartInfo("mono", "\"" + strExe + "\" \"COPY:=Y;COPYPATH:=" + strOld + ";SILENT:=" + Path.Combine(strDir, "fehlt.txt") + "\"") { UseShellExecute = false };
+                psi.EnvironmentVariables["TMPDIR"] = strDir;
+                using (var p = Process.Start(psi))
+                    Assert.True(p.WaitForExit(60000));
+                Assert.Equal(File.ReadAllBytes(strExe), File.ReadAllBytes(strOld));
+            }
+            finally
+            {
+                Directory.Delete(strDir, true);
             }
         }
     }

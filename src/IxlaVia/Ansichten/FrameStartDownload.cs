@@ -865,8 +865,8 @@ namespace IxlaVia.Ansichten
                     Thread.Sleep(2000);
                     var psInfo = new ProcessStartInfo();
                     psInfo.UseShellExecute = true;
-                    psInfo.WorkingDirectory = mVariablen.gstrTempInstaller;
-                    psInfo.FileName = Path.GetFileName(Assembly.GetExecutingAssembly().Location);
+                    psInfo.WorkingDirectory = Path.GetFullPath(mVariablen.gstrTempInstaller);
+                    psInfo.FileName = strExe;
                     psInfo.Arguments = Interaction.Command() + ";" + "MAIN:=Y;" + "SERVERHASH:=" + mDatabase.GetServerHash() + ";" + "COPY:=Y;" + "COPYPATH:=" + Assembly.GetExecutingAssembly().Location;
                     try
                     {
