@@ -94,6 +94,29 @@ namespace Tests
         }
 
         [Fact]
+        public void KeyFrame_OkOnlyWhileTheKeyIsFull()
+        {
+            var frm = new Form();
+            var code = new FrameMainCode();
+            frm.Controls.Add(code);
+            try
+            {
+                frm.Show();
+                Application.DoEvents();
+                code.txtKey.Text = "abcde12345fghij67890";
+                Assert.Equal("ABCDE-12345-FGHIJ-67890", code.txtKey.Text);
+                Assert.True(code.btnOK.Visible);
+                // Enter sends the key only while OK is visible.
+                code.txtKey.Text = "";
+                Assert.False(code.btnOK.Visible);
+            }
+            finally
+            {
+                frm.Dispose();
+            }
+        }
+
+        [Fact]
         public void OfflineFolder_IsReadIntoTheCustomerAndListed()
         {
             string strEvratix = Product("EVRATIX", "24.1.0.0", "evratix.png", "1", "1");

@@ -50,6 +50,44 @@ namespace Tests
         }
 
         [Fact]
+        public void ButtonsLieInsideTheirWindowsAndCanBeSeen()
+        {
+            // Under Mono the text boxes' touch probe (user32) reports its error in a message box.
+            var closeMessageBoxes = new Timer { Interval = 50 };
+            closeMessageBoxes.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                    if (form.GetType().Name.Contains("MessageBox"))
+                        form.Close();
+            };
+            closeMessageBoxes.Start();
+            mVariablen.gForceClose = true;
+            var forms = new Form[] { new frmStart(), new frmVerbindungseinstellungen(), new DrataTec.Formulare.frmSelectPath() };
+            try
+            {
+                foreach (Form frm in forms)
+                {
+                    frm.Show();
+                    Application.DoEvents();
+                    foreach (Control button in frm.Controls.Cast<Control>().Where(c => c.Visible && (c is ButtonBase || c is DrataTec.Controls.AdvancedButton)))
+                        Assert.True(button.Right <= frm.ClientSize.Width && button.Bottom <= frm.ClientSize.Height, frm.Name + "." + button.Name + " " + button.Bounds + " outside " + frm.ClientSize);
+                }
+                // The proxy button shows only its image, the placeholder.
+                Assert.Equal(255, IxlaVia.My.Resources.Resources.Proxy_20.GetPixel(8, 8).A);
+            }
+            finally
+            {
+                closeMessageBoxes.Dispose();
+                foreach (Form frm in forms)
+                {
+                    frm.Close();
+                    frm.Dispose();
+                }
+                mVariablen.gForceClose = false;
+            }
+        }
+
+        [Fact]
         public void ProxyDialogSavesWhatTheNextStartReads()
         {
             string strDir = MAllgemein.dwRP.tfProgPfad;
