@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -44,6 +45,44 @@ namespace Tests
                 frm.Close();
                 frm.Dispose();
                 mVariablen.gfrmStart = null;
+                mVariablen.gForceClose = false;
+            }
+        }
+
+        [Fact]
+        public void ButtonsLieInsideTheirWindowsAndCanBeSeen()
+        {
+            // Under Mono the text boxes' touch probe (user32) reports its error in a message box.
+            var closeMessageBoxes = new Timer { Interval = 50 };
+            closeMessageBoxes.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                    if (form.GetType().Name.Contains("MessageBox"))
+                        form.Close();
+            };
+            closeMessageBoxes.Start();
+            mVariablen.gForceClose = true;
+            var forms = new Form[] { new frmStart(), new frmVerbindungseinstellungen(), new DrataTec.Formulare.frmSelectPath() };
+            try
+            {
+                foreach (Form frm in forms)
+                {
+                    frm.Show();
+                    Application.DoEvents();
+                    foreach (Control button in frm.Controls.Cast<Control>().Where(c => c.Visible && (c is ButtonBase || c is DrataTec.Controls.AdvancedButton)))
+                        Assert.True(button.Right <= frm.ClientSize.Width && button.Bottom <= frm.ClientSize.Height, frm.Name + "." + button.Name + " " + button.Bounds + " outside " + frm.ClientSize);
+                }
+                // The proxy button shows only its image, the placeholder.
+                Assert.Equal(255, IxlaVia.My.Resources.Resources.Proxy_20.GetPixel(8, 8).A);
+            }
+            finally
+            {
+                closeMessageBoxes.Dispose();
+                foreach (Form frm in forms)
+                {
+                    frm.Close();
+                    frm.Dispose();
+                }
                 mVariablen.gForceClose = false;
             }
         }
@@ -98,6 +137,31 @@ namespace Tests
                     File.Delete(strFile);
                 else
                     File.WriteAllText(strFile, strBackup);
+            }
+        }
+
+        [Fact]
+        public void TheNewInstallerRunsAloneAndCopiesItselfOverTheOld()
+        {
+            // The self-update copies IxlaVia.exe alone into the temp folder and restarts it with
+            // COPY:=Y;COPYPATH:=<the old installer>; SILENT:= with a missing file keeps it without a window.
+            string strDir = Path.Combine(Path.GetTempPath(), "IxlaViaUpdate" + Guid.NewGuid().ToString("N"));
+            string strExe = Path.Combine(strDir, "IxlaVia.exe");
+            string strOld = Path.Combine(strDir, "alt", "IxlaVia.exe");
+            Directory.CreateDirectory(Path.GetDirectoryName(strOld));
+            try
+            {
+                File.Copy(typeof(mVariablen).Assembly.Location, strExe);
+                File.WriteAllText(strOld, "alt");
+                var psi = new ProcessStartInfo("mono", "\"" + strExe + "\" \"COPY:=Y;COPYPATH:=" + strOld + ";SILENT:=" + Path.Combine(strDir, "fehlt.txt") + "\"") { UseShellExecute = false };
+                psi.EnvironmentVariables["TMPDIR"] = strDir;
+                using (var p = Process.Start(psi))
+                    Assert.True(p.WaitForExit(60000));
+                Assert.Equal(File.ReadAllBytes(strExe), File.ReadAllBytes(strOld));
+            }
+            finally
+            {
+                Directory.Delete(strDir, true);
             }
         }
     }
