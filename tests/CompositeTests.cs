@@ -29,23 +29,6 @@ namespace Tests
             Application.DoEvents();
         }
 
-        /// <summary>
-        /// Closes the error boxes that the code shows where a Windows call is missing under Mono
-        /// (the text box asks user32 whether the screen takes touch input).
-        /// </summary>
-        private static Timer CloseMessageBoxes()
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
-                    if (form.GetType().Name.Contains("MessageBox"))
-                        form.Close();
-            };
-            timer.Start();
-            return timer;
-        }
-
         private static void Raise(Control control, string method, Point point)
         {
             typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance)
@@ -141,7 +124,6 @@ namespace Tests
         [Fact]
         public void AdvancedTextBoxShowsItsWatermarkWhileEmpty()
         {
-            using (CloseMessageBoxes())
             using (var form = new Form { ClientSize = new Size(260, 60) })
             {
                 var focus = new Button { Location = new Point(0, 0) };

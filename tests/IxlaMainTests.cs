@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -19,20 +20,10 @@ namespace Tests
     public class IxlaMainTests : IDisposable
     {
         private readonly string strFolder;
-        private readonly System.Windows.Forms.Timer MessageBoxCloser;
 
         public IxlaMainTests()
         {
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            // The key frame's text box asks user32 for touch input; the error box of its catch is closed.
-            MessageBoxCloser = new System.Windows.Forms.Timer { Interval = 50 };
-            MessageBoxCloser.Tick += (s, e) =>
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
-                    if (form.GetType().Name.Contains("MessageBox"))
-                        form.Close();
-            };
-            MessageBoxCloser.Start();
             strFolder = Path.Combine(Path.GetTempPath(), "IXLAMAIN" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(strFolder);
             mVariablen.gDWString = new DrataTec.Function.GString();
@@ -46,7 +37,6 @@ namespace Tests
 
         public void Dispose()
         {
-            MessageBoxCloser.Dispose();
             mVariablen.gOfflineInstallation = false;
             mVariablen.gOfflineInstallPath = "";
             mVariablen.gKunde = null;
@@ -143,6 +133,82 @@ namespace Tests
             finally
             {
                 CloseMain();
+            }
+        }
+
+        /// <summary>
+        /// An installed product (its check file in the program path) is listed under "Installierte
+        /// Produkte"; its button "Details" opens the details window over the shadow of the main
+        /// window, with the product's name, version and paths and no error box (user32's SetParent
+        /// and GetSystemMetrics answer through stubs/user32).
+        /// </summary>
+        [Fact]
+        public void InstalledProduct_DetailsShowItsNameVersionAndPaths()
+        {
+            string strAlpha = Product("ALPHA", "1.1.0.0", "", "0", "1");
+            WriteProductFolder("ALPHA", strAlpha);
+            File.WriteAllText(Path.Combine(strFolder, "Setup32.003"), strAlpha, Encoding.Default);
+            File.WriteAllText(Path.Combine(strFolder, "Setup32.004"), "ID:=7;KDNR:=70123;NAME:=Muster GmbH", Encoding.Default);
+            string strProg = Path.Combine(strFolder, "Prog") + "\\";
+            string strDat = Path.Combine(strFolder, "Dat") + "\\";
+            Directory.CreateDirectory(strProg);
+            Directory.CreateDirectory(strDat);
+            // The check file TFMAIN.exe: a 32-bit assembly with the file version 1.0.0.0.
+            File.Copy(typeof(IxlaMainTests).Assembly.Location, strProg + "TFMAIN.exe");
+            const string cPfade = @"Software\EvreRel\EVRATIX\5.0\Pfade";
+            var Alt = new Dictionary<string, object>();
+            using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(cPfade))
+            {
+                Alt["ProgPfad"] = key.GetValue("ProgPfad");
+                Alt["DatPfad"] = key.GetValue("DatPfad");
+                key.SetValue("ProgPfad", strProg);
+                key.SetValue("DatPfad", strDat);
+            }
+
+            var Boxes = new List<string>();
+            var BoxWatch = new System.Windows.Forms.Timer { Interval = 50 };
+            BoxWatch.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                    if (form.GetType().Name.Contains("MessageBox"))
+                    {
+                        Boxes.Add(form.Text);
+                        form.Close();
+                    }
+            };
+            BoxWatch.Start();
+            try
+            {
+                var Installed = ShowMain(f => f.Controls.OfType<FrameMainInstalled>().SingleOrDefault());
+                var Item = Assert.Single(Installed.PLInstalled.Items);
+                Assert.Equal("Details", Item.Button1Text);
+                Installed.PLInstalled.Refresh();
+                var Button = Item.ButtonRectangles[0];
+                typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(Installed.PLInstalled, new object[] { new MouseEventArgs(MouseButtons.Left, 1, Button.X + Button.Width / 2, Button.Y + Button.Height / 2, 0) });
+                WaitFor(() => Application.OpenForms.OfType<frmMainInstalledDetails>().Any(f => f.Visible));
+                Application.DoEvents();
+
+                var Details = Application.OpenForms.OfType<frmMainInstalledDetails>().Single();
+                Assert.True(mVariablen.gfrmMainShadow.Visible);
+                Assert.Equal("ALPHA x86", Details.lblName.Text);
+                Assert.Equal("1.0.0.0 (neuste 1.1.0.0)", Details.txtVersion.Text);
+                Assert.Equal(strProg, Details.txtProgrammpfad.Text);
+                Assert.Equal(strDat, Details.txtDatenpfad.Text);
+                Assert.Equal("Update verfügbar", Details.txtStatus.Text);
+                Assert.Empty(Boxes);
+                Details.Close();
+            }
+            finally
+            {
+                BoxWatch.Dispose();
+                CloseMain();
+                using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(cPfade))
+                    foreach (var Wert in Alt)
+                        if (Wert.Value is null)
+                            key.DeleteValue(Wert.Key, false);
+                        else
+                            key.SetValue(Wert.Key, Wert.Value);
             }
         }
 

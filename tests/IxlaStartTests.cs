@@ -57,15 +57,6 @@ namespace Tests
             string strFile = Path.Combine(strDir.TrimEnd('\\'), "proxyv2_" + Environment.UserName + ".txt");
             string strBackup = File.Exists(strFile) ? File.ReadAllText(strFile) : null;
             var gProxy = mVariablen.gProxy;
-            // Under Mono the text box's touch probe (user32) reports its error in a message box.
-            var closeMessageBoxes = new Timer { Interval = 50 };
-            closeMessageBoxes.Tick += (s, e) =>
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
-                    if (form.GetType().Name.Contains("MessageBox"))
-                        form.Close();
-            };
-            closeMessageBoxes.Start();
             var frm = new frmVerbindungseinstellungen();
             try
             {
@@ -87,7 +78,6 @@ namespace Tests
             }
             finally
             {
-                closeMessageBoxes.Dispose();
                 frm.Dispose();
                 mVariablen.gProxy = gProxy;
                 if (strBackup == null)
