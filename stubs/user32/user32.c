@@ -21,6 +21,7 @@ int32_t GetWindowThreadProcessId(int32_t hWnd, int32_t *processId) { return 0; }
 HANDLE GetParent(HANDLE hWnd) { return 0; }
 /* No window to visit: the enumeration ends at once, as a finished one does. */
 BOOL EnumWindows(BOOL (*enumFunc)(HANDLE, int32_t), int32_t lParam) { return 1; }
+/* CharSet.Unicode: Mono asks for the W name first, as Windows exports it; texts are UTF-16. */
 int32_t GetClassNameW(HANDLE hWnd, WCHAR *className, int32_t max) { EmptyText(className, max); return 0; }
 BOOL SetWindowTextW(int32_t hWnd, const WCHAR *text) { return 0; }
 int32_t GetWindowTextW(HANDLE hWnd, WCHAR *text, int32_t max) { EmptyText(text, max); return 0; }
