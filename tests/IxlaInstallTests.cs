@@ -238,14 +238,10 @@ namespace Tests
             System.IO.File.WriteAllText(strProg + "Setup.ini", "alt");
             mVariablen.gOfflineInstallation = true;
             mVariablen.gOfflineInstallPath = strCache;
-            // The key frame's text box asks user32 for touch input; the error box of its catch is closed.
             bool bFinish = false;
             var Treiber = new Timer() { Interval = 50 };
             Treiber.Tick += (s, e) =>
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
-                    if (form.GetType().Name.Contains("MessageBox"))
-                        form.Close();
                 var frm = mVariablen.gfrmMainInstall;
                 if (frm is null)
                     return;

@@ -52,16 +52,10 @@ namespace Tests
         [Fact]
         public void ButtonsLieInsideTheirWindowsAndCanBeSeen()
         {
-            // Under Mono the text boxes' touch probe (user32) reports its error in a message box.
-            var closeMessageBoxes = new Timer { Interval = 50 };
-            closeMessageBoxes.Tick += (s, e) =>
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
-                    if (form.GetType().Name.Contains("MessageBox"))
-                        form.Close();
-            };
-            closeMessageBoxes.Start();
             mVariablen.gForceClose = true;
+            // The proxy dialog shows the proxy settings that the start read (Program.Main).
+            var gProxy = mVariablen.gProxy;
+            mVariablen.gProxy = new Proxy2();
             var forms = new Form[] { new frmStart(), new frmVerbindungseinstellungen(), new DrataTec.Formulare.frmSelectPath() };
             try
             {
@@ -77,13 +71,13 @@ namespace Tests
             }
             finally
             {
-                closeMessageBoxes.Dispose();
                 foreach (Form frm in forms)
                 {
                     frm.Close();
                     frm.Dispose();
                 }
                 mVariablen.gForceClose = false;
+                mVariablen.gProxy = gProxy;
             }
         }
 
