@@ -56,7 +56,7 @@ namespace Tests
             // The proxy dialog shows the proxy settings that the start read (Program.Main).
             var gProxy = mVariablen.gProxy;
             mVariablen.gProxy = new Proxy2();
-            var forms = new Form[] { new frmStart(), new frmVerbindungseinstellungen(), new DrataTec.Formulare.frmSelectPath() };
+            var forms = new Form[] { new frmStart(), new frmVerbindungseinstellungen(), new DrataTec.Formulare.frmSelectPath(), new DrataTec.Formulare.frmVerbindungseinstellungen() };
             try
             {
                 foreach (Form frm in forms)

@@ -258,6 +258,7 @@ namespace DrataTec.Formulare
             {
                 // Lade Proxy-Einstellungen
                 InitProxyConfiguration();
+                CheckSizeAndLocation();
             }
             catch (Exception ex)
             {
