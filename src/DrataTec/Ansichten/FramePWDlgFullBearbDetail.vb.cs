@@ -730,6 +730,9 @@ namespace DrataTec.Ansichten
                         getCont = true;
                     }
 
+                    if (!getCont)
+                        return;
+
                     if (getCont)
                     {
                         // Path and macro come from the header entry 0 for every ABS choice. Only
