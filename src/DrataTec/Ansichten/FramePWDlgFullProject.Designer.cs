@@ -1129,7 +1129,7 @@ namespace DrataTec.Ansichten
             {
                 string strError = "";
                 var item = (ProjectListItem)sender;
-                if (Conversions.ToDouble(e.ID) > -1.0)
+                if (bViewer || Conversions.ToDouble(e.ID) > -1.0)
                 {
                     string path = item.Path;
                     string id = item.ID;
