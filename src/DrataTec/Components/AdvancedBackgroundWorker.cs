@@ -62,6 +62,10 @@ namespace DrataTec.Components
                 Thread.ResetAbort();
                 ProjectData.ClearProjectError();
             }
+            finally
+            {
+                this.workerThread = null;
+            }
         }
     }
 }
