@@ -219,9 +219,9 @@ namespace DrataTec.Components
         {
             // The method returns true once the query has opened, even if no row matches. In that
             // case Init leaves every value at its default.
+            Connection dbSys = null;            //Connection to Evratix Database
             try
             {
-                Connection dbSys = null;            //Connection to Evratix Database
                 Recordset mrsDatObj = null;         //Recordset with all datasets
 
                 string strSQL = "";
@@ -257,6 +257,11 @@ namespace DrataTec.Components
             catch (Exception e)
             {
                 ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, "Fabrikam-EVRATIX");
+            }
+            finally
+            {
+                if (dbSys != null && dbSys.State != (int)ObjectStateEnum.adStateClosed) dbSys.Close();
+                dbSys = null;
             }
 
             return false;
