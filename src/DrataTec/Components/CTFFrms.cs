@@ -150,14 +150,13 @@ namespace DrataTec.Components
                 if (intRestr != 0)
                 {
                     strRestr = MakeRestr(intRestr);
-                    // Trim removes the leading space of the first clause. With cSQLFuerAlle, its
-                    // trailing space keeps the clauses apart, e.g. "... SICHTBAR = true and
-                    // SORTMAN = true".
+                    // Trim removes the leading space of the first clause; the space added below
+                    // keeps it apart from the query, e.g. "... SICHTBAR = true and SORTMAN = true".
                     strRestr = Strings.Trim(strRestr);
                     // wenn in strFill noch kein Wurzel-WHERE drin ist, jetzt eins einbauen
-                    if (Strings.InStr(strFill, " where ", CompareMethod.Binary) == 0)
+                    if (Strings.InStr(strFill, " where ", CompareMethod.Text) == 0)
                         strRestr = "where " + Strings.Mid(strRestr, 4);
-                    strFill += strRestr;
+                    strFill += " " + strRestr;
                 }
 
                 // Die Sektion holt erst das Recordset (gefitltert)
