@@ -190,7 +190,7 @@ namespace DrataTec.Components
 										rsTraverse.Fields["P_VERZ"].Value = strDataPath + "DEMO\\";
 										rsTraverse.Fields["P_LANG"].Value = ("EVRATIX-Demoprojekt");
 										rsTraverse.Fields["VBilder"].Value = strDataPath + "DEMO\\BILDARCH\\";
-										rsTraverse.Fields["VBilder"].Value = strDataPath + "DEMO\\TOPO\\";
+										rsTraverse.Fields["VTopo"].Value = strDataPath + "DEMO\\TOPO\\";
 										rsTraverse.Fields["LBilder"].Value = strWinPath;
 										rsTraverse.Fields["LTopo"].Value = strWinPath;
 										rsTraverse.Fields["B_ERST"].Value = (Strings.UCase(MAllgemein.Session.User));
