@@ -144,10 +144,14 @@ namespace DrataTec.Components
 						// leaves the fields at their defaults.
 						if (MAllgemein.dwDB.OeffneRecordset(ref rsTab, ref dbTiff, strSQL, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, CommandTypeEnum.adCmdText)) {
 								Init(rsTab);
+								rsTab.Close();
+								dbTiff.Close();
 								Create = true;
 								return Create;
 						}
 
+						if (dbTiff != null && dbTiff.State == (int)ObjectStateEnum.adStateOpen)
+								dbTiff.Close();
 						Create = false;
 				} catch (Exception exc) {
 						ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), exc, cAppTitle);
