@@ -861,6 +861,7 @@ namespace DrataTec.Components
 
                             break;
                         case ColorBoxStyle.RoundedRectangle:
+                            rect = new Rectangle(Location, Size);
                             Graphic.FillRoundedRectangle(g, rect, RoundedCornersDiamater, new SolidBrush(color), RoundedCornersSides);
                             break;
                         case ColorBoxStyle.CustomRectangle:
