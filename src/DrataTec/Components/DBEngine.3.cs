@@ -124,7 +124,7 @@ namespace DrataTec.Components
                                         else
                                             _EndOfDataList[RSIndex] = true;
                                     }
-                                    else
+                                    else if (addToList)
                                     {
                                         _FirstOfDataList.RemoveAt(RSIndex);
                                         _EndOfDataList.RemoveAt(RSIndex);
@@ -184,7 +184,7 @@ namespace DrataTec.Components
                                         else
                                             EndOfDataList[RSIndex] = true;
                                     }
-                                    else
+                                    else if (addToList)
                                     {
                                         _FirstOfDataList.RemoveAt(RSIndex);
                                         _EndOfDataList.RemoveAt(RSIndex);
@@ -236,7 +236,7 @@ namespace DrataTec.Components
                                         else
                                             EndOfDataList[RSIndex] = true;
                                     }
-                                    else
+                                    else if (addToList)
                                     {
                                         _FirstOfDataList.RemoveAt(RSIndex);
                                         _EndOfDataList.RemoveAt(RSIndex);
@@ -288,7 +288,7 @@ namespace DrataTec.Components
                                         else
                                             EndOfDataList[RSIndex] = true;
                                     }
-                                    else
+                                    else if (addToList)
                                     {
                                         _FirstOfDataList.RemoveAt(RSIndex);
                                         _EndOfDataList.RemoveAt(RSIndex);
@@ -559,8 +559,7 @@ namespace DrataTec.Components
                                             CurrentIndex = 0L;
                                             Result = true;
                                             FirstOfData = true;
-                                            if (ADORecordset.EOF)
-                                                EndOfData = true;
+                                            EndOfData = ADORecordset.EOF;
                                         }
                                     }
 
@@ -688,8 +687,7 @@ namespace DrataTec.Components
                                             CurrentIndexList[rsIndex] = 0L;
                                             Result = true;
                                             FirstOfDataList[rsIndex] = true;
-                                            if (ListAdoRecordset[rsIndex].EOF)
-                                                EndOfDataList[rsIndex] = true;
+                                            EndOfDataList[rsIndex] = ListAdoRecordset[rsIndex].EOF;
                                         }
                                     }
 
