@@ -52,9 +52,8 @@ namespace DrataTec.Components
 											// is not restored.
 											long saveRecord = CurrentIndex;
 											MoveFirstRecord();
-											// When there are no rows, or EndOfData is already set
-											// after rewinding, nothing is scanned and the position
-											// is not restored.
+											// When there are no rows, nothing is scanned and the
+											// position is not restored.
 											if (HasRows() & !EndOfData)
 											{
 												while (!EndOfData)
@@ -518,10 +517,14 @@ namespace DrataTec.Components
 													FirstOfData = false;
 													// ADO moves onto EOF before reporting it. Stepping
 													// past the last row therefore still returns true and
-													// increments CurrentIndex, and only this check sets
+													// increments CurrentIndex, and this check sets
 													// EndOfData.
 													if (ADORecordset.EOF)
 														EndOfData = true;
+												}
+												else
+												{
+													EndOfData = true;
 												}
 									}
 									else
@@ -539,6 +542,10 @@ namespace DrataTec.Components
 													FirstOfDataList[rsIndex] = false;
 													if (ListAdoRecordset[rsIndex].EOF)
 														EndOfDataList[rsIndex] = true;
+												}
+												else
+												{
+													EndOfDataList[rsIndex] = true;
 												}
 									}
 								}
