@@ -164,6 +164,11 @@ namespace DrataTec.Components
                     case 522:
                     {
                         Point point = new Point((int) m.LParam);
+                        // The wheel message carries screen coordinates; the other messages give
+                        // them in the window's client area.
+                        Control control = Control.FromHandle(m.HWnd);
+                        if (control != null)
+                            point = control.PointToClient(point);
                         // Delta is read from WParam through ConvertHiWord. Button is Middle for
                         // every wheel turn, whether or not that button is pressed.
                         int delta = User32.ConvertHiWord((long) (IntPtr) m.WParam);
