@@ -94,7 +94,7 @@ namespace DrataTec.Controls
 				e.Graphics.FillPath(new SolidBrush(BackColor), graphicsPath);
 				e.Graphics.DrawPath(new Pen(BorderColor), graphicsPath);
 
-				Rectangle clipRectangle = e.ClipRectangle;
+				Rectangle clipRectangle = ClientRectangle;
 				clipRectangle.X += 6;
 				clipRectangle.Width = size.Width;
 				clipRectangle.Width += 5;
