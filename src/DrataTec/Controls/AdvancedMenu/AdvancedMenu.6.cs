@@ -167,7 +167,7 @@ namespace DrataTec.Controls.AdvancedMenu
                                         // case-sensitive compare, not by reference. So every group
                                         // sharing a Name lists the same items, and CompareString
                                         // treats a null Name as equal to an empty one.
-                                        if (Operators.CompareString(this.Items[i].Group.Name, Groups[j].Name, false) == 0)
+                                        if (this.Items[i].Visible && Operators.CompareString(this.Items[i].Group.Name, Groups[j].Name, false) == 0)
                                         {
                                             // Only the Default style is laid out; items of any
                                             // other style are skipped and take no column.
