@@ -417,6 +417,7 @@ namespace DrataTec.Controls.AdvancedMenu
                                             // inside the item and its top 2 px above the vertical
                                             // middle, rounded to even. With Y 3 and height 27, 3 +
                                             // 13.5 - 2 = 14.5 rounds to 14.
+                                            Rectangle FitRectangle = RectangleClient;
                                             RectangleClient = new Rectangle(LocationDraw.X + Wide - 10 - 5, (int)Math.Round(LocationDraw.Y + (RectangleItem.Size.Height / (double)2 - 2d)), 10, 5);
                                             // Without UseTriangleHover the arrow always uses
                                             // TriangleColor; with it, selected beats hover.
@@ -451,6 +452,7 @@ namespace DrataTec.Controls.AdvancedMenu
                                             // at the full remaining height, not just the 5 px
                                             // arrow.
                                             Items[i].MenuRectangle = new Rectangle(LocationDraw.X + Wide - 10 - 5, LocationDraw.Y, 10, RectangleItem.Size.Height);
+                                            RectangleClient = FitRectangle;
                                         }
 
                                         // Zeichne den Text

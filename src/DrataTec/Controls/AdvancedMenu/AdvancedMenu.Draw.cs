@@ -256,6 +256,7 @@ namespace DrataTec.Controls.AdvancedMenu
                       // right edge, centred on what remains of the height minus 2. Example: X 50,
                       // padding 4, width 100, remaining height 30 gives (131, Y+13). Math.Round
                       // uses banker's rounding.
+                      Rectangle fitRectangle = clientRectangle;
                       clientRectangle = new Rectangle(checked(point.X - this.Items[i].Padding.Left + itemWidth - 10 - 5), checked((int)Math.Round(point.Y + (rectangle.Size.Height / 2d - 2d))), 10, 5);
                       // Triangle colours test only the SelectedItem index, not the item's Selected
                       // flag.
@@ -278,6 +279,7 @@ namespace DrataTec.Controls.AdvancedMenu
                       // The submenu area recorded here spans the arrow's 10-pixel column over the
                       // full remaining height.
                       this.Items[i].MenuRectangle = new Rectangle(checked(point.X - this.Items[i].Padding.Left + itemWidth - 10 - 5), point.Y, 10, rectangle.Size.Height);
+                      clientRectangle = fitRectangle;
                     }
                     if (this.Title != null)
                     {
