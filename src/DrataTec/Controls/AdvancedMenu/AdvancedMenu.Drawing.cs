@@ -53,6 +53,12 @@ namespace DrataTec.Controls.AdvancedMenu
                     rectangleCoClient = new Rectangle(rectangleCoClient.Location, new Size(rectangleCoClient.Size.Width, rectangleCoClient.Size.Height - ScrollBarWidth));
                 }
 
+                // The vertical scrollbar takes width, so rows break before it.
+                if (ShowVScrollBar)
+                {
+                    rectangleCoClient = new Rectangle(rectangleCoClient.Location, new Size(rectangleCoClient.Size.Width - ScrollBarWidth, rectangleCoClient.Size.Height));
+                }
+
                 // Höhe des Elements berechnen (= max. Höhe ermitteln eines Elements)
                 var MaxHeight_CurrentLocation = Location;
                 int nHeight = Location.Y;
@@ -175,10 +181,10 @@ namespace DrataTec.Controls.AdvancedMenu
                             // Start new line if item is not fit in one line
                             if (MaxHeight_CurrentLocation.X + nItemWide > rectangleCoClient.Width)
                             {
-                                // A wrap restarts X at Location.X and moves down one row: the
-                                // tallest item height plus ItemPadding top and bottom, e.g. 56 + 2
-                                // + 2 = 60.
-                                MaxHeight_CurrentLocation = new Point(Location.X, MaxHeight_CurrentLocation.Y + nMaxItemHeight + ItemPadding.Top + ItemPadding.Bottom);
+                                // A wrap restarts X at Location.X plus ItemPadding.Left and moves
+                                // down one row from the row's Y: the tallest item height plus
+                                // ItemPadding top and bottom, e.g. 56 + 2 + 2 = 60.
+                                MaxHeight_CurrentLocation = new Point(Location.X + ItemPadding.Left, nHeight + nMaxItemHeight + ItemPadding.Top + ItemPadding.Bottom);
                             }
                             else
                             {
