@@ -48,13 +48,17 @@ namespace DrataTec.Controls.AdvancedMenu
                     rectBack = new Rectangle(rectBack.Location, new Size(rectBack.Size.Width, rectBack.Size.Height - ScrollBarWidth));
                 }
 
+                if (ShowVScrollBar)
+                {
+                    rectBack = new Rectangle(rectBack.Location, new Size(rectBack.Size.Width - ScrollBarWidth, rectBack.Size.Height));
+                }
+
                 Point pLocation = Location;
                 int iHeight = Location.Y;
 
                 if (Items.Count > 0)
                 {
-                    // Shared by both loops. In the second loop it is only overwritten when Title
-                    // is visible.
+                    // Shared by both loops. In the second loop it is set afresh for every entry.
                     Size sTitleSize = default;
                     int iTmpWide = 0;
 
@@ -142,7 +146,7 @@ namespace DrataTec.Controls.AdvancedMenu
                                 }
 
                                 // ItemPadding.Left is added before the wrap test. A wrapped entry
-                                // restarts at Location.X without it.
+                                // restarts at Location.X plus ItemPadding.Left.
                                 pLocation = new Point(pLocation.X + ItemPadding.Left, pLocation.Y);
                                 int iWide;
 
@@ -157,6 +161,10 @@ namespace DrataTec.Controls.AdvancedMenu
                                     if (Title.Visible)
                                     {
                                         sTitleSize = Function.Text.MeasureText(g, Items[i].Title, Title.Font);
+                                    }
+                                    else
+                                    {
+                                        sTitleSize = new Size(0, 0);
                                     }
 
                                     if (Items[i].Image is not null)
@@ -204,7 +212,7 @@ namespace DrataTec.Controls.AdvancedMenu
                                 // row height lower.
                                 if (pLocation.X + iWide > rectBack.Location.X + rectBack.Width)
                                 {
-                                    pLocation = new Point(Location.X, iHeight + iTmpWide);
+                                    pLocation = new Point(Location.X + ItemPadding.Left, iHeight + iTmpWide);
                                 }
                                 else
                                 {
