@@ -501,6 +501,8 @@ namespace DrataTec.Controls
                 if (ConfirmButton != null)
                 {
                     this.Controls.Remove(this.ConfirmButton);
+                    this.ConfirmButton.MouseClick -= new System.Windows.Forms.MouseEventHandler(this.ConfirmButton_MouseClick);
+                    this.ConfirmButton.Dispose();
                     this.ConfirmButton = null;
                     this.Invalidate();
                 }
@@ -555,8 +557,9 @@ namespace DrataTec.Controls
                 }
                 // Reading Handle creates the window handle if it does not exist yet, so the second
                 // condition can force handle creation before the control is shown.
-                if ((this.IsHandleCreated && PaddingSet) || (this.ShowConfirmButton && this.Enabled && !this.ReadOnly))
-                    DrataTec.Constants.Native.User32.SendMessageRefRect(this.Handle, DrataTec.Constants.Native.User32.EM_SETRECT, new System.IntPtr(0), ref nRect);
+                TextBox nEdit = this.Controls.OfType<TextBox>().FirstOrDefault();
+                if (nEdit != null && ((this.IsHandleCreated && PaddingSet) || (this.ShowConfirmButton && this.Enabled && !this.ReadOnly)))
+                    DrataTec.Constants.Native.User32.SendMessageRefRect(nEdit.Handle, DrataTec.Constants.Native.User32.EM_SETRECT, new System.IntPtr(0), ref nRect);
             }
             catch (Exception ex)
             {
@@ -807,8 +810,8 @@ namespace DrataTec.Controls
             {
                 // Escape puts the last confirmed value back as text, but only when the confirm
                 // button is in use and the shown number differs. Both sides are compared as
-                // double.
-                if (Conversions.ToDouble(this.Text) != Convert.ToDouble(this.FirstText) && this.ShowConfirmButton)
+                // double; an empty box counts as differing.
+                if ((string.IsNullOrWhiteSpace(this.Text) || Conversions.ToDouble(this.Text) != Convert.ToDouble(this.FirstText)) && this.ShowConfirmButton)
                 {
                     this.Text = Conversions.ToString(this.FirstText);
                 }
