@@ -45,8 +45,8 @@ namespace DrataTec.Controls
         }
 
         /// <summary>
-        /// Sets the same defaults as the parameterless constructor; keep both in step with the
-        /// DefaultValue attributes.
+        /// Sets the same defaults as the parameterless constructor, except that ParentObject takes
+        /// frmParent; keep both in step with the DefaultValue attributes.
         /// </summary>
         public AdvancedUserControl(object frmParent)
         {
@@ -59,7 +59,7 @@ namespace DrataTec.Controls
             _RoundedBorderColor = Color.LightGray;
             _BaseColor = Color.Transparent;
             _DisableScrollToContent = false;
-            _ParentObject = null;
+            _ParentObject = frmParent;
             _ParentDisposing = false;
 
             FirstDesignMode = true;
