@@ -212,13 +212,24 @@ namespace DrataTec.Controls
 
 				// The strip is adjusted only while a solid border is wanted and the browser is
 				// shown inside a parent. Location is in parent coordinates, so a 300x200 browser
-				// at (10,20) gives a 300x1 strip at (10,20) along its top edge.
+				// at (10,20) gives a strip 300 wide and BorderWide high at (10,20) along its top edge.
 				if(PictureBox != null &&
 				   SolidBorder && Visible &&
 				   Parent != null)
 				{
+					if(PictureBox.Parent != Parent)
+					{
+						Parent.Controls.Add(PictureBox);
+						PictureBox.BringToFront();
+					}
+					PictureBox.BackColor = BorderColor;
 					PictureBox.Location = new Point(Location.X, Location.Y);
-					PictureBox.Size = new Size(Size.Width, 1);
+					PictureBox.Size = new Size(Size.Width, BorderWide);
+				}
+				else if(PictureBox != null && PictureBox.Parent != null)
+				{
+					// Takes the strip out of the parent while no border is wanted.
+					PictureBox.Parent.Controls.Remove(PictureBox);
 				}
 			}
 			catch(Exception ex)
