@@ -363,9 +363,8 @@ namespace DrataTec.Controls.Menu
 
         private void OnPropertyChanged(object sender, System.EventArgs e)
         {
-            // Any item change is raised as a list change with null event data, so ListChanged
-            // handlers must not read e.
-            this.OnListChanged(null);
+            // Any item change is raised as a list reset.
+            this.OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
         }
 
         /// <summary>
