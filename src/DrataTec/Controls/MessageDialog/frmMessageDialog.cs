@@ -2201,7 +2201,7 @@ namespace DrataTec.Controls.MessageDialog
                         lvHeight = lvSizeImg.Height;
                     if (lvHeight < lvSizeIns.Height)
                         lvHeight = lvSizeIns.Height;
-                    if (lvSizeIns.Height < 0)
+                    if (lvSizeIns.Height <= 0)
                     {
                         if (lvHeight < lvSizeDesc.Height)
                             lvHeight = lvSizeDesc.Height;
