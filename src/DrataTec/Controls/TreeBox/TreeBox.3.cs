@@ -366,7 +366,7 @@ namespace DrataTec.Controls.TreeBox
                                         }
                                     }
 
-                                    if (HoverItem != null & !ShowCounterOnHover)
+                                    if (FullColor & HoverItem != null & !ShowCounterOnHover)
                                     {
                                         if (HoverItem.Equals(Item.Items[i]))
                                         {
