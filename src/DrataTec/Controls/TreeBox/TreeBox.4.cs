@@ -361,7 +361,7 @@ namespace DrataTec.Controls.TreeBox
                                     }
                                 }
 
-                                if (HoverItem != null & ShowCounterOnHover == false)
+                                if (HoverItem != null & ShowCounterOnHover == false & _tmpBool == true)
                                 {
                                     if (HoverItem.Equals(Items[i]))
                                     {
