@@ -718,13 +718,19 @@ namespace DrataTec.Formulare
             TransparencyKey = Color.Fuchsia;
             AllowTransparency = true;
             this.frmParent = frmParent;
-            TimerMod = new System.Windows.Forms.Timer();
+            components = new System.ComponentModel.Container();
+            TimerMod = new System.Windows.Forms.Timer(components);
             TimerMod.Interval = 1000;
             // frmParent must be non-null, because these subscriptions dereference it even though
             // SetPosition checks for null. Through them the popup follows the owner whenever it
             // moves or resizes.
             frmParent.LocationChanged += Parent_LocationChanged;
             frmParent.SizeChanged += Parent_SizeChanged;
+            Disposed += (s, e) =>
+            {
+                frmParent.LocationChanged -= Parent_LocationChanged;
+                frmParent.SizeChanged -= Parent_SizeChanged;
+            };
             // At this point Size is still the designer's 435 x 235. The first paint resizes the
             // popup to the text and positions it again.
             SetPosition();
