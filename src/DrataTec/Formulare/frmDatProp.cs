@@ -84,6 +84,7 @@ namespace DrataTec.Formulare
 				// empty the label stays empty, and SetCmdProj then disables counting and project
 				// properties.
 				lblAktProjekt.Text = "";
+				lblAnzahl.Text = "";
 				if (StringType.StrCmp(DrataTec.Function.MAllgemein.Session.SelProjekt, "", false) != 0)
 					lblAktProjekt.Text = DrataTec.Function.MAllgemein.Session.SelProjekt;
 				else if (StringType.StrCmp(DrataTec.Function.MAllgemein.Session.AktProjekt, "", false) != 0)
