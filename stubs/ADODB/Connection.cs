@@ -67,6 +67,11 @@ namespace ADODB
             Recordset.Run(this, "COMMIT", null, out _);
         }
 
+        public void RollbackTrans()
+        {
+            Recordset.Run(this, "ROLLBACK", null, out _);
+        }
+
         // ADO's schema rowsets, answered from SQLite's catalogue: the tables (TABLE_NAME, TABLE_TYPE)
         // and their columns (TABLE_NAME, COLUMN_NAME, DATA_TYPE and CHARACTER_MAXIMUM_LENGTH as Jet
         // reports them, from the declared type). Restrictions as ADO's: catalog, schema, table name,

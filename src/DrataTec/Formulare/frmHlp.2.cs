@@ -675,6 +675,7 @@ namespace DrataTec.Formulare {
         // reagieren falls Save HTW
         private void SaveHT()
         {
+            bool bTA = false;
             try
             {
 
@@ -718,6 +719,7 @@ namespace DrataTec.Formulare {
 
                     // TA starten
                     mParent.ProjektDB.BeginTrans();
+                    bTA = true;
                 }
 
                 // Falls neu
@@ -726,6 +728,7 @@ namespace DrataTec.Formulare {
 
                     // TA starten
                     mParent.ProjektDB.BeginTrans();
+                    bTA = true;
 
                     // und anhängen
                     mrsTexte.AddNew();
@@ -739,6 +742,7 @@ namespace DrataTec.Formulare {
 
                 // TA beenden
                 mParent.ProjektDB.CommitTrans();
+                bTA = false;
                 mParent.ListChanged = true;
 
                 // Listeneintrag schreiben
@@ -771,6 +775,8 @@ namespace DrataTec.Formulare {
             {
                 var argexc = exc;
                 ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), argexc, "MELNOLIO-EVRATIX");
+                if (bTA)
+                    mParent.ProjektDB.RollbackTrans();
             }
         }
     }
