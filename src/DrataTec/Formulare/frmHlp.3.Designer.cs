@@ -275,7 +275,7 @@ namespace DrataTec.Formulare
 									}
 									else
 									{
-										strDisplayBSYS = DrataTec.Function.MAllgemein.dwSQL.glDBValueToString(mrsTexteSys.Fields["HTBName"]);
+										strDisplayBSYS = DrataTec.Function.MAllgemein.dwSQL.glDBValueToString(mrsTexteSys.Fields["DisplayName"]);
 									}
 								}
 								catch (Exception exc)
