@@ -255,10 +255,12 @@ namespace DrataTec.Formulare
                             // The item's Tag holds "name:=value;" pairs. For example,
                             // "Kenner:=X1;" gives "X1".
                             mAktNode.strKenner = Function.MAllgemein.dwString.glGetParameter(lvListView.SelectedItems[0].Tag.ToString(), "Kenner", ":=", ";");
-                            // An empty or non-numeric length makes ToInteger throw; the handler
-                            // reports it and the status bar keeps its previous text.
-                            mAktNode.intLaenge1 = (short)Conversions.ToInteger(Function.MAllgemein.dwString.glGetParameter(lvListView.SelectedItems[0].Tag.ToString(), cParamLaenge1, ":=", ";"));
-                            mAktNode.intLaenge2 = (short)Conversions.ToInteger(Function.MAllgemein.dwString.glGetParameter(lvListView.SelectedItems[0].Tag.ToString(), cParamLaenge2, ":=", ";"));
+                            // An empty length gives 0. A non-numeric one makes ToInteger throw;
+                            // the handler reports it and the status bar keeps its previous text.
+                            string strLaenge1 = Function.MAllgemein.dwString.glGetParameter(lvListView.SelectedItems[0].Tag.ToString(), cParamLaenge1, ":=", ";");
+                            string strLaenge2 = Function.MAllgemein.dwString.glGetParameter(lvListView.SelectedItems[0].Tag.ToString(), cParamLaenge2, ":=", ";");
+                            mAktNode.intLaenge1 = (short)(strLaenge1 == "" ? 0 : Conversions.ToInteger(strLaenge1));
+                            mAktNode.intLaenge2 = (short)(strLaenge2 == "" ? 0 : Conversions.ToInteger(strLaenge2));
                             mAktNode.strEinheit = Function.MAllgemein.dwString.glGetParameter(lvListView.SelectedItems[0].Tag.ToString(), cParamEinheit, ":=", ";");
                             // Example: Einheit "mm", Laenge1 5, Laenge2 2 gives "Einheit: mm,
                             // erlaubte Größen: 5.2".
@@ -446,6 +448,8 @@ namespace DrataTec.Formulare
                                         ProjectData.SetProjectError(ex);
                                         Exception exc = ex;
                                         ProjectData.ClearProjectError();
+                                        mParent.ProjektDB.RollbackTrans();
+                                        throw;
                                     }
                                     mParent.ProjektDB.CommitTrans();
                                     mParent.ListChanged = true;
