@@ -146,6 +146,10 @@ namespace DrataTec.Formulare
 							addItem = false;
 						}
 					}
+					if (chkVorhanden.Checked && !System.IO.File.Exists(mParent[i].FullPath))
+					{
+						addItem = false;
+					}
 					if (addItem)
 					{
 						System.Windows.Forms.ListViewItem item = lvwProjekte.Items.Add(mParent[i].Name);
@@ -682,6 +686,10 @@ namespace DrataTec.Formulare
 				if (e.Clicks == 2)
 				{
 					bDoppelKlick = true;
+				}
+				else
+				{
+					bDoppelKlick = false;
 				}
 			}
 			catch (Exception exc)
