@@ -219,7 +219,7 @@ namespace DrataTec.Formulare
 			{
 				ListViewItem oListItem = lvwFiles.Items.Add(strKey, strFile, "");
 				oListItem.SubItems.Add(new ListViewItem.ListViewSubItem(null, Converter.ConvertBytesToString(Constants.ConvertByteTypes.Auto, fi.Length).ToString()));
-				oListItem.SubItems.Add(new ListViewItem.ListViewSubItem(null, fi.LastAccessTime.ToShortDateString()));
+				oListItem.SubItems.Add(new ListViewItem.ListViewSubItem(null, fi.LastWriteTime.ToShortDateString()));
 
 				if (bAddClmn)
 					oListItem.SubItems.Add(new ListViewItem.ListViewSubItem(null, fi.Extension.ToString()));
@@ -829,7 +829,7 @@ namespace DrataTec.Formulare
 					// worker starts.
 					System.Windows.Forms.Application.DoEvents();
 
-					this.BgWorker.RunWorkerAsync();
+					this.BgWorker.RunWorkerAsync(new object[] { txtSucheNach.Text, dirVerzeichnis.Path, chkOhne.Checked });
 				}
 			}
             catch (System.Exception ex)
@@ -860,12 +860,13 @@ namespace DrataTec.Formulare
 			{
 				// Only the exact text *.* adds the Typ column, and Invoke waits until it has been
 				// added.
-				if (Operators.CompareString(txtSucheNach.Text, "*.*", false) == 0)
+				object[] args = (object[])e.Argument;
+				if (Operators.CompareString((string)args[0], "*.*", false) == 0)
 					//Spalte typ einfügen
 					this.Invoke(new frmSearchFile.DelegateSub(addColumn));
 
-				string selectedPath = dirVerzeichnis.Path;
-				string searchPattern = txtSucheNach.Text;
+				string selectedPath = (string)args[1];
+				string searchPattern = (string)args[0];
 				//ohne Unterverzeichnisse anzeigen & ohne versteckte Systemverzeichnisse
 				BackgroundWorker BgWorker = this.BgWorker;
 				System.Collections.Generic.List<string> alreadyFound = null;
@@ -873,7 +874,7 @@ namespace DrataTec.Formulare
 				// A checked chkOhne searches the selected directory only; otherwise all non-hidden
 				// subdirectories are searched too. IIf returns the enum boxed, hence the
 				// conversion back.
-				GetAllAccessibleFiles(selectedPath, searchPattern, BgWorker, ref alreadyFound, (SearchOption)Conversions.ToInteger(Interaction.IIf(chkOhne.Checked, SearchOption.TopDirectoryOnly, SearchOption.AllDirectories)));
+				GetAllAccessibleFiles(selectedPath, searchPattern, BgWorker, ref alreadyFound, (SearchOption)Conversions.ToInteger(Interaction.IIf((bool)args[2], SearchOption.TopDirectoryOnly, SearchOption.AllDirectories)));
 			}
             catch (System.Exception ex)
 			{
