@@ -2359,7 +2359,7 @@ namespace DrataTec.Formulare
                             }
                         }
                     }
-                    var tmp2 = mBListe.Count - 1;
+                    var tmp2 = mBListe.Count;
                     for (i = 1; i <= tmp2; i += 1)
 
                     {
