@@ -634,7 +634,7 @@ namespace DrataTec.Function
               string[] pSubToken = strInfo.Split(new[] { "|" }, StringSplitOptions.None);
               strInfo = "";
               if (Strings.UCase(pSubToken[0]) == Strings.UCase(strUser))
-                strInfo = pSubToken[0];
+                strInfo = string.Join("|", pSubToken);
             }
           }
 
@@ -722,7 +722,7 @@ namespace DrataTec.Function
               string[] pSubToken = strInfo.Split(new[] { "|" }, StringSplitOptions.None);
               strInfo = "";
               if (Strings.UCase(pSubToken[0]) == Strings.UCase(strUser))
-                strInfo = pSubToken[0];
+                strInfo = string.Join("|", pSubToken);
             }
           }
 
