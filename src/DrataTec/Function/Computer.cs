@@ -135,7 +135,7 @@ namespace DrataTec.Function
                             return constants.ServiceStatus.Running;
                         }
 
-                    case "CONTINUEPENDING":
+                    case "CONTINUE PENDING":
                         {
                             return constants.ServiceStatus.ContinuePending;
                         }
@@ -145,12 +145,12 @@ namespace DrataTec.Function
                             return constants.ServiceStatus.Error;
                         }
 
-                    case "PAUSEPENDING":
+                    case "PAUSE PENDING":
                         {
                             return constants.ServiceStatus.PausePending;
                         }
 
-                    case "STARTPENDING":
+                    case "START PENDING":
                         {
                             return constants.ServiceStatus.StartPending;
                         }
@@ -160,7 +160,7 @@ namespace DrataTec.Function
                             return constants.ServiceStatus.Paused;
                         }
 
-                    case "STOPPENDING":
+                    case "STOP PENDING":
                         {
                             return constants.ServiceStatus.StopPending;
                         }
@@ -393,6 +393,7 @@ namespace DrataTec.Function
                         while ((val.MoveNext()))
                         {
                             var res = (ManagementObject)val.Current;
+                            ret = null;
                             int loopTo1 = listProperty.Count - 1;
                             for (j = 0; j <= loopTo1; j++)
                             {
@@ -401,14 +402,14 @@ namespace DrataTec.Function
                                     if (j == listProperty.Count - 1)
                                     {
                                         if ((res.Properties[listProperty[j]].Value != null))
-                                            ret = res.Properties[listProperty[j]].Value;
+                                            ret = Operators.AddObject(ret, res.Properties[listProperty[j]].Value);
                                         else
-                                            ret = "";
+                                            ret = ret ?? "";
                                     }
                                     else if ((res.Properties[listProperty[j]].Value != null))
-                                        ret = Operators.AddObject(res.Properties[listProperty[j]].Value, "|");
+                                        ret = Operators.AddObject(ret, Operators.AddObject(res.Properties[listProperty[j]].Value, "|"));
                                     else
-                                        ret = "|";
+                                        ret = Operators.AddObject(ret, "|");
                                 }
                             }
                         }
