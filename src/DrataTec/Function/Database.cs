@@ -259,6 +259,7 @@ namespace DrataTec.Function
 				Exception ex = excep;
 				
 				ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "NORTHWIND");
+				throw;
 				
 			}
 
@@ -1863,13 +1864,13 @@ namespace DrataTec.Function
 													} else {
 														
 														if (Strings.UCase(objFilter[i].SubItems[k].Vergleich) == "AND")
-															if (bResult & objFilter[i].SubItems[k].Result)
+															if (bResult & objFilter[i].SubItems[k + 1].Result)
 																bResult = true;
 															else {
 																bResult = false;
 															}
 														else if (Strings.UCase(objFilter[i].SubItems[k].Vergleich) == "OR")
-															if (bResult | objFilter[i].SubItems[k].Result)
+															if (bResult | objFilter[i].SubItems[k + 1].Result)
 																bResult = true;
 															else {
 																bResult = false;
@@ -1953,17 +1954,19 @@ namespace DrataTec.Function
 									} else {
 
 										if (Strings.UCase(objFilter[i].Vergleich) == "AND")
-											if (bResult & objFilter[i].Result)
+											if (bResult & objFilter[i + 1].Result)
 												bResult = true;
 											else {
 												bResult = false;
 											}
 										else if (Strings.UCase(objFilter[i].Vergleich) == "OR")
-											if (bResult | objFilter[i].Result)
+											if (bResult | objFilter[i + 1].Result)
 												bResult = true;
 											else {
 												bResult = false;
 											}
+
+										i++;
 
 									}
 
