@@ -275,10 +275,7 @@ bool copySubDirs)
 			try
 			{
 				var strTemp = System.IO.Path.GetTempPath() + System.IO.Path.GetFileName(strFile);
-				if (File.Exists(strTemp) == false)
-				{
-					My.MyProject.Computer.FileSystem.CopyFile(strFile, strTemp);
-				}
+				My.MyProject.Computer.FileSystem.CopyFile(strFile, strTemp, true);
 
 				// FileMode.Open without an access argument opens for read and write, so the method
 				// reads the temp copy rather than strFile itself.
