@@ -788,9 +788,9 @@ namespace DrataTec.Function
                 // = 2, and intKW 1 gives -2, which is Monday 30 December of the previous year.
                 I = (intKW - 1) * 7 - I;
                 Tmp = new DateTime(intJahr, 1, 1).AddDays(I);
-                // glNaechsterTDW returns a day strictly after Tmp. For Monday, the example above
-                // gives 6 January; for Tuesday it gives 31 December.
-                Tmp = glNaechsterTDW((int)intTagDerWoche, Tmp);
+                // glNaechsterTDW returns a day strictly after the Sunday before Tmp. For Monday,
+                // the example above gives 30 December; for Tuesday it gives 31 December.
+                Tmp = glNaechsterTDW((int)intTagDerWoche, Tmp.AddDays(-1));
                 return Tmp;
             }
 
