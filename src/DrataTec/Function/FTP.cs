@@ -403,16 +403,16 @@ namespace DrataTec.Function
                                     {
                                         for (int i = 0, loopTo = Buffer.Length - 1; i <= loopTo; i++)
                                         {
-                                            // This is a substring match. The first line that
-                                            // contains strFile anywhere is used, and the loop
+                                            // The name part (from the ninth field on) must equal
+                                            // strFile. The first such line is used, and the loop
                                             // stops there.
-                                            if (Buffer[i].Contains(strFile))
+                                            // Expects the Unix ls layout, where the size is the
+                                            // fifth field: "-rw-r--r-- 1 owner group 1234 Jan 01
+                                            // 10:00 a.txt" gives 1234. Shorter lines do not match;
+                                            // a size that fails to parse ends in the catch with 0.
+                                            string[] Info = Buffer[i].Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
+                                            if (Info.Length > 8 && string.Join(" ", Info, 8, Info.Length - 8) == strFile)
                                             {
-                                                // Expects the Unix ls layout, where the size is the
-                                                // fifth field: "-rw-r--r-- 1 owner group 1234 Jan 01
-                                                // 10:00 a.txt" gives 1234. Any other layout throws
-                                                // on index or parse, and the catch returns 0.
-                                                string[] Info = Buffer[i].Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
 
                                                 lngReturn = long.Parse(Info[4]);
 
@@ -493,9 +493,9 @@ namespace DrataTec.Function
                                 {
                                     for (int i = 0, loopTo = Buffer.Length - 1; i <= loopTo; i++)
                                     {
-                                        if (Buffer[i].Contains(strFile))
+                                        string[] Info = Buffer[i].Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
+                                        if (Info.Length > 8 && string.Join(" ", Info, 8, Info.Length - 8) == strFile)
                                         {
-                                            string[] Info = Buffer[i].Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries);
 
                                             lngReturn = long.Parse(Info[4]);
 
