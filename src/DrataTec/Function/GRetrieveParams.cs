@@ -187,11 +187,11 @@ namespace DrataTec.Function
                     if (System.IO.Directory.Exists(strPfad))
                         if (!strPfad.EndsWith("\\"))
                             strPfad += "\\";
-                    bLetzteAbfragePfadDatei = true;
+                    bLetzteAbfragePfadDatei = System.IO.Directory.Exists(strPfad);
                 }
                 else
                 {
-                    bLetzteAbfragePfadDatei = false;
+                    bLetzteAbfragePfadDatei = true;
                 }
 
                 return strPfad;
