@@ -271,8 +271,8 @@ namespace DrataTec.Function
 
                 if (bStart)
                 {
-                    x = ptEnd.X - dx;
-                    y = ptEnd.Y - dy;
+                    x = ptEnd.X + dx;
+                    y = ptEnd.Y + dy;
                 }
                 else
                 {
