@@ -93,7 +93,7 @@ namespace DrataTec.Function
                 {
                     string NewFile = Path.Combine(Path.GetDirectoryName(strPath), Path.GetFileNameWithoutExtension(strPath) + ".png");
 
-                    if (File.Exists(NewFile))
+                    if (File.Exists(NewFile) && !string.Equals(Path.GetFullPath(NewFile), Path.GetFullPath(strPath), StringComparison.OrdinalIgnoreCase))
                     {
                         try
                         {
@@ -325,7 +325,7 @@ namespace DrataTec.Function
                                                                         BitmapSizeOptions.FromEmptyOptions());
 
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(miniCutImg);
-                System.Runtime.InteropServices.Marshal.Release(hbitmap);
+                DeleteObject(hbitmap);
 
                 return BitmapSourceToBitmap(bs);
             }
@@ -350,7 +350,7 @@ namespace DrataTec.Function
                 System.Drawing.Bitmap map = null;
                 int width = srs.PixelWidth;
                 int height = srs.PixelHeight;
-                int stride = (int)Math.Round(width * (srs.Format.BitsPerPixel + 7d) / 8);
+                int stride = (width * srs.Format.BitsPerPixel + 31) / 32 * 4;
                 // The buffer holds exactly height × stride bytes.
                 byte[] pixels = new byte[height * stride - 1 + 1];
 
@@ -360,16 +360,26 @@ namespace DrataTec.Function
                 {
                     var ptr = System.Runtime.InteropServices.Marshal.AllocHGlobal(pixels.Length);
 
-                    System.Runtime.InteropServices.Marshal.Copy(pixels, 0, ptr, pixels.Length);
+                    try
+                    {
+                        System.Runtime.InteropServices.Marshal.Copy(pixels, 0, ptr, pixels.Length);
 
-                    // The Bitmap uses the unmanaged buffer at ptr as its pixel memory, so that
-                    // memory must stay allocated while map is in use. The pixels are read as
-                    // 32-bit premultiplied ARGB, whatever srs.Format is.
-                    map = new System.Drawing.Bitmap(width,
-                                                    height,
-                                                    stride,
-                                                    System.Drawing.Imaging.PixelFormat.Format32bppPArgb,
-                                                    ptr);
+                        // The temporary Bitmap uses the unmanaged buffer at ptr as its pixel memory,
+                        // so map is copied from it before that memory is freed. The pixels are read as
+                        // 32-bit premultiplied ARGB, whatever srs.Format is.
+                        using (var tmp = new System.Drawing.Bitmap(width,
+                                                        height,
+                                                        stride,
+                                                        System.Drawing.Imaging.PixelFormat.Format32bppPArgb,
+                                                        ptr))
+                        {
+                            map = new System.Drawing.Bitmap(tmp);
+                        }
+                    }
+                    finally
+                    {
+                        System.Runtime.InteropServices.Marshal.FreeHGlobal(ptr);
+                    }
                 }
 
                 return map;
@@ -398,7 +408,10 @@ namespace DrataTec.Function
                     bbe.Frames.Add(BitmapFrame.Create(srs));
                     bbe.Save(ms);
 
-                    return new System.Drawing.Bitmap(ms);
+                    using (var tmp = new System.Drawing.Bitmap(ms))
+                    {
+                        return new System.Drawing.Bitmap(tmp);
+                    }
                 }
             }
             catch (Exception ex)
