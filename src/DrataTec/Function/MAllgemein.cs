@@ -283,8 +283,13 @@ namespace DrataTec.Function
 		[DllImport("Kernel32", EntryPoint = "LoadLibraryA", CharSet = CharSet.Ansi, SetLastError = true, ExactSpelling = true)]
 		public static extern IntPtr LoadLibrary([MarshalAs(UnmanagedType.VBByRefStr)] ref string lpLibFileName);
 
+		public static int ShellExecute(long hWnd, ref string lpOperation, ref string lpFile, ref string lpParameters, ref string lpDirectory, long nShowCmd)
+		{
+			return ShellExecuteNative(new IntPtr(hWnd), ref lpOperation, ref lpFile, ref lpParameters, ref lpDirectory, (int)nShowCmd);
+		}
+
 		[DllImport("shell32.dll", EntryPoint = "ShellExecuteA", CharSet = CharSet.Ansi, SetLastError = true, ExactSpelling = true)]
-		public static extern int ShellExecute(long hWnd, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpOperation, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpFile, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpParameters, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpDirectory, long nShowCmd);
+		private static extern int ShellExecuteNative(IntPtr hWnd, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpOperation, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpFile, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpParameters, [MarshalAs(UnmanagedType.VBByRefStr)] ref string lpDirectory, int nShowCmd);
 
 		/// <summary>
 		/// The TF0001, TF0002, TfKunde and SK_GBS32 imports are resolved by file name at their
@@ -296,8 +301,13 @@ namespace DrataTec.Function
 		[DllImport("TF0001.DLL", CharSet = CharSet.Ansi, SetLastError = true, ExactSpelling = true)]
 		public static extern int SKTF0001_GetHandle([MarshalAs(UnmanagedType.VBByRefStr)] ref string ModulName, short Ind);
 
-		[DllImport("TF0001.DLL", CharSet = CharSet.Ansi, SetLastError = true, ExactSpelling = true)]
-		public static extern short RetrieveParams(long hWndFenst, short pnum, [MarshalAs(UnmanagedType.VBByRefStr)] ref string ptext);
+		public static short RetrieveParams(long hWndFenst, short pnum, ref string ptext)
+		{
+			return RetrieveParamsNative(new IntPtr(hWndFenst), pnum, ref ptext);
+		}
+
+		[DllImport("TF0001.DLL", EntryPoint = "RetrieveParams", CharSet = CharSet.Ansi, SetLastError = true, ExactSpelling = true)]
+		private static extern short RetrieveParamsNative(IntPtr hWndFenst, short pnum, [MarshalAs(UnmanagedType.VBByRefStr)] ref string ptext);
 
 		[DllImport("TF0002.DLL", CharSet = CharSet.Ansi, SetLastError = true, ExactSpelling = true)]
 		public static extern short ShowAbout(short NUMMER);
@@ -311,8 +321,13 @@ namespace DrataTec.Function
 		[DllImport("kernel32.dll", SetLastError = true)]
 		public static extern bool LockFileEx(SafeFileHandle handle, uint flags, uint reserved, uint countLow, uint countHigh, ref MAllgemein.OVERLAPPED overlapped);
 
-		[DllImport("kernel32.dll", SetLastError = true)]
-		public static extern bool UnlockFileEx(SafeFileHandle handle, uint reserved, uint countLow, uint countHigh, MAllgemein.OVERLAPPED overlapped);
+		public static bool UnlockFileEx(SafeFileHandle handle, uint reserved, uint countLow, uint countHigh, MAllgemein.OVERLAPPED overlapped)
+		{
+			return UnlockFileExNative(handle, reserved, countLow, countHigh, ref overlapped);
+		}
+
+		[DllImport("kernel32.dll", EntryPoint = "UnlockFileEx", SetLastError = true)]
+		private static extern bool UnlockFileExNative(SafeFileHandle handle, uint reserved, uint countLow, uint countHigh, ref MAllgemein.OVERLAPPED overlapped);
 
 		/// <summary>
 		/// Unicode entry point. On failure the returned SafeFileHandle reports IsInvalid instead of
