@@ -1109,7 +1109,7 @@ internal class TFProjekte
 							lProjekt.mstrLTOPO = Conversions.ToString(RuntimeHelpers.GetObjectValue(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(recordset.Fields["LTopo"].Value)), "", RuntimeHelpers.GetObjectValue(recordset.Fields["LTopo"].Value))));
 							// Favorit is the alias of TIFF_PB.OpBool10; it is kept as "J" or "N"
 							// in mstrUSTAB.
-							if (Conversions.ToBoolean(recordset.Fields["Favorit"].Value))
+							if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue(recordset.Fields["Favorit"].Value)) && Conversions.ToBoolean(recordset.Fields["Favorit"].Value))
 							{
 								lProjekt.mstrUSTAB = "J";
 							}
@@ -1221,7 +1221,7 @@ internal class TFProjekte
 						lProjekt.mstrUHILFE = Conversions.ToString(RuntimeHelpers.GetObjectValue(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(recordset.Fields["UHilfe"].Value)), "", RuntimeHelpers.GetObjectValue(recordset.Fields["UHilfe"].Value))));
 						lProjekt.mstrLBILDER = Conversions.ToString(RuntimeHelpers.GetObjectValue(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(recordset.Fields["LBilder"].Value)), "", RuntimeHelpers.GetObjectValue(recordset.Fields["LBilder"].Value))));
 						lProjekt.mstrLTOPO = Conversions.ToString(RuntimeHelpers.GetObjectValue(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(recordset.Fields["LTopo"].Value)), "", RuntimeHelpers.GetObjectValue(recordset.Fields["LTopo"].Value))));
-						if (Conversions.ToBoolean(recordset.Fields["Favorit"].Value))
+						if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue(recordset.Fields["Favorit"].Value)) && Conversions.ToBoolean(recordset.Fields["Favorit"].Value))
 						{
 							lProjekt.mstrUSTAB = "J";
 						}
