@@ -653,10 +653,10 @@ namespace DrataTec.Function
                 for (int K = 0; K <= I - 1; K++)
                     Tmp += GetAngle(Points[K].X, Points[K].Y, PointArea.X, PointArea.Y, Points[K + 1].X, Points[K + 1].Y);
 
-                // The small threshold separates the near-zero sum of a point outside from a full
-                // turn, while allowing float rounding. An empty Points array throws at Points[I],
-                // is reported, and returns false.
-                return Math.Abs(Tmp) > 0.000001;
+                // The threshold of π lies halfway between the near-zero sum of a point outside and
+                // a full turn, so float rounding cannot tip the result. An empty Points array
+                // throws at Points[I], is reported, and returns false.
+                return Math.Abs(Tmp) > Math.PI;
             }
             catch (Exception e)
             {
@@ -775,7 +775,7 @@ namespace DrataTec.Function
                 for (int K = 0; K <= I - 1; K++)
                     Tmp += GetAngle(Points[K].X, Points[K].Y, PointArea.X, PointArea.Y, Points[K + 1].X, Points[K + 1].Y);
 
-                return Math.Abs(Tmp) > 0.000001;
+                return Math.Abs(Tmp) > Math.PI;
             }
             catch (Exception e)
             {
@@ -897,12 +897,12 @@ namespace DrataTec.Function
                     if (PointInRectangle(RectangleSource, new Point(RectangleDestination.X + RectangleDestination.Width, RectangleDestination.Y)))
                         Height = RectangleDestination.Height;
                     else
-                        Height = RectangleSource.Height;
+                        Height = RectangleDestination.Y + RectangleDestination.Height - RectangleSource.Y;
 
                     if (PointInRectangle(RectangleSource, new Point(RectangleDestination.X, RectangleDestination.Y + RectangleDestination.Height)))
                         Width = RectangleDestination.Width;
                     else
-                        Width = RectangleSource.Width;
+                        Width = RectangleDestination.X + RectangleDestination.Width - RectangleSource.X;
                 }
 
                 // Rectangle accepts negative sizes, so the width and height are clamped here to
