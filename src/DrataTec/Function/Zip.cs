@@ -52,10 +52,10 @@ namespace DrataTec.Function
         {
             try
             {
-                // A destination whose last segment has an extension is treated as a file path, and
-                // its folder is used instead. "C:\App\setup.exe" becomes "C:\App\", and so does
-                // "C:\App\v1.2".
-                if (Path.GetExtension(strDestinationPath) != "")
+                // A destination naming an existing file is taken as a file path, and its folder is
+                // used instead: "C:\App\setup.exe" becomes "C:\App\". A folder "C:\App\v1.2", new or
+                // existing, is used as it is.
+                if (Path.GetExtension(strDestinationPath) != "" && File.Exists(strDestinationPath))
                 {
                     strDestinationPath = Path.GetDirectoryName(strDestinationPath);
                 }
@@ -192,7 +192,7 @@ namespace DrataTec.Function
         {
             try
             {
-                if (Path.GetExtension(strDestinationPath) != "")
+                if (Path.GetExtension(strDestinationPath) != "" && File.Exists(strDestinationPath))
                 {
                     strDestinationPath = Path.GetDirectoryName(strDestinationPath);
                 }
