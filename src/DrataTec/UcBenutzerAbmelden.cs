@@ -166,7 +166,7 @@ namespace DrataTec
 			try
 			{
 				// Verzeichnis ermitteln
-				var strDir = Path.GetDirectoryName(strSysPath);
+				var strDir = Path.GetDirectoryName(strSysPath.EndsWith("\\") ? strSysPath : strSysPath + "\\");
 
 				// alle .LCK-Dateien im Verzeichnis suchen
 				var lstDateien = Datei.GetAllAccessibleFiles(strDir, "*.LCK", null, SearchOption.TopDirectoryOnly);

@@ -140,7 +140,7 @@ namespace IxlaVia.Function
                 var lstUsers = new List<string>();
 
                 // Path to SYS.INI
-                var strPath = Path.GetDirectoryName(strSysPath);
+                var strPath = Path.GetDirectoryName(strSysPath.EndsWith("\\") ? strSysPath : strSysPath + "\\");
 
                 // We search for all LCK-Files with admin privileges
                 var lstLockFiles = Datei.GetAllAccessibleFiles(strPath, "*.LCK", null, SearchOption.TopDirectoryOnly);
