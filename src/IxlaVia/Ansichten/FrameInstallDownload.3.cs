@@ -264,6 +264,15 @@ public partial class FrameInstallDownload : UserControl
             // The exception is shown and not rethrown. RunWorkerCompleted therefore sees no Error
             // and must rely on gErrorMessage or bErrorAdmin.
             DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "Example-EVRATIX");
+            // Reopens the protocol when the exception came between CloseProtFile and CreateProtFile.
+            mAllgemein.CreateProtFile();
+            // An exception from a closing window (cancel) is no failed installation.
+            if (!BWInstallation.CancellationPending)
+            {
+                if (Operators.CompareString(mVariablen.gErrorMessage, "", TextCompare: false) == 0)
+                    mVariablen.gErrorMessage = ex.Message;
+                bErrorAdmin = true;
+            }
             if (BWCheck.CancellationPending)
                 e.Cancel = true;
             ProjectData.ClearProjectError();
