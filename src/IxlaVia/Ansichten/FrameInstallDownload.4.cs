@@ -41,6 +41,7 @@ namespace IxlaVia.Ansichten
                 // the next frame depends only on gErrorMessage. A pending cancel still wins, so a
                 // closing window gets no frame switch.
                 var exp = ex;
+                gErrorMessage = exp.Message;
                 ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName,
                     ErrorF.GetCalledMethod(cClassName), exp, "S&K-EVRATIX");
                 if (this.BWDownload.CancellationPending)
@@ -66,7 +67,7 @@ namespace IxlaVia.Ansichten
                 }
 
                 // The protocol file stays closed while RunAdminFiles runs and is reopened only
-                // after it. A cancel or an exception in between leaves it closed.
+                // after it. A cancel in between leaves it closed.
                 mAllgemein.CloseProtFile();
                 if (this.BWAdmin.CancellationPending)
                 {
@@ -90,9 +91,11 @@ namespace IxlaVia.Ansichten
             catch (Exception ex)
             {
                 var exp = ex;
+                gErrorMessage = exp.Message;
 
                 ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName,
                     ErrorF.GetCalledMethod(cClassName), exp, "S&K-EVRATIX");
+                mAllgemein.CreateProtFile();
                 if (this.BWAdmin.CancellationPending)
                     // Wenn User Cancel hat ausgelöst.
                     e.Cancel = true;
@@ -121,6 +124,7 @@ namespace IxlaVia.Ansichten
                 var exp = ex;
                 ErrorF.Show(DrataTec.Constants.MessageTyp.Console, cProjectName, cClassName,
                     ErrorF.GetCalledMethod(cClassName), exp, "S&K-EVRATIX");
+                gErrorMessage = exp.Message;
                 if (this.BWOfflineInstall.CancellationPending)
                     // Wenn User Cancel hat ausgelöst.
                     e.Cancel = true;
