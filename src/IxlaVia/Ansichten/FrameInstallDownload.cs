@@ -263,7 +263,7 @@ namespace IxlaVia.Ansichten
         [Category("Verhalten")]
         [Description("Bestimmt, ob der DownloadCache-Verzeichnis behalten werden soll.")]
         [Browsable(true)]
-        [DefaultValue(true)]
+        [DefaultValue(false)]
         [ReadOnly(false)]
         [NotifyParentProperty(true)]
         public bool DownloadCache
@@ -301,7 +301,7 @@ namespace IxlaVia.Ansichten
         [Category("Verhalten")]
         [Description("Bestimmt den Programmpfad.")]
         [Browsable(true)]
-        [DefaultValue("")]
+        [DefaultValue(null)]
         [ReadOnly(false)]
         [NotifyParentProperty(true)]
         public string ProgrammPath
@@ -319,7 +319,7 @@ namespace IxlaVia.Ansichten
         [Category("Verhalten")]
         [Description("Bestimmt den Datenpfad.")]
         [Browsable(true)]
-        [DefaultValue("")]
+        [DefaultValue(null)]
         [ReadOnly(false)]
         [NotifyParentProperty(true)]
         public string DataPath
@@ -337,7 +337,7 @@ namespace IxlaVia.Ansichten
         [Category("Verhalten")]
         [Description("Bestimmt den Downloadpfad.")]
         [Browsable(true)]
-        [DefaultValue("")]
+        [DefaultValue(null)]
         [ReadOnly(false)]
         [NotifyParentProperty(true)]
         public string DownloadPath
