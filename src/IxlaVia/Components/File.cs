@@ -135,7 +135,7 @@ namespace IxlaVia.Components
         [ReadOnly(false)]
         [Browsable(true)]
         [NotifyParentProperty(true)]
-        [DefaultValue("")]
+        [DefaultValue(Actions.Copy)]
         [Category("Verhalten")]
         [Description("Bestimmt die ausführbare Aktion.")]
         public Actions Action
@@ -150,7 +150,7 @@ namespace IxlaVia.Components
         [ReadOnly(false)]
         [Browsable(true)]
         [NotifyParentProperty(true)]
-        [DefaultValue(0)]
+        [DefaultValue(0L)]
         [Category("Verhalten")]
         [Description("Bestimmt die Dateigröße.")]
         public long FileSize
@@ -162,7 +162,7 @@ namespace IxlaVia.Components
         [ReadOnly(false)]
         [Browsable(true)]
         [NotifyParentProperty(true)]
-        [DefaultValue("")]
+        [DefaultValue(Methods.ALWAYS)]
         [Category("Verhalten")]
         [Description("Bestimmt optional die Methode zu der ausführbaren Aktion.")]
         public Methods Method
