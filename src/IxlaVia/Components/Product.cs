@@ -156,7 +156,7 @@ namespace IxlaVia.Components
 			}
 		}
 
-		[System.ComponentModel.ReadOnly(false), System.ComponentModel.Browsable(true), System.ComponentModel.NotifyParentProperty(true), System.ComponentModel.DefaultValue(false), System.ComponentModel.Category(""), System.ComponentModel.Description("")]
+		[System.ComponentModel.ReadOnly(false), System.ComponentModel.Browsable(true), System.ComponentModel.NotifyParentProperty(true), System.ComponentModel.DefaultValue("EVRATIX\\"), System.ComponentModel.Category(""), System.ComponentModel.Description("")]
 		public string DatPath
 		{
 			get
@@ -761,7 +761,7 @@ namespace IxlaVia.Components
 		/// <summary>
 		/// Bestimmt die Setup.001 Datei für den angegebenen Kunden ab oder legt es fest.
 		/// </summary>
-		[System.ComponentModel.ReadOnly(false), System.ComponentModel.Browsable(true), System.ComponentModel.NotifyParentProperty(true), System.ComponentModel.DefaultValue(false), System.ComponentModel.Category("Verhalten"), System.ComponentModel.Description("Bestimmt die Setup.001 Datei für den angegebenen Kunden ab oder legt es fest.")]
+		[System.ComponentModel.ReadOnly(false), System.ComponentModel.Browsable(true), System.ComponentModel.NotifyParentProperty(true), System.ComponentModel.DefaultValue(""), System.ComponentModel.Category("Verhalten"), System.ComponentModel.Description("Bestimmt die Setup.001 Datei für den angegebenen Kunden ab oder legt es fest.")]
 		public string PCHFile
 		{
 			get
@@ -779,7 +779,7 @@ namespace IxlaVia.Components
 		/// <summary>
 		/// Bestimmt die Setup.001 Datei für den angegebenen Kunden ab.
 		/// </summary>
-		[System.ComponentModel.ReadOnly(false), System.ComponentModel.Browsable(true), System.ComponentModel.NotifyParentProperty(true), System.ComponentModel.DefaultValue(false), System.ComponentModel.Category("Verhalten"), System.ComponentModel.Description("Bestimmt die Setup.001 Datei für den angegebenen Kunden ab.")]
+		[System.ComponentModel.ReadOnly(false), System.ComponentModel.Browsable(true), System.ComponentModel.NotifyParentProperty(true), System.ComponentModel.DefaultValue(""), System.ComponentModel.Category("Verhalten"), System.ComponentModel.Description("Bestimmt die Setup.001 Datei für den angegebenen Kunden ab.")]
 		public string PCHFilex64
 		{
 			get
