@@ -967,6 +967,8 @@ namespace IxlaVia.Controls.ComponentList
                 else
                 {
                     ScrollBar.Visible = false;
+                    if (ScrollBar.Value != 0)
+                        ScrollBar.Value = 0;
                 }
             }
             catch (Exception ex)
