@@ -136,7 +136,7 @@ internal class InstallationDetails : IPanel
         }
     }
 
-    [ReadOnly(false), Browsable(true), NotifyParentProperty(true), DefaultValue(true), RefreshProperties(RefreshProperties.All), Category("Verhalten"), Description("Gibt an, ob die Hintergrundfarbe von dem übergeordneten Steuerelementes benutzt werden soll.")]
+    [ReadOnly(false), Browsable(true), NotifyParentProperty(true), DefaultValue(false), RefreshProperties(RefreshProperties.All), Category("Verhalten"), Description("Gibt an, ob die Hintergrundfarbe von dem übergeordneten Steuerelementes benutzt werden soll.")]
     public new bool UseParentBackColor
     {
         get => base.UseParentBackColor;
@@ -178,14 +178,14 @@ internal class InstallationDetails : IPanel
         private set => _OptionalList = value;
     }
 
-    [ReadOnly(false), Browsable(true), NotifyParentProperty(true), DefaultValue(typeof(Color), "Control"), Category("Darstellung"), Description("Die Hintergrundfarbe des Steuerelementes")]
+    [ReadOnly(false), Browsable(true), NotifyParentProperty(true), DefaultValue(typeof(Color), "White"), Category("Darstellung"), Description("Die Hintergrundfarbe des Steuerelementes")]
     public new Color BackColor
     {
         get => base.BackColor;
         set => base.BackColor = value;
     }
 
-    [ReadOnly(false), Browsable(true), NotifyParentProperty(true), DefaultValue(""), Category("Darstellung"), Description("Bestimmt die Überschrift.")]
+    [ReadOnly(false), Browsable(true), NotifyParentProperty(true), DefaultValue("Header"), Category("Darstellung"), Description("Bestimmt die Überschrift.")]
     public string Header
     {
         get => _Header;
@@ -199,7 +199,7 @@ internal class InstallationDetails : IPanel
         }
     }
 
-    [ReadOnly(false), Browsable(true), NotifyParentProperty(true), DefaultValue(""), Category("Darstellung"), Description("Bestimmt die Beschreibung.")]
+    [ReadOnly(false), Browsable(true), NotifyParentProperty(true), DefaultValue("Description"), Category("Darstellung"), Description("Bestimmt die Beschreibung.")]
     public string Description
     {
         get => _Description;
@@ -1006,7 +1006,11 @@ internal class InstallationDetails : IPanel
             if (location.Y + ScrollBar.Value > Size.Height)
                 this.DrawVScroll(g.Graphics, new Point(location.X, location.Y + ScrollBar.Value), size);
             else
+            {
                 ScrollBar.Visible = false;
+                if (ScrollBar.Value != 0)
+                    ScrollBar.Value = 0;
+            }
         }
         catch (Exception ex)
         {
