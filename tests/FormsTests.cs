@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DrataTec.Controls;
 using Xunit;
@@ -35,6 +36,11 @@ namespace Tests
         internal class ProbeCheckBox : AdvancedCheckBox
         {
             public void Click() => OnClick(EventArgs.Empty);
+        }
+
+        internal class ProbeNumBox : AdvancedNumBox
+        {
+            public void Press(Keys key) => OnKeyDown(new KeyEventArgs(key));
         }
 
         private static Color CenterPixel(Control c)
@@ -141,6 +147,28 @@ namespace Tests
         }
 
         [Fact]
+        public void MessageDialog_WithoutInstruction_GrowsToShowTheWholeDescription()
+        {
+            var dlg = new DrataTec.Controls.MessageDialog.frmMessageDialog
+            {
+                Buttons = DrataTec.Controls.MessageDialog.MessageDialogButton.OK,
+                InstructionText = "",
+                Description = "Die Datei wird gerade benutzt.\nBitte schließen Sie das Programm,\ndas sie geöffnet hat,\nund versuchen Sie es erneut.",
+                StartPosition = FormStartPosition.Manual
+            };
+            dlg.Show();
+            Application.DoEvents();
+
+            AdvancedButton btn = null;
+            foreach (Control c in dlg.Controls)
+                if (c is AdvancedButton b && Equals(b.Tag, "OK"))
+                    btn = b;
+            Assert.NotNull(btn);
+            Assert.True(dlg.DescriptionTitle.Bottom <= btn.Top, $"description ends at {dlg.DescriptionTitle.Bottom}, button starts at {btn.Top}");
+            dlg.Close();
+        }
+
+        [Fact]
         public void AdvancedCheckBox_ClickToggles_AndDisabledBoxStays()
         {
             var box = new ProbeCheckBox { Size = new Size(120, 20) };
@@ -180,6 +208,20 @@ namespace Tests
             Assert.Equal(10, bar.Value);
             bar.Value = -5;
             Assert.Equal(0, bar.Value);
+        }
+
+        [Fact]
+        public void AdvancedNumBox_EscapeOnAClearedBoxPutsTheConfirmedValueBack()
+        {
+            var box = new ProbeNumBox { ShowConfirmButton = true, Value = 7 };
+            Host.Controls.Add(box);
+            Host.Show();
+            Application.DoEvents();
+
+            // Clearing the box by hand, as typing does in its edit field.
+            box.Controls.OfType<TextBox>().First().Text = "";
+            box.Press(Keys.Escape);
+            Assert.Equal(7m, decimal.Parse(box.Text));
         }
     }
 }
