@@ -43,6 +43,27 @@ namespace Tests
 			Assert.Single(lstFiles);
 		}
 
+		// A new target folder whose name holds a dot is the target itself, not a file in its parent:
+		// the parent and what else it holds stay.
+		[Fact]
+		public void ZipEntpackenIntoANewFolderWithADotKeepsItsParent()
+		{
+			string strZip = Path.Combine(_Dir, "paket.zip");
+			using (var zip = new ZipFile())
+			{
+				zip.AddEntry("neu.txt", "neu");
+				zip.Save(strZip);
+			}
+			string strDaten = Path.Combine(_Dir, "daten");
+			Directory.CreateDirectory(strDaten);
+			File.WriteAllText(Path.Combine(strDaten, "behalten.txt"), "alt");
+			string strZiel = Path.Combine(strDaten, "EVRATIX 24.1");
+
+			Assert.True(ZIP.Entpacken(strZip, strZiel, "", true, true, new List<string>()));
+			Assert.Equal("neu", File.ReadAllText(Path.Combine(strZiel, "neu.txt")));
+			Assert.Equal("alt", File.ReadAllText(Path.Combine(strDaten, "behalten.txt")));
+		}
+
 		[Fact]
 		public void ZipEntpackenSkipsEntriesOutsideTheTarget()
 		{

@@ -124,6 +124,23 @@ namespace Tests
             Assert.Equal(mDir + "NORD.mdb", Enumerable.Range(0, lst.Count).Select(i => lst[i]).First(p => p.Name == "NORD").FullPath);
         }
 
+        // The project collection holds every project, also WEST, which has no TIFF_PB row.
+        [Fact]
+        public void ProjektCollectionHaeltAuchProjekteOhneBenutzerzeile()
+        {
+            MAllgemein.Projekte.Clear();
+            try
+            {
+                using (Waehle(""))
+                    Assert.True(MAllgemein.dwTP.FuellenCollection());
+                Assert.Equal(3, MAllgemein.Projekte.Count);
+            }
+            finally
+            {
+                MAllgemein.Projekte.Clear();
+            }
+        }
+
         [Fact]
         public void SchemaVersionDesProjekts()
         {
