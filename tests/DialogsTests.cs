@@ -127,6 +127,50 @@ namespace Tests
             }
         }
 
+        // Without a manager database the project frame of the full-screen login is the viewer's:
+        // it lists the recently used projects (PZuletzt), and a double click opens one.
+        [Fact]
+        public void ViewerOeffnetZuletztVerwendetesProjekt()
+        {
+            string strLeer = mDir + "LEER" + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(strLeer);
+            File.WriteAllText(mDir + "GBSVIEWN.mdb", "");
+            object objProg;
+            using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"Software\EvreRel\EVRATIX\5.0\Pfade"))
+            {
+                objProg = key.GetValue("ProgPfad");
+                key.SetValue("TiffPfad", strLeer);
+                key.SetValue("ProgPfad", mDir);
+            }
+            using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\EvreRel\EVRATIX\5.0\PZuletzt"))
+                key.SetValue("Projekt1", mDir + "NORD.mdb");
+            try
+            {
+                using (var frm = new frmPWDlgFull { Style = frmPWDlgFull.PWDlgStyle.ProjectSelection })
+                {
+                    frm.Show();
+                    object frame = typeof(frmPWDlgFull).GetField("frmProject", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(frm);
+                    var item = ((DrataTec.Ansichten.FramePWDlgFullProject)frame).ProjectList.Items[0];
+                    frame.GetType().GetMethod("ProjectList_MouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(frame, new object[] { item, new DrataTec.Controls.ProjectList.ProjectListItemEventArgs(item.ID, item.Tag), null });
+                    Assert.Equal("NORD", frm.ProjektName);
+                    Assert.Equal(mDir, frm.ProjektPfad);
+                }
+            }
+            finally
+            {
+                using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"Software\EvreRel\EVRATIX\5.0\Pfade"))
+                {
+                    key.SetValue("TiffPfad", mDir);
+                    if (objProg != null)
+                        key.SetValue("ProgPfad", objProg);
+                    else
+                        key.DeleteValue("ProgPfad", false);
+                }
+                Microsoft.Win32.Registry.CurrentUser.DeleteSubKey(@"Software\EvreRel\EVRATIX\5.0\PZuletzt", false);
+            }
+        }
+
         // A help text added in frmHlp (opened by CTFHlp.ShowHlp) and saved with its own save is
         // in HilfeTexte of the project and is listed again when the help list is opened anew.
         [Fact]
@@ -149,6 +193,21 @@ namespace Tests
             Assert.Equal("Beton", Wert(mDir + "NORD.mdb", "SELECT HTLANGTEXT FROM HilfeTexte WHERE HTKENNER = 'MAT' AND HTEINTRAG = 'B'"));
             Assert.Equal(1, gelistet);
             Assert.True(hlp.ListChanged);
+        }
+
+        // A help area without a set length (HTLÄNGE empty) opens for editing like the others:
+        // its texts and the save command are enabled.
+        [Fact]
+        public void HilfebereichOhneLaengeIstBearbeitbar()
+        {
+            Sql(mDir + "SYS.MDB", "INSERT INTO HilfeTexteBereich (HTBNAME, HTBKENNER, HTLÄNGE, HTBSYS) VALUES ('Material', 'MAT', NULL, 'KAN')");
+            var hlp = new CTFHlp();
+            Assert.True(hlp.Create("MASTER", "", "NORD", mDir + "TIFF.MDB", mDir + "SYS.MDB", "", mDir + "SYSTEM.MDW"));
+
+            bool bearbeitbar = false;
+            ZeigeHlp(hlp, frm => bearbeitbar = frm.txtLangtext.Enabled && frm.mnuEditSave.Enabled);
+
+            Assert.True(bearbeitbar);
         }
 
         // ShowHlp shows frmHlp modally; a timer on the same thread acts on it and closes it.
