@@ -1,8 +1,10 @@
 using System;
 using System.Data.SQLite;
+using System.Globalization;
 using System.IO;
 using File = System.IO.File;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using DrataTec.Components;
 using DrataTec.Formulare;
@@ -139,6 +141,25 @@ namespace Tests
             {
                 MAllgemein.Projekte.Clear();
             }
+        }
+
+        // Without a project in use (P_LAUF), the list makes the demo project from the template
+        // MUSTER; its row holds the image folder and the topo folder.
+        [Fact]
+        public void DemoprojektHaeltBildUndTopoOrdner()
+        {
+            Directory.CreateDirectory(mDir + "PROG/MUSTER");
+            Ausfuehren(mDir + "PROG/MUSTER/MUSTER.mdb", File.ReadAllText(Schema("MUSTER.sql")));
+            Directory.CreateDirectory(mDir + "DATEN");
+            MAllgemein.dwRP.tfProgPfad = mDir + "PROG";
+            MAllgemein.dwRP.tfDatPfad = mDir + "DATEN";
+            Ausfuehren(mDir + "TIFF.MDB", "UPDATE TIFF_PROJEKT SET P_LAUF = NULL");
+            // The list reads the dates it writes (dd.MM.yyyy) in the host's German format.
+            CultureInfo kultur = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try { new CTFSysObj().GetProjLst("I", "MASTER"); }
+            finally { Thread.CurrentThread.CurrentCulture = kultur; }
+            Assert.Equal(1, Anzahl(mDir + "TIFF.MDB", "TIFF_PROJEKT WHERE P_NAME = 'DEMO' AND VBilder = '" + mDir + "DATEN\\DEMO\\BILDARCH\\' AND VTOPO = '" + mDir + "DATEN\\DEMO\\TOPO\\'"));
         }
 
         [Fact]
