@@ -269,28 +269,28 @@ internal class TFProjekte
 	{
 		try
 		{
-			Recordset y1 = null;
-			Connection z3 = null;
+			Recordset rs = null;
+			Connection cnn = null;
 			string StrSQL = "";
 			string tfTIFFDatei = MAllgemein.dwRP.tfTIFFDatei;
 			int result = 0;
-			if (File.Exists(tfTIFFDatei) && MAllgemein.dwDB.OpenDBShared(ref z3, tfTIFFDatei, gUser, gPassword, gMDA))
+			if (File.Exists(tfTIFFDatei) && MAllgemein.dwDB.OpenDBShared(ref cnn, tfTIFFDatei, gUser, gPassword, gMDA))
 			{
 				StrSQL = "SELECT PNR FROM TIFF_PROJEKT";
-				if (MAllgemein.dwDB.OeffneRecordset(ref y1, ref z3, StrSQL))
+				if (MAllgemein.dwDB.OeffneRecordset(ref rs, ref cnn, StrSQL))
 				{
 					// MoveLast on an empty recordset would raise. It is still needed before
 					// RecordCount so the count covers all rows.
-					if (!y1.EOF)
+					if (!rs.EOF)
 					{
-						y1.MoveLast();
-						result = y1.RecordCount;
+						rs.MoveLast();
+						result = rs.RecordCount;
 					}
-					y1.Close();
-					y1 = null;
+					rs.Close();
+					rs = null;
 				}
-				z3.Close();
-				z3 = null;
+				cnn.Close();
+				cnn = null;
 			}
 			return result;
 		}
@@ -331,24 +331,24 @@ internal class TFProjekte
 	{
 		try
 		{
-			Connection z3 = null;
-			Recordset y1 = null;
+			Connection cnn = null;
+			Recordset rs = null;
 			string StrSQL = "";
 			int result = -1;
-			MAllgemein.dwDB.OpenDBShared(ref z3, Projekt, gUser, gPassword, gMDA);
+			MAllgemein.dwDB.OpenDBShared(ref cnn, Projekt, gUser, gPassword, gMDA);
 			int num;
-			if (z3 != null)
+			if (cnn != null)
 			{
 				StrSQL = "SELECT SCHART, SCHADENZ FROM HSTE WHERE SCHART=3 AND SCHADENZ='C'";
-				MAllgemein.dwDB.OeffneRecordset(ref y1, ref z3, StrSQL);
-				if (y1 != null)
+				MAllgemein.dwDB.OeffneRecordset(ref rs, ref cnn, StrSQL);
+				if (rs != null)
 				{
-					result = ((!y1.EOF) ? 0 : 1);
-					y1.Close();
-					y1 = null;
+					result = ((!rs.EOF) ? 0 : 1);
+					rs.Close();
+					rs = null;
 				}
-				z3.Close();
-				z3 = null;
+				cnn.Close();
+				cnn = null;
 				num = result;
 			}
 			else
@@ -430,21 +430,21 @@ internal class TFProjekte
 	{
 		try
 		{
-			Connection z3 = null;
-			Recordset y1 = null;
+			Connection cnn = null;
+			Recordset rs = null;
 			string StrSQL = "";
 			string result = "Fehler";
-			if (MAllgemein.dwDB.OpenDBShared(ref z3, projekt, gUser, gPassword, gMDA))
+			if (MAllgemein.dwDB.OpenDBShared(ref cnn, projekt, gUser, gPassword, gMDA))
 			{
 				StrSQL = "SELECT SCHART, SCHADENZ FROM HSTE WHERE SCHART=1 AND SCHADENZ='BCBZA'";
-				if (MAllgemein.dwDB.OeffneRecordset(ref y1, ref z3, StrSQL))
+				if (MAllgemein.dwDB.OeffneRecordset(ref rs, ref cnn, StrSQL))
 				{
-					result = ((!y1.EOF) ? "DIN-EN 13508-2:2011 / Nationale Festlegung Arbeitshilfen Abwasser" : "DWA-M 149-2:2013");
-					y1.Close();
-					y1 = null;
+					result = ((!rs.EOF) ? "DIN-EN 13508-2:2011 / Nationale Festlegung Arbeitshilfen Abwasser" : "DWA-M 149-2:2013");
+					rs.Close();
+					rs = null;
 				}
-				z3.Close();
-				z3 = null;
+				cnn.Close();
+				cnn = null;
 			}
 			return result;
 		}
@@ -465,51 +465,51 @@ internal class TFProjekte
 	{
 		try
 		{
-			Connection z3 = null;
-			Recordset y1 = null;
+			Connection cnn = null;
+			Recordset rs = null;
 			string StrSQL = "";
-			bool flag = false;
-			bool flag2 = false;
-			if (MAllgemein.dwDB.OpenDBShared(ref z3, strProjekt, gUser, gPassword, gMDA))
+			bool bErsterSatz = false;
+			bool bZweiterSatz = false;
+			if (MAllgemein.dwDB.OpenDBShared(ref cnn, strProjekt, gUser, gPassword, gMDA))
 			{
 				StrSQL = "SELECT SCHART, SCHADENZ FROM HSTE WHERE (SCHART=1 AND SCHADENZ='BAKZ') OR (SCHART=1 AND SCHADENZ='BALZ') OR (SCHART=6 AND SCHADENZ='DAKZ') OR (SCHART=6 AND SCHADENZ='DALZ')";
-				if (MAllgemein.dwDB.OeffneRecordset(ref y1, ref z3, StrSQL))
+				if (MAllgemein.dwDB.OeffneRecordset(ref rs, ref cnn, StrSQL))
 				{
 					// RecordCount must be exactly 4, so each of the four codes must be present
 					// once. A missing code, or a duplicate that brings the count to 5, leaves the
 					// flag false.
-					if (!y1.EOF && y1.RecordCount == 4)
+					if (!rs.EOF && rs.RecordCount == 4)
 					{
-						flag = true;
+						bErsterSatz = true;
 					}
-					y1.Close();
-					y1 = null;
+					rs.Close();
+					rs = null;
 				}
 				StrSQL = "SELECT SCHART, SCHADENZ FROM HSTE WHERE (SCHART=1 AND SCHADENZ='BAKZZ') OR (SCHART=1 AND SCHADENZ='BALZZ') OR (SCHART=6 AND SCHADENZ='DAKZZ') OR (SCHART=6 AND SCHADENZ='DALZZ')";
-				if (MAllgemein.dwDB.OeffneRecordset(ref y1, ref z3, StrSQL))
+				if (MAllgemein.dwDB.OeffneRecordset(ref rs, ref cnn, StrSQL))
 				{
-					if (!y1.EOF && y1.RecordCount == 4)
+					if (!rs.EOF && rs.RecordCount == 4)
 					{
-						flag2 = true;
+						bZweiterSatz = true;
 					}
-					y1.Close();
-					y1 = null;
+					rs.Close();
+					rs = null;
 				}
-				z3.Close();
-				z3 = null;
+				cnn.Close();
+				cnn = null;
 			}
 			// Both sets give 1, the first set only gives 2, the second set only gives 3, and
 			// neither gives 4. A database that cannot be opened also ends here as 4, not -1.
 			int result;
-			if (flag && flag2)
+			if (bErsterSatz && bZweiterSatz)
 			{
 				result = 1;
 			}
-			else if (flag)
+			else if (bErsterSatz)
 			{
 				result = 2;
 			}
-			else if (flag2)
+			else if (bZweiterSatz)
 			{
 				result = 3;
 			}
@@ -1042,8 +1042,8 @@ internal class TFProjekte
 		try
 		{
 			bool flag = false;
-			bool flag2 = false;
-			Recordset y1 = null;
+			bool bOpened = false;
+			Recordset rs = null;
 			int num = 1;
 			// This acts as a cache. Once MAllgemein.Projekte holds any entry, it is returned as it
 			// is, so a later login or a new project is not picked up until the collection is
@@ -1065,19 +1065,19 @@ internal class TFProjekte
 			// quotes in the user name are doubled for the SQL literal, so a'b becomes a''b.
 			string StrSQL = "SELECT TIFF_PROJEKT.*, TIFF_PB.OpBool10 as FAVORIT, TIFF_PB.PNR, TIFF_PB.benutzer, TIFF_PB.BNR, TIFF_PB.zugang, TIFF_PB.system, TIFF_PB.manager, TIFF_PB.rechte, TIFF_PB.walis, TIFF_PB.klug, TIFF_PB.OpBool01, TIFF_PB.OpBool02, TIFF_PB.OpBool03, TIFF_PB.OpBool04, TIFF_PB.OpBool05, TIFF_PB.OpBool06, TIFF_PB.OpBool07, TIFF_PB.OpBool08, TIFF_PB.OpBool09, TIFF_PB.OpBool10, TIFF_PB.OP01, TIFF_PB.OP02, TIFF_PB.OP03, TIFF_PB.OP04, TIFF_PB.OP05, TIFF_PB.OP06, TIFF_PB.OP07, TIFF_PB.OP08, TIFF_PB.OP09, TIFF_PB.OP10 FROM TIFF_PROJEKT LEFT JOIN TIFF_PB ON TIFF_PROJEKT.PNR = TIFF_PB.PNR WHERE TIFF_PB.PNR Is Null OR TIFF_PB.benutzer = '" + Strings.Replace(gUser, "'", "''") + "'";
 			string tfTIFFDatei = MAllgemein.dwRP.tfTIFFDatei;
-			flag2 = MAllgemein.dwDB.OpenDBShared(ref MAllgemein.gdbTiff, tfTIFFDatei, gUser, gPassword, gMDA);
-			if (flag2)
+			bOpened = MAllgemein.dwDB.OpenDBShared(ref MAllgemein.gdbTiff, tfTIFFDatei, gUser, gPassword, gMDA);
+			if (bOpened)
 			{
-				if (MAllgemein.dwDB.OeffneRecordset(ref y1, ref MAllgemein.gdbTiff, StrSQL))
+				if (MAllgemein.dwDB.OeffneRecordset(ref rs, ref MAllgemein.gdbTiff, StrSQL))
 				{
 					// flag only reports that the query returned rows, not that any entry was
 					// added.
-					if (!y1.BOF)
+					if (!rs.BOF)
 					{
 						flag = true;
-						while (!y1.EOF)
+						while (!rs.EOF)
 						{
-							Recordset recordset = y1;
+							Recordset recordset = rs;
 							// The one lProjekt field is overwritten for every row before it is
 							// added.
 							lProjekt.mlngID = Conversions.ToInteger(RuntimeHelpers.GetObjectValue(recordset.Fields["TIFF_PROJEKT.PNR"].Value));
@@ -1141,11 +1141,11 @@ internal class TFProjekte
 								MAllgemein.Projekte.Add(lProjekt, Conversions.ToString(lProjekt.mlngID));
 							}
 							num = checked(num + 1);
-							y1.MoveNext();
+							rs.MoveNext();
 						}
 					}
-					y1.Close();
-					y1 = null;
+					rs.Close();
+					rs = null;
 				}
 				MAllgemein.gdbTiff.Close();
 				MAllgemein.gdbTiff = null;
@@ -1167,10 +1167,10 @@ internal class TFProjekte
 		try
 		{
 			bool flag = false;
-			bool flag2 = false;
-			Recordset y1 = null;
+			bool bOpened = false;
+			Recordset rs = null;
 			int num = 1;
-			bool flag3 = false;
+			bool bAusnahme = false;
 			// If the collection is already filled, the method returns true at once and
 			// listAusnahmen is not applied.
 			if (MAllgemein.Projekte.Count > 0)
@@ -1185,17 +1185,17 @@ internal class TFProjekte
 			}
 			string StrSQL = "SELECT TIFF_PROJEKT.*, TIFF_PB.OpBool10 as FAVORIT, TIFF_PB.PNR, TIFF_PB.benutzer, TIFF_PB.BNR, TIFF_PB.zugang, TIFF_PB.system, TIFF_PB.manager, TIFF_PB.rechte, TIFF_PB.walis, TIFF_PB.klug, TIFF_PB.OpBool01, TIFF_PB.OpBool02, TIFF_PB.OpBool03, TIFF_PB.OpBool04, TIFF_PB.OpBool05, TIFF_PB.OpBool06, TIFF_PB.OpBool07, TIFF_PB.OpBool08, TIFF_PB.OpBool09, TIFF_PB.OpBool10, TIFF_PB.OP01, TIFF_PB.OP02, TIFF_PB.OP03, TIFF_PB.OP04, TIFF_PB.OP05, TIFF_PB.OP06, TIFF_PB.OP07, TIFF_PB.OP08, TIFF_PB.OP09, TIFF_PB.OP10 FROM TIFF_PROJEKT LEFT JOIN TIFF_PB ON TIFF_PROJEKT.PNR = TIFF_PB.PNR WHERE TIFF_PB.PNR Is Null OR TIFF_PB.benutzer = '" + Strings.Replace(gUser, "'", "''") + "'";
 			string tfTIFFDatei = MAllgemein.dwRP.tfTIFFDatei;
-			flag2 = MAllgemein.dwDB.OpenDBShared(ref MAllgemein.gdbTiff, tfTIFFDatei, gUser, gPassword, gMDA);
-			if (flag2)
+			bOpened = MAllgemein.dwDB.OpenDBShared(ref MAllgemein.gdbTiff, tfTIFFDatei, gUser, gPassword, gMDA);
+			if (bOpened)
 			{
-				MAllgemein.dwDB.OeffneRecordset(ref y1, ref MAllgemein.gdbTiff, StrSQL);
-				if (!y1.BOF)
+				MAllgemein.dwDB.OeffneRecordset(ref rs, ref MAllgemein.gdbTiff, StrSQL);
+				if (!rs.BOF)
 				{
 					flag = true;
-					while (!y1.EOF)
+					while (!rs.EOF)
 					{
-						flag3 = false;
-						Recordset recordset = y1;
+						bAusnahme = false;
+						Recordset recordset = rs;
 						lProjekt.mlngID = Conversions.ToInteger(RuntimeHelpers.GetObjectValue(recordset.Fields["TIFF_PROJEKT.PNR"].Value));
 						lProjekt.mstrName = Conversions.ToString(RuntimeHelpers.GetObjectValue(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(recordset.Fields["P_NAME"].Value)), "", RuntimeHelpers.GetObjectValue(recordset.Fields["P_NAME"].Value))));
 						lProjekt.mstrFullName = Conversions.ToString(RuntimeHelpers.GetObjectValue(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(recordset.Fields["P_LANG"].Value)), "", RuntimeHelpers.GetObjectValue(recordset.Fields["P_LANG"].Value))));
@@ -1250,20 +1250,20 @@ internal class TFProjekte
 						{
 							if (Operators.CompareString(Strings.UCase(listAusnahmen[i]), Strings.UCase(lProjekt.mstrName), TextCompare: false) == 0)
 							{
-								flag3 = true;
+								bAusnahme = true;
 								break;
 							}
 						}
-						if (!flag3)
+						if (!bAusnahme)
 						{
 							MAllgemein.Projekte.Add(lProjekt, Conversions.ToString(lProjekt.mlngID));
 						}
 						num = checked(num + 1);
-						y1.MoveNext();
+						rs.MoveNext();
 					}
 				}
-				y1.Close();
-				y1 = null;
+				rs.Close();
+				rs = null;
 			}
 			return flag;
 		}
