@@ -418,16 +418,13 @@ namespace DrataTec.Function
 							
 
 							if (Strings.UCase(strUser) != "") {
-								object tmpVar = strUser;
-								objDBEngine.GetType().InvokeMember("DefaultUser", System.Reflection.BindingFlags.SetProperty, null, objDBEngine, new object[] { tmpVar });
+								objDBEngine.GetType().InvokeMember("DefaultUser", System.Reflection.BindingFlags.SetProperty, null, objDBEngine, new object[] { strUser });
 							}
 							if (Strings.UCase(strPasswort) != "") {
-								object tmpVar2 = strPasswort;
-								objDBEngine.GetType().InvokeMember("DefaultPassword", System.Reflection.BindingFlags.SetProperty, null, objDBEngine, new object[] { tmpVar2 });
+								objDBEngine.GetType().InvokeMember("DefaultPassword", System.Reflection.BindingFlags.SetProperty, null, objDBEngine, new object[] { strPasswort });
 							}
 							if (Strings.UCase(strMDA) != "") {
-								object tmpVar3 = strMDA;
-								objDBEngine.GetType().InvokeMember("SystemDB", System.Reflection.BindingFlags.SetProperty, null, objDBEngine, new object[] { tmpVar3 });
+								objDBEngine.GetType().InvokeMember("SystemDB", System.Reflection.BindingFlags.SetProperty, null, objDBEngine, new object[] { strMDA });
 							}
 
 						}
@@ -486,16 +483,13 @@ namespace DrataTec.Function
 							
 
 							if (Strings.UCase(strUser) != "") {
-								object tmpVar4 = strUser;
-								objADODBDBEngine.GetType().InvokeMember("DefaultUser", System.Reflection.BindingFlags.SetProperty, null, objADODBDBEngine, new object[] { tmpVar4 });
+								objADODBDBEngine.GetType().InvokeMember("DefaultUser", System.Reflection.BindingFlags.SetProperty, null, objADODBDBEngine, new object[] { strUser });
 							}
 							if (Strings.UCase(strPasswort) != "") {
-								object tmpVar5 = strPasswort;
-								objADODBDBEngine.GetType().InvokeMember("DefaultPassword", System.Reflection.BindingFlags.SetProperty, null, objADODBDBEngine, new object[] { tmpVar5 });
+								objADODBDBEngine.GetType().InvokeMember("DefaultPassword", System.Reflection.BindingFlags.SetProperty, null, objADODBDBEngine, new object[] { strPasswort });
 							}
 							if (Strings.UCase(strMDA) != "") {
-								object tmpVar6 = strMDA;
-								objADODBDBEngine.GetType().InvokeMember("SystemDB", System.Reflection.BindingFlags.SetProperty, null, objADODBDBEngine, new object[] { tmpVar6 });
+								objADODBDBEngine.GetType().InvokeMember("SystemDB", System.Reflection.BindingFlags.SetProperty, null, objADODBDBEngine, new object[] { strMDA });
 							}
 
 						}
@@ -618,9 +612,7 @@ namespace DrataTec.Function
 
 						cnnDB = new ADODB.ConnectionClass();
 
-						object olC = cnnDB;
-						
-						if (olC != null) {
+						if (cnnDB != null) {
 							
 							if (Environment.Is64BitProcess) {
 								NewLateBinding.LateSet(cnnDB, null, "Provider", new object[] {
