@@ -1594,46 +1594,39 @@ namespace DrataTec.Function
 					
 					case DatabaseProvider.ADODB2000:
 
-						object olD_O = rs;
 						object[] strFieldArg = new object[] {
 						    strField
 					    };
-						object[] strFieldRefVal = strFieldArg;
 						bool[] strFieldRefFlags = new bool[] {
 						    true
 					    };
-						object strFieldRef = NewLateBinding.LateGet(olD_O, null, "fields", strFieldArg, null, null, strFieldRefFlags);
+						object strFieldRef = NewLateBinding.LateGet(rs, null, "fields", strFieldArg, null, null, strFieldRefFlags);
 
 						if (strFieldRefFlags[0])
-							strField = (string) Conversions.ChangeType(RuntimeHelpers.GetObjectValue(strFieldRefVal[0]), typeof(string));
+							strField = (string) Conversions.ChangeType(RuntimeHelpers.GetObjectValue(strFieldArg[0]), typeof(string));
 
 						if (strFieldRef != null)
 							if (Conversions.ToBoolean(Operators.NotObject(NewLateBinding.LateGet(rs, null, "eof", new object[] { }, null, null, null))))
 							{
 
-								object olD_OO = rs;
 								object[] strFieldArgO = new object[] { strField};
-								object[] strFieldRefValO = strFieldArgO;
 								bool[] strFieldRefFlagsO = new bool[] { true};
 								
-								strFieldRef = NewLateBinding.LateGet(olD_OO, null, "fields", strFieldArgO, null, null, strFieldRefFlagsO);
+								strFieldRef = NewLateBinding.LateGet(rs, null, "fields", strFieldArgO, null, null, strFieldRefFlagsO);
 								if (strFieldRefFlagsO[0])
-									strField = (string) Conversions.ChangeType(RuntimeHelpers.GetObjectValue(strFieldRefValO[0]), typeof(string));
+									strField = (string) Conversions.ChangeType(RuntimeHelpers.GetObjectValue(strFieldArgO[0]), typeof(string));
 
 								if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(strFieldRef, null, "value", new object[] { }, null, null, null)))) {
 									
-                                    ref object ct = ref DestObject;
-                                    object olD_O2 = rs;
                                     object[] strFieldArg2 = new object[] { strField};
-                                    object[] strFieldRefVal2 = strFieldArg2;
                                     bool[] strFieldRefFlags2 = new bool[] { true};
 
-                                    object strFieldRef2 = NewLateBinding.LateGet(olD_O2, null, "fields", strFieldArg2, null, null, strFieldRefFlags2);
+                                    object strFieldRef2 = NewLateBinding.LateGet(rs, null, "fields", strFieldArg2, null, null, strFieldRefFlags2);
 
                                     if (strFieldRefFlags2[0])
-                                        strField = (string)Conversions.ChangeType(RuntimeHelpers.GetObjectValue(strFieldRefVal2[0]), typeof(string));
+                                        strField = (string)Conversions.ChangeType(RuntimeHelpers.GetObjectValue(strFieldArg2[0]), typeof(string));
 
-									ct = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(strFieldRef2, null, "value", new object[] { }, null, null, null));
+									DestObject = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(strFieldRef2, null, "value", new object[] { }, null, null, null));
 
                                     strReturn = true;
 
@@ -1644,41 +1637,33 @@ namespace DrataTec.Function
 						break;
 					case DatabaseProvider.ADODB2010:
 
-						object  oo_O = rs;
-						object[] ov_O = new object[] { strField};
-						object[] or_O = ov_O;
-						bool[] of_O = new bool[] { true};
-						object  ot_O = NewLateBinding.LateGet(oo_O, null, "fields", ov_O, null, null, of_O);
-						if (of_O[0])
-							strField = (string) Conversions.ChangeType(RuntimeHelpers.GetObjectValue(or_O[0]), typeof(string));
+						object[] fieldArg = new object[] { strField};
+						bool[] fieldRefFlags = new bool[] { true};
+						object  fieldRef = NewLateBinding.LateGet(rs, null, "fields", fieldArg, null, null, fieldRefFlags);
+						if (fieldRefFlags[0])
+							strField = (string) Conversions.ChangeType(RuntimeHelpers.GetObjectValue(fieldArg[0]), typeof(string));
 
-						if (ot_O != null)
+						if (fieldRef != null)
 							if (Conversions.ToBoolean(Operators.NotObject(NewLateBinding.LateGet(rs, null, "eof", new object[] { }, null, null, null)))) {
 
-								object ooo_O = rs;
-								object[] ovo_O = new object[] { strField};
-								object[] oro_O = ovo_O;
-								bool[] ofo_O = new bool[] { true};
+								object[] fieldArgO = new object[] { strField};
+								bool[] fieldRefFlagsO = new bool[] { true};
 								
-								ot_O = NewLateBinding.LateGet(ooo_O, null, "fields", ovo_O, null, null, ofo_O);
-								if (ofo_O[0])
-									strField = (string) Conversions.ChangeType(RuntimeHelpers.GetObjectValue(oro_O[0]), typeof(string));
+								fieldRef = NewLateBinding.LateGet(rs, null, "fields", fieldArgO, null, null, fieldRefFlagsO);
+								if (fieldRefFlagsO[0])
+									strField = (string) Conversions.ChangeType(RuntimeHelpers.GetObjectValue(fieldArgO[0]), typeof(string));
 
-								if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(ot_O, null, "value", new object[] { }, null, null, null)))) {
+								if (!Information.IsDBNull(RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(fieldRef, null, "value", new object[] { }, null, null, null)))) {
 									
-									ref object ct = ref DestObject;
+									object[] fieldArg2 = new object[] { strField};
+									bool[] fieldRefFlags2 = new bool[] { true};
 
-									object oot_O = rs;
-									object[] ovt_O = new object[] { strField};
-									object[] ort_O = ovt_O;
-									bool[] oft_O = new bool[] { true};
+									object fieldRef2 = NewLateBinding.LateGet(rs, null, "fields", fieldArg2, null, null, fieldRefFlags2);
 
-									object oht_O = NewLateBinding.LateGet(oot_O, null, "fields", ovt_O, null, null, oft_O);
+									if (fieldRefFlags2[0])
+										strField = (string)Conversions.ChangeType(RuntimeHelpers.GetObjectValue(fieldArg2[0]), typeof(string));
 
-									if (oft_O[0])
-										strField = (string)Conversions.ChangeType(RuntimeHelpers.GetObjectValue(ort_O[0]), typeof(string));
-
-									ct = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(oht_O, null, "value", new object[] { }, null, null, null));
+									DestObject = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(fieldRef2, null, "value", new object[] { }, null, null, null));
 
 									strReturn = true;
 
