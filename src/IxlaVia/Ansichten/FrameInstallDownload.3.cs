@@ -150,18 +150,17 @@ public partial class FrameInstallDownload : UserControl
                         // Size in bytes converted to whole kilobytes, the unit EstimatedSize is
                         // read in. Math.Round rounds halves to even: 5,242,880 gives 5120, 1536
                         // gives 2, 2560 gives 2. Zero or negative results are stored unchanged.
-                        long bl = mVariablen.gfrmMainInstall.GetMaxDLSize();
-                        if (bl > 0L)
-                            bl = Convert.ToInt64(Math.Round(bl / 1024.0));
-                        if (Conversions.ToBoolean( Operators.NotObject(Operators.CompareObjectEqual(DrataTec.Function.Registry.GetRegData(Microsoft.Win32.RegistryHive.CurrentUser, "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\EVRATIX", "EstimatedSize", mVariablen.gfrmMainInstall.Activex64), bl.ToString(), false))))
-                            DrataTec.Function.Registry.SetRegData(Microsoft.Win32.RegistryHive.CurrentUser, "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\EVRATIX", "EstimatedSize", bl, Microsoft.Win32.RegistryValueKind.DWord, mVariablen.gfrmMainInstall.Activex64);
+                        long lngSizeKB = mVariablen.gfrmMainInstall.GetMaxDLSize();
+                        if (lngSizeKB > 0L)
+                            lngSizeKB = Convert.ToInt64(Math.Round(lngSizeKB / 1024.0));
+                        if (Conversions.ToBoolean( Operators.NotObject(Operators.CompareObjectEqual(DrataTec.Function.Registry.GetRegData(Microsoft.Win32.RegistryHive.CurrentUser, "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\EVRATIX", "EstimatedSize", mVariablen.gfrmMainInstall.Activex64), lngSizeKB.ToString(), false))))
+                            DrataTec.Function.Registry.SetRegData(Microsoft.Win32.RegistryHive.CurrentUser, "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\EVRATIX", "EstimatedSize", lngSizeKB, Microsoft.Win32.RegistryValueKind.DWord, mVariablen.gfrmMainInstall.Activex64);
                         // DateTime.ToString uses the current culture and the time of this run, so
                         // the stored value nearly always differs and is rewritten on every
                         // install.
-                        DateTime ch = DateTime.Now;
-                        string ct = ch.ToString();
-                        if (Conversions.ToBoolean( Operators.NotObject(Operators.CompareObjectEqual(DrataTec.Function.Registry.GetRegData(Microsoft.Win32.RegistryHive.CurrentUser, "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\EVRATIX", "InstallDate", mVariablen.gfrmMainInstall.Activex64), ct, false))))
-                            DrataTec.Function.Registry.SetRegData(Microsoft.Win32.RegistryHive.CurrentUser, "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\EVRATIX", "InstallDate", ct, mVariablen.gfrmMainInstall.Activex64);
+                        string strInstallDate = DateTime.Now.ToString();
+                        if (Conversions.ToBoolean( Operators.NotObject(Operators.CompareObjectEqual(DrataTec.Function.Registry.GetRegData(Microsoft.Win32.RegistryHive.CurrentUser, "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\EVRATIX", "InstallDate", mVariablen.gfrmMainInstall.Activex64), strInstallDate, false))))
+                            DrataTec.Function.Registry.SetRegData(Microsoft.Win32.RegistryHive.CurrentUser, "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\EVRATIX", "InstallDate", strInstallDate, mVariablen.gfrmMainInstall.Activex64);
                         if (Conversions.ToBoolean( Operators.NotObject(Operators.CompareObjectEqual(DrataTec.Function.Registry.GetRegData(Microsoft.Win32.RegistryHive.CurrentUser, "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\EVRATIX", "InstallLocation", mVariablen.gfrmMainInstall.Activex64), ProgrammPath, false))))
                             DrataTec.Function.Registry.SetRegData(Microsoft.Win32.RegistryHive.CurrentUser, "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\EVRATIX", "InstallLocation", ProgrammPath, mVariablen.gfrmMainInstall.Activex64);
                         if (Conversions.ToBoolean( Operators.NotObject(Operators.CompareObjectEqual(DrataTec.Function.Registry.GetRegData(Microsoft.Win32.RegistryHive.CurrentUser, "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\EVRATIX", "ModifyPath", mVariablen.gfrmMainInstall.Activex64), "", false))))
@@ -195,15 +194,14 @@ public partial class FrameInstallDownload : UserControl
                             DrataTec.Function.Registry.SetRegData(Microsoft.Win32.RegistryHive.CurrentUser, "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\" + Product.Name, "DisplayVersion", Product.Version, mVariablen.gfrmMainInstall.Activex64);
                         // Same kilobyte conversion as in the fixed-key branch; 5,242,880 bytes
                         // gives 5120.
-                        long bl = mVariablen.gfrmMainInstall.GetMaxDLSize();
-                        if (bl > 0L)
-                            bl = Convert.ToInt64(Math.Round(bl / 1024.0));
-                        if (Conversions.ToBoolean( Operators.NotObject(Operators.CompareObjectEqual(DrataTec.Function.Registry.GetRegData(Microsoft.Win32.RegistryHive.CurrentUser, "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\" + Product.Name, "EstimatedSize", mVariablen.gfrmMainInstall.Activex64), bl.ToString(), false))))
-                            DrataTec.Function.Registry.SetRegData(Microsoft.Win32.RegistryHive.CurrentUser, "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\" + Product.Name, "EstimatedSize", bl, Microsoft.Win32.RegistryValueKind.DWord, mVariablen.gfrmMainInstall.Activex64);
-                        DateTime ch = DateTime.Now;
-                        string ct = ch.ToString();
-                        if (Conversions.ToBoolean( Operators.NotObject(Operators.CompareObjectEqual(DrataTec.Function.Registry.GetRegData(Microsoft.Win32.RegistryHive.CurrentUser, "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\" + Product.Name, "InstallDate", mVariablen.gfrmMainInstall.Activex64), ct, false))))
-                            DrataTec.Function.Registry.SetRegData(Microsoft.Win32.RegistryHive.CurrentUser, "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\" + Product.Name, "InstallDate", ct, mVariablen.gfrmMainInstall.Activex64);
+                        long lngSizeKB = mVariablen.gfrmMainInstall.GetMaxDLSize();
+                        if (lngSizeKB > 0L)
+                            lngSizeKB = Convert.ToInt64(Math.Round(lngSizeKB / 1024.0));
+                        if (Conversions.ToBoolean( Operators.NotObject(Operators.CompareObjectEqual(DrataTec.Function.Registry.GetRegData(Microsoft.Win32.RegistryHive.CurrentUser, "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\" + Product.Name, "EstimatedSize", mVariablen.gfrmMainInstall.Activex64), lngSizeKB.ToString(), false))))
+                            DrataTec.Function.Registry.SetRegData(Microsoft.Win32.RegistryHive.CurrentUser, "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\" + Product.Name, "EstimatedSize", lngSizeKB, Microsoft.Win32.RegistryValueKind.DWord, mVariablen.gfrmMainInstall.Activex64);
+                        string strInstallDate = DateTime.Now.ToString();
+                        if (Conversions.ToBoolean( Operators.NotObject(Operators.CompareObjectEqual(DrataTec.Function.Registry.GetRegData(Microsoft.Win32.RegistryHive.CurrentUser, "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\" + Product.Name, "InstallDate", mVariablen.gfrmMainInstall.Activex64), strInstallDate, false))))
+                            DrataTec.Function.Registry.SetRegData(Microsoft.Win32.RegistryHive.CurrentUser, "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\" + Product.Name, "InstallDate", strInstallDate, mVariablen.gfrmMainInstall.Activex64);
                         if (Conversions.ToBoolean( Operators.NotObject(Operators.CompareObjectEqual(DrataTec.Function.Registry.GetRegData(Microsoft.Win32.RegistryHive.CurrentUser, "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\" + Product.Name, "InstallLocation", mVariablen.gfrmMainInstall.Activex64), ProgrammPath, false))))
                             DrataTec.Function.Registry.SetRegData(Microsoft.Win32.RegistryHive.CurrentUser, "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\" + Product.Name, "InstallLocation", ProgrammPath, mVariablen.gfrmMainInstall.Activex64);
                         if (Conversions.ToBoolean( Operators.NotObject(Operators.CompareObjectEqual(DrataTec.Function.Registry.GetRegData(Microsoft.Win32.RegistryHive.CurrentUser, "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\" + Product.Name, "ModifyPath", mVariablen.gfrmMainInstall.Activex64), "", false))))
