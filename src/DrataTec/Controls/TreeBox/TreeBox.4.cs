@@ -299,7 +299,7 @@ namespace DrataTec.Controls.TreeBox
                             }
 
 
-                            bool _tmpBool = false;
+                            bool bMenuSpaceReserved = false;
                             //Reserve Space for MenuButton
                             if (HoverItem != null)
                             {
@@ -309,13 +309,13 @@ namespace DrataTec.Controls.TreeBox
                                     // px gap. This condition mirrors the one used when drawing the
                                     // menu button further down, so the two must change together.
                                     _tmpSize = new Size(_tmpSize.Width - ImageSize.Width - 10, _tmpSize.Height);
-                                    _tmpBool = true;
+                                    bMenuSpaceReserved = true;
                                 }
                             }
 
                             if (SelectedItem != null)
                             {
-                                if (SelectedItem.Equals(Items[i]) & ShowMenuOnSelected & _tmpBool == false)
+                                if (SelectedItem.Equals(Items[i]) & ShowMenuOnSelected & bMenuSpaceReserved == false)
                                 {
                                     // The selected item reserves menu space only if the hover
                                     // branch above has not already done so, so the space is taken
@@ -326,7 +326,7 @@ namespace DrataTec.Controls.TreeBox
 
 
                             //Reserve Space for CounterBox
-                            _tmpBool = false;
+                            bool bShowCounter = false;
                             // The counter box takes 30 px plus a 10 px gap at the right of the
                             // text area. With ShowZeroCounter every item gets it, otherwise only
                             // counts above zero.
@@ -335,19 +335,19 @@ namespace DrataTec.Controls.TreeBox
                                 if (ShowZeroCounter)
                                 {
                                     _tmpSize = new Size(_tmpSize.Width - 30 - 10, _tmpSize.Height);
-                                    _tmpBool = true;
+                                    bShowCounter = true;
                                 }
                                 else
                                 {
                                     if (Items[i].Counter > 0)
                                     {
                                         _tmpSize = new Size(_tmpSize.Width - 30 - 10, _tmpSize.Height);
-                                        _tmpBool = true;
+                                        bShowCounter = true;
                                     }
                                 }
                             }
 
-                            if (_tmpBool == true)
+                            if (bShowCounter == true)
                             {
                                 // The selected and hovered items can hide their counter and return
                                 // its space to the text. The hover test here does not depend on
@@ -356,16 +356,16 @@ namespace DrataTec.Controls.TreeBox
                                 {
                                     if (SelectedItem.Equals(Items[i]))
                                     {
-                                        _tmpBool = false;
+                                        bShowCounter = false;
                                         _tmpSize = new Size(_tmpSize.Width + 30 + 10, _tmpSize.Height);
                                     }
                                 }
 
-                                if (HoverItem != null & ShowCounterOnHover == false & _tmpBool == true)
+                                if (HoverItem != null & ShowCounterOnHover == false & bShowCounter == true)
                                 {
                                     if (HoverItem.Equals(Items[i]))
                                     {
-                                        _tmpBool = false;
+                                        bShowCounter = false;
                                         _tmpSize = new Size(_tmpSize.Width + 30 + 10, _tmpSize.Height);
                                     }
                                 }
@@ -376,7 +376,7 @@ namespace DrataTec.Controls.TreeBox
                             DrawText(_tmpLocation, _tmpSize, _tmpHeight, g, Items[i]);
 
 
-                            if (_tmpBool == true)
+                            if (bShowCounter == true)
                             {
                                 _tmpBackColor = CounterBackColor;
                                 Color _tmpFontColor = CounterFontColor;
@@ -433,7 +433,7 @@ namespace DrataTec.Controls.TreeBox
 
 
                             //Draw Menu-Button
-                            _tmpBool = false;
+                            bool bHasMenuButton = false;
                             if (HoverItem != null)
                             {
                                 if (Mode == TreeBoxMode.Hover & HoverItem.Equals(Items[i]) & ShowMenuOnHover)
@@ -447,7 +447,7 @@ namespace DrataTec.Controls.TreeBox
                                         }
                                         DrawMenuButton(_tmpLocation, _tmpSize, _tmpHeight, g, Items[i]);
                                     }
-                                    _tmpBool = true;
+                                    bHasMenuButton = true;
                                 }
                             }
 
@@ -456,7 +456,7 @@ namespace DrataTec.Controls.TreeBox
                             // drawn at most once per row.
                             if (SelectedItem != null)
                             {
-                                if (SelectedItem.Equals(Items[i]) & ShowMenuOnSelected & _tmpBool == false)
+                                if (SelectedItem.Equals(Items[i]) & ShowMenuOnSelected & bHasMenuButton == false)
                                 {
                                     if (Enabled)
                                     {
@@ -467,13 +467,13 @@ namespace DrataTec.Controls.TreeBox
                                         }
                                         DrawMenuButton(_tmpLocation, _tmpSize, _tmpHeight, g, Items[i]);
                                     }
-                                    _tmpBool = true;
+                                    bHasMenuButton = true;
                                 }
                             }
 
                             // Rows without a menu button get -1 bounds so positions from an
                             // earlier paint are not kept.
-                            if (_tmpBool == false)
+                            if (bHasMenuButton == false)
                             {
                                 Items[i].CurrentMenuButtonLocation = new Point(-1, -1);
                                 Items[i].CurrentMenuButtonSize = new Size(-1, -1);
@@ -622,18 +622,18 @@ namespace DrataTec.Controls.TreeBox
                         _tmpWidth = _tmpWidth + 4 + 10;
                     }
 
-                    bool _tmpbool = false;
+                    bool bMenuSpaceReserved = false;
                     if (HoverItem != null)
                     {
                         // Unlike drawing, the hover menu width here does not check Mode.
                         if (HoverItem.Equals(Item.Items[i]) & ShowMenuOnHover == true)
                         {
                             _tmpWidth = _tmpWidth + ImageSize.Width + 10;
-                            _tmpbool = true;
+                            bMenuSpaceReserved = true;
                         }
                     }
 
-                    if (SelectedItem != null & _tmpbool == false)
+                    if (SelectedItem != null & bMenuSpaceReserved == false)
                     {
                         if (SelectedItem.Equals(Item.Items[i]) & ShowMenuOnSelected == true)
                         {
