@@ -178,7 +178,7 @@ namespace DrataTec.Controls.TreeBox
                                         // and ArrowSize.Width tall, the collapsed arrow's sides
                                         // swapped, drawn 4 px left of the padding edge and centred
                                         // on the row.
-                                        g.DrawLine(_tmpPen, new Point((int)(_tmpLocation.X - 4), (int)(_tmpLocation.Y + _tmpHeight / 2 - (ArrowSize.Width / 2))), new Point((int)Math.Round((double)(_tmpLocation.X - 4) + (ArrowSize.Height / 2)), (int)Math.Round((double)(_tmpLocation.Y + _tmpHeight / 2 - (ArrowSize.Width / 2)) + ArrowSize.Width)));
+                                        g.DrawLine(_tmpPen, new Point(_tmpLocation.X - 4, _tmpLocation.Y + _tmpHeight / 2 - (ArrowSize.Width / 2)), new Point((int)Math.Round((double)(_tmpLocation.X - 4) + (ArrowSize.Height / 2)), (int)Math.Round((double)(_tmpLocation.Y + _tmpHeight / 2 - (ArrowSize.Width / 2)) + ArrowSize.Width)));
                                         g.DrawLine(_tmpPen, new Point((int)Math.Round((double)(_tmpLocation.X - 4) + ArrowSize.Height), (int)Math.Round(_tmpLocation.Y + _tmpHeight / 2 - (ArrowSize.Width / 2d))), new Point((int)Math.Round((double)(_tmpLocation.X - 4) + ArrowSize.Height / 2), (int)Math.Round((double)(_tmpLocation.Y + _tmpHeight / 2 - (ArrowSize.Width / 2)) + ArrowSize.Width)));
                                     }
                                     Items[i].CurrentArrowLocation = Items[i].CurrentLocation;
@@ -492,7 +492,7 @@ namespace DrataTec.Controls.TreeBox
                                         // The separator sits in the middle of the ItemSpace gap
                                         // below the row and spans the control width, extended by
                                         // HScroll.Value while the horizontal bar shows.
-                                        Seperator.Draw(this, new Rectangle(Items[i].CurrentLocation.X, (int)(_tmpLocation.Y + (ItemSpace / 2)), Size.Width + HScroll.Value, Seperator.GetAbsoluteSize().Height), g, DrataTec.Constants.DrawMode.None);
+                                        Seperator.Draw(this, new Rectangle(Items[i].CurrentLocation.X, _tmpLocation.Y + (ItemSpace / 2), Size.Width + HScroll.Value, Seperator.GetAbsoluteSize().Height), g, DrataTec.Constants.DrawMode.None);
                                     }
                                     else
                                     {
