@@ -93,12 +93,12 @@ namespace DrataTec.Components
                                     // For ADO the recordset comes back in obj1 and obj2 stays
                                     // unused. For the other providers obj1 holds the command and
                                     // obj2 the data reader.
-                                    bool tmpBool = Function.Database.OpenRecordset(Provider, ADOConnection, ref obj1, ref obj2, strSQL, ref ErrorText1);
+                                    bool bOpened = Function.Database.OpenRecordset(Provider, ADOConnection, ref obj1, ref obj2, strSQL, ref ErrorText1);
                                     ErrorText = ErrorText1;
                                     // A null passes through the cast as null. An object of another
                                     // type throws InvalidCastException, which ends in the catch.
                                     tmpADORecordset = (Recordset)obj1;
-                                    if (tmpBool)
+                                    if (bOpened)
                                     {
                                         // Add appends at the list's current count. This matches
                                         // RSIndex only while the provider list is exactly as long
@@ -149,13 +149,13 @@ namespace DrataTec.Components
                                     object? obj1 = tmpOLECommand;
                                     object? obj2 = tmpOLEDataReader;
                                     ErrorText1 = ErrorText;
-                                    bool tmpBool = Database.OpenRecordset(Provider, OLEConnection, ref obj1, ref obj2, strSQL, ref ErrorText1);
+                                    bool bOpened = Database.OpenRecordset(Provider, OLEConnection, ref obj1, ref obj2, strSQL, ref ErrorText1);
                                     ErrorText = ErrorText1;
                                     // The reader and the command that produced it are stored at
                                     // the same RSIndex in their two lists.
                                     tmpOLEDataReader = (OleDbDataReader)obj2;
                                     tmpOLECommand = (OleDbCommand)obj1;
-                                    if (tmpBool)
+                                    if (bOpened)
                                     {
                                         if (addToList)
                                         {
@@ -207,11 +207,11 @@ namespace DrataTec.Components
                                     object? obj1 = tmpMSSQLCommand;
                                     object? obj2 = tmpMSSQLDataReader;
                                     ErrorText1 = ErrorText;
-                                    bool tmpBool = Database.OpenRecordset(Provider, MSSQLConnection, ref obj1, ref obj2, strSQL, ref ErrorText1);
+                                    bool bOpened = Database.OpenRecordset(Provider, MSSQLConnection, ref obj1, ref obj2, strSQL, ref ErrorText1);
                                     ErrorText = ErrorText1;
                                     tmpMSSQLDataReader = (SqlDataReader)obj2;
                                     tmpMSSQLCommand = (SqlCommand)obj1;
-                                    if (tmpBool)
+                                    if (bOpened)
                                     {
                                         if (addToList)
                                         {
@@ -259,11 +259,11 @@ namespace DrataTec.Components
                                     object? obj1 = tmpSQLiteCommand;
                                     object? obj2 = tmpSQLiteDataReader;
                                     ErrorText1 = ErrorText;
-                                    bool tmpBool = Database.OpenRecordset(Provider, SQLiteConnection, ref obj1, ref obj2, strSQL, ref ErrorText1);
+                                    bool bOpened = Database.OpenRecordset(Provider, SQLiteConnection, ref obj1, ref obj2, strSQL, ref ErrorText1);
                                     ErrorText = ErrorText1;
                                     tmpSQLiteDataReader = (SQLiteDataReader)obj2;
                                     tmpSQLiteCommand = (SQLiteCommand)obj1;
-                                    if (tmpBool)
+                                    if (bOpened)
                                     {
                                         if (addToList)
                                         {
