@@ -60,9 +60,9 @@ namespace DrataTec.Controls.AdvancedMenu
                 {
                     // Shared by both loops. In the second loop it is set afresh for every entry.
                     Size sTitleSize = default;
-                    int iTmpWide = 0;
+                    int iRowHeight = 0;
 
-                    // First pass: finds the common row height iTmpWide. Hidden entries are not
+                    // First pass: finds the common row height iRowHeight. Hidden entries are not
                     // skipped here, so a hidden Normal entry can still make every row taller.
                     // Entries of any other style count for nothing.
                     for (int i = 0, loopTo = Items.Count - 1; i <= loopTo; i++)
@@ -117,9 +117,9 @@ namespace DrataTec.Controls.AdvancedMenu
                             iTmpHeight += Items[i].Padding.Top + Items[i].Padding.Bottom;
                             iTmpHeight = iTmpHeight + 5;
 
-                            if (iTmpHeight > iTmpWide)
+                            if (iTmpHeight > iRowHeight)
                             {
-                                iTmpWide = iTmpHeight;
+                                iRowHeight = iTmpHeight;
                             }
                         }
                     }
@@ -208,11 +208,11 @@ namespace DrataTec.Controls.AdvancedMenu
                                 }
 
                                 // Wraps to the next row when the entry would pass the right edge.
-                                // Every row is iTmpWide tall, so the next row starts exactly one
+                                // Every row is iRowHeight tall, so the next row starts exactly one
                                 // row height lower.
                                 if (pLocation.X + iWide > rectBack.Location.X + rectBack.Width)
                                 {
-                                    pLocation = new Point(Location.X + ItemPadding.Left, iHeight + iTmpWide);
+                                    pLocation = new Point(Location.X + ItemPadding.Left, iHeight + iRowHeight);
                                 }
                                 else
                                 {
@@ -222,7 +222,7 @@ namespace DrataTec.Controls.AdvancedMenu
                                     pLocation = new Point(pLocation.X, iHeight);
                                 }
 
-                                rectFrame = new Rectangle(rectFrame.Location, new Size(rectFrame.Width, iTmpWide));
+                                rectFrame = new Rectangle(rectFrame.Location, new Size(rectFrame.Width, iRowHeight));
                                 iHeight = pLocation.Y;
 
                                 // An entry wider than the whole area still fails here after
@@ -248,10 +248,10 @@ namespace DrataTec.Controls.AdvancedMenu
 
                                             // The border is made GetAbsoluteSize().Width wider
                                             // than the entry. Its height is the full row height.
-                                            if (ItemBorder.Size.Width != iWide + ItemBorder.GetAbsoluteSize().Width | ItemBorder.Size.Height != iTmpWide)
+                                            if (ItemBorder.Size.Width != iWide + ItemBorder.GetAbsoluteSize().Width | ItemBorder.Size.Height != iRowHeight)
                                             {
                                                 DisableInvalidate = true;
-                                                ItemBorder.Size = new Size(iWide + ItemBorder.GetAbsoluteSize().Width, iTmpWide);
+                                                ItemBorder.Size = new Size(iWide + ItemBorder.GetAbsoluteSize().Width, iRowHeight);
                                             }
 
                                             ItemBorder.Draw(this, new Rectangle(ItemBorder.Location, ItemBorder.Size), g, Constants.DrawMode.None);
@@ -259,7 +259,7 @@ namespace DrataTec.Controls.AdvancedMenu
                                             // border's offset and loses its height, so the fill,
                                             // CurrentLocation and content sit inside it.
                                             pLocation = new Point(pLocation.X + ItemBorder.GetAbsoluteLocation().X, pLocation.Y + ItemBorder.GetAbsoluteLocation().Y);
-                                            rectFrame = new Rectangle(rectFrame.Location, new Size(rectFrame.Size.Width, iTmpWide - ItemBorder.GetAbsoluteSize().Height));
+                                            rectFrame = new Rectangle(rectFrame.Location, new Size(rectFrame.Size.Width, iRowHeight - ItemBorder.GetAbsoluteSize().Height));
                                         }
                                     }
 
@@ -312,9 +312,9 @@ namespace DrataTec.Controls.AdvancedMenu
                                     }
 
                                     // Recorded after the border inset, so the location is the
-                                    // inner corner. The height is the full row height iTmpWide.
+                                    // inner corner. The height is the full row height iRowHeight.
                                     Items[i].CurrentLocation = new Point(pLocation.X, pLocation.Y);
-                                    Items[i].CurrentSize = new Size(iWide, iTmpWide);
+                                    Items[i].CurrentSize = new Size(iWide, iRowHeight);
                                     bEntryAdded = true;
 
                                     // TriangleSide sets the direction the arrow points.
@@ -452,14 +452,14 @@ namespace DrataTec.Controls.AdvancedMenu
 
                                             // The strip is drawn when it fits within the row
                                             // height, or when b is true.
-                                            if (ColorBox.Wide <= iTmpWide | b)
+                                            if (ColorBox.Wide <= iRowHeight | b)
                                                 ColorBox.Draw(this, new Rectangle(pLocation.X, pLocation.Y, iWide, ColorBox.Wide), g, Constants.DrawMode.None);
 
                                             // The content moves down by the strip width even when
                                             // the strip was not drawn, so image and title
                                             // positions do not depend on that choice.
                                             pLocation = new Point(pLocation.X, pLocation.Y + ColorBox.Wide);
-                                            rectFrame = new Rectangle(rectFrame.Location.X, rectFrame.Location.Y, rectFrame.Size.Width, iTmpWide - ColorBox.Wide);
+                                            rectFrame = new Rectangle(rectFrame.Location.X, rectFrame.Location.Y, rectFrame.Size.Width, iRowHeight - ColorBox.Wide);
                                         }
                                     }
 
@@ -568,7 +568,7 @@ namespace DrataTec.Controls.AdvancedMenu
 
                                             // Moves the title below the image.
                                             pLocation = new Point(pLocation.X, pLocation.Y + Image.Size.Height);
-                                            rectFrame = new Rectangle(rectFrame.Location, new Size(rectFrame.Size.Width, iTmpWide - Image.Size.Height));
+                                            rectFrame = new Rectangle(rectFrame.Location, new Size(rectFrame.Size.Width, iRowHeight - Image.Size.Height));
                                         }
 
                                         if (Items[i].ContextMenu != null & ShowTriangle)
@@ -649,10 +649,10 @@ namespace DrataTec.Controls.AdvancedMenu
                                                 // The title box is the entry width less item
                                                 // padding, but as tall as the whole row rather than
                                                 // the height left below the image.
-                                                if (Title.Size.Width != iWide - Items[i].Padding.Left - Items[i].Padding.Right || Title.Size.Height != iTmpWide)
+                                                if (Title.Size.Width != iWide - Items[i].Padding.Left - Items[i].Padding.Right || Title.Size.Height != iRowHeight)
                                                 {
                                                     DisableInvalidate = true;
-                                                    Title.Size = new Size(iWide - Items[i].Padding.Left - Items[i].Padding.Right, iTmpWide);
+                                                    Title.Size = new Size(iWide - Items[i].Padding.Left - Items[i].Padding.Right, iRowHeight);
                                                 }
 
                                                 // A disabled entry always uses DisabledColor,
