@@ -939,15 +939,13 @@ namespace DrataTec.Ansichten
                     {
                         if (checked(this.AdvancedMenu.SelectedItem - 1) >= 0)
                         {
-                            var loc_AdvancedMenu = this.AdvancedMenu;
-                            loc_AdvancedMenu.SelectedItem = checked(loc_AdvancedMenu.SelectedItem - 1);
+                            this.AdvancedMenu.SelectedItem = checked(this.AdvancedMenu.SelectedItem - 1);
                             // If the newly selected item is above the visible area, its negative Y
                             // is added to the scroll value so its top becomes visible. For
                             // example, value 40 with Y = -10 becomes 30.
                             if (this.AdvancedMenu.Items[this.AdvancedMenu.SelectedItem].CurrentLocation.Y < 0)
                             {
-                                var loc_VScroll = this.AdvancedMenu.VScroll;
-                                loc_VScroll.Value = checked(loc_VScroll.Value + this.AdvancedMenu.Items[this.AdvancedMenu.SelectedItem].CurrentLocation.Y);
+                                this.AdvancedMenu.VScroll.Value = checked(this.AdvancedMenu.VScroll.Value + this.AdvancedMenu.Items[this.AdvancedMenu.SelectedItem].CurrentLocation.Y);
                             }
                         }
                     }
@@ -955,15 +953,13 @@ namespace DrataTec.Ansichten
                     {
                         if (checked(this.AdvancedMenu.SelectedItem + 1) < this.AdvancedMenu.Items.Count)
                         {
-                            var loc_AdvancedMenu1 = this.AdvancedMenu;
-                            loc_AdvancedMenu1.SelectedItem = checked(loc_AdvancedMenu1.SelectedItem + 1);
+                            this.AdvancedMenu.SelectedItem = checked(this.AdvancedMenu.SelectedItem + 1);
                             // If the item's bottom edge passes the scroll area height, the scroll
                             // value grows by the overhang. For example, Y 260 plus height 23
                             // against height 262 adds 21.
                             if (checked(this.AdvancedMenu.Items[this.AdvancedMenu.SelectedItem].CurrentLocation.Y + this.AdvancedMenu.Items[this.AdvancedMenu.SelectedItem].CurrentSize.Height) > this.AdvancedMenu.VScroll.Height)
                             {
-                                var loc_VScroll1 = this.AdvancedMenu.VScroll;
-                                loc_VScroll1.Value = checked(loc_VScroll1.Value + checked(this.AdvancedMenu.Items[this.AdvancedMenu.SelectedItem].CurrentLocation.Y + this.AdvancedMenu.Items[this.AdvancedMenu.SelectedItem].CurrentSize.Height - this.AdvancedMenu.VScroll.Height));
+                                this.AdvancedMenu.VScroll.Value = checked(this.AdvancedMenu.VScroll.Value + checked(this.AdvancedMenu.Items[this.AdvancedMenu.SelectedItem].CurrentLocation.Y + this.AdvancedMenu.Items[this.AdvancedMenu.SelectedItem].CurrentSize.Height - this.AdvancedMenu.VScroll.Height));
                             }
                         }
                     }
