@@ -1,6 +1,7 @@
 using ADODB;
 using DrataTec.Constants;
 using DrataTec.Constants.AdvancedMenu;
+using DrataTec.Constants.Native;
 using DrataTec.Controls.AdvancedMenu;
 using DrataTec.Formulare;
 using DrataTec.Function;
@@ -1013,7 +1014,7 @@ namespace DrataTec.Ansichten
                     // controls still receive their own input.
                     case 0x84:
                         {
-                            m.Result = (IntPtr)(-1);
+                            m.Result = new IntPtr((int)User32.HitControl.HTTRANSPARENT);
                             return;
                         }
                 }
