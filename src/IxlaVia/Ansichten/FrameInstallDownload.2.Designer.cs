@@ -19,8 +19,7 @@ namespace IxlaVia.Ansichten
                 {
                     Function.mVariablen.gErrorMessage = "";
                     Function.mAllgemein.WriteProtLine("INSTALL", "Bereitet die Dateien für die Offline-Installation vor.");
-                    string tempVar = DownloadPath;
-                    string tstrCD = tempVar + "\\";
+                    string tstrCD = DownloadPath + "\\";
                     if (Product.BitX64)
                     {
                         // x64
