@@ -281,9 +281,9 @@ namespace DrataTec.Formulare {
                 lvListView.Columns.Clear();
                 // Column 0 shows HMMBEREICH under the cParamBereich heading. Minimum and maximum
                 // are right-aligned so digits line up.
-                var argobjCLabel = lvListView.Columns.Add("", cParamBereich, 233);
-                var argobjCLabel1 = lvListView.Columns.Add("Minimum", 66, HorizontalAlignment.Right);
-                var argobjCLabel2 = lvListView.Columns.Add("Maximum", 66, HorizontalAlignment.Right);
+                lvListView.Columns.Add("", cParamBereich, 233);
+                lvListView.Columns.Add("Minimum", 66, HorizontalAlignment.Right);
+                lvListView.Columns.Add("Maximum", 66, HorizontalAlignment.Right);
 
                 return;
             }
@@ -553,8 +553,8 @@ namespace DrataTec.Formulare {
 
                 // Liste bereinigen
                 lvListView.Columns.Clear();
-                var argobjCLabel = lvListView.Columns.Add("", "Kürzel", 100);
-                var argobjCLabel1 = lvListView.Columns.Add("", "Langtext", 233);
+                lvListView.Columns.Add("", "Kürzel", 100);
+                lvListView.Columns.Add("", "Langtext", 233);
 
                 // The stored sort column and order for texts are applied here. The int maps onto
                 // SortOrder (0 None, 1 Ascending, 2 Descending).
