@@ -1413,7 +1413,7 @@ namespace DrataTec.Ansichten
                 int msg = m.Msg;
                 if (msg == 132)
                 {
-                    m.Result = new IntPtr(-1);
+                    m.Result = new IntPtr((int)DrataTec.Constants.Native.User32.HitControl.HTTRANSPARENT);
                     return;
                 }
             }

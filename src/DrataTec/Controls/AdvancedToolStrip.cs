@@ -92,9 +92,9 @@ namespace DrataTec.Controls
                 base.WndProc(ref m);
 
                 // Wenn die Eigenscahft ClickThroug True ist, wird der Fensterhandel bei MOUSEACTIVATE von 2 auf 1 gesetzt.
-                if (ClickThrough && m.Msg == (int)Win32Messages.WM_MOUSEACTIVATE && m.Result == new IntPtr((int)2))
+                if (ClickThrough && m.Msg == (int)Win32Messages.WM_MOUSEACTIVATE && m.Result == new IntPtr(MA_ACTIVATEANDEAT))
                 {
-                    m.Result = new IntPtr((int)1);
+                    m.Result = new IntPtr(MA_ACTIVATE);
                 }
 
             }

@@ -754,16 +754,16 @@ namespace DrataTec.Model
                 {
                     if (SendMouseMoveToParent)
                     {
-                        m.Result = (IntPtr)(-1);
+                        m.Result = new IntPtr((int)DrataTec.Constants.Native.User32.HitControl.HTTRANSPARENT);
                         return;
                     }
                 }
                 base.WndProc(ref m);
                 // This check has to follow base.WndProc, because it reads the result the base
                 // handler wrote.
-                if (ClickThrough && m.Msg == 33 && m.Result == new IntPtr(2))
+                if (ClickThrough && m.Msg == DrataTec.Constants.Native.User32.WM_MOUSEACTIVATE && m.Result == new IntPtr(DrataTec.Constants.Native.User32.MA_ACTIVATEANDEAT))
                 {
-                    m.Result = new IntPtr(1);
+                    m.Result = new IntPtr(DrataTec.Constants.Native.User32.MA_ACTIVATE);
                 }
             }
             catch (Exception ex)
