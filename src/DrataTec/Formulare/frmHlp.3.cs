@@ -126,14 +126,14 @@ namespace DrataTec.Formulare
                 {
                     // Values are split on any of ",.!:;<>?", not only ";", so a stored value
                     // containing one of those characters shifts all later fields.
-                    if ((Operators.CompareString(Function.MAllgemein.dwString.glExtractString(strRegData, 0, ",.!:;<>?"), "", false) != 0))
-                        iX = Conversions.ToInteger(Function.MAllgemein.dwString.glExtractString(strRegData, 0, ",.!:;<>?"));
-                    if ((Operators.CompareString(Function.MAllgemein.dwString.glExtractString(strRegData, 1, ",.!:;<>?"), "", false) != 0))
-                        iY  = Conversions.ToInteger(Function.MAllgemein.dwString.glExtractString(strRegData, 1, ",.!:;<>?"));
-                    if ((Operators.CompareString(Function.MAllgemein.dwString.glExtractString(strRegData, 3, ",.!:;<>?"), "", false) != 0))
-                        iHoehe = Conversions.ToInteger(Function.MAllgemein.dwString.glExtractString(strRegData, 3, ",.!:;<>?"));
-                    if ((Operators.CompareString(Function.MAllgemein.dwString.glExtractString(strRegData, 2, ",.!:;<>?"), "", false) != 0))
-                        lVisible  = Conversions.ToInteger(Function.MAllgemein.dwString.glExtractString(strRegData, 2, ",.!:;<>?"));
+                    if ((Operators.CompareString(Function.MAllgemein.dwString.glExtractString(strRegData, cLeft, ",.!:;<>?"), "", false) != 0))
+                        iX = Conversions.ToInteger(Function.MAllgemein.dwString.glExtractString(strRegData, cLeft, ",.!:;<>?"));
+                    if ((Operators.CompareString(Function.MAllgemein.dwString.glExtractString(strRegData, cTop, ",.!:;<>?"), "", false) != 0))
+                        iY  = Conversions.ToInteger(Function.MAllgemein.dwString.glExtractString(strRegData, cTop, ",.!:;<>?"));
+                    if ((Operators.CompareString(Function.MAllgemein.dwString.glExtractString(strRegData, cHeight, ",.!:;<>?"), "", false) != 0))
+                        iHoehe = Conversions.ToInteger(Function.MAllgemein.dwString.glExtractString(strRegData, cHeight, ",.!:;<>?"));
+                    if ((Operators.CompareString(Function.MAllgemein.dwString.glExtractString(strRegData, cWidth, ",.!:;<>?"), "", false) != 0))
+                        lVisible  = Conversions.ToInteger(Function.MAllgemein.dwString.glExtractString(strRegData, cWidth, ",.!:;<>?"));
                     // Position and size are restored together and only when the stored top-left
                     // point lies on a current screen; otherwise the designer layout stays.
                     if (Function.Window.IsOnScreen(new System.Drawing.Point(iX, iY)))
@@ -143,23 +143,23 @@ namespace DrataTec.Formulare
                         // field is empty.
                         Size = new System.Drawing.Size(lVisible, iHoehe);
                     }
-                    if ((Operators.CompareString(Function.MAllgemein.dwString.glExtractString(strRegData, 4, ",.!:;<>?"), "", false) != 0))
-                        SplitContainer1.SplitterDistance = Conversions.ToInteger(Function.MAllgemein.dwString.glExtractString(strRegData, 4, ",.!:;<>?"));
-                    if ((Operators.CompareString(Function.MAllgemein.dwString.glExtractString(strRegData, 5, ",.!:;<>?"), "", false) != 0))
-                        intSortkey = (short)Conversions.ToInteger(Function.MAllgemein.dwString.glExtractString(strRegData, 5, ",.!:;<>?"));
-                    if ((Operators.CompareString(Function.MAllgemein.dwString.glExtractString(strRegData, 6, ",.!:;<>?"), "", false) != 0))
-                        intSortorder = (short)Conversions.ToInteger(Function.MAllgemein.dwString.glExtractString(strRegData, 6, ",.!:;<>?"));
-                    if ((Operators.CompareString(Function.MAllgemein.dwString.glExtractString(strRegData, 7, ",.!:;<>?"), "", false) != 0))
-                        intSortkeyT = (short)Conversions.ToInteger(Function.MAllgemein.dwString.glExtractString(strRegData, 7, ",.!:;<>?"));
-                    if ((Operators.CompareString(Function.MAllgemein.dwString.glExtractString(strRegData, 8, ",.!:;<>?"), "", false) != 0))
-                        intSortorderT = (short)Conversions.ToInteger(Function.MAllgemein.dwString.glExtractString(strRegData, 8, ",.!:;<>?"));
-                    if ((Operators.CompareString(Function.MAllgemein.dwString.glExtractString(strRegData, 9, ",.!:;<>?"), "", false) != 0))
+                    if ((Operators.CompareString(Function.MAllgemein.dwString.glExtractString(strRegData, cSplitter, ",.!:;<>?"), "", false) != 0))
+                        SplitContainer1.SplitterDistance = Conversions.ToInteger(Function.MAllgemein.dwString.glExtractString(strRegData, cSplitter, ",.!:;<>?"));
+                    if ((Operators.CompareString(Function.MAllgemein.dwString.glExtractString(strRegData, cSortkey, ",.!:;<>?"), "", false) != 0))
+                        intSortkey = (short)Conversions.ToInteger(Function.MAllgemein.dwString.glExtractString(strRegData, cSortkey, ",.!:;<>?"));
+                    if ((Operators.CompareString(Function.MAllgemein.dwString.glExtractString(strRegData, cSortorder, ",.!:;<>?"), "", false) != 0))
+                        intSortorder = (short)Conversions.ToInteger(Function.MAllgemein.dwString.glExtractString(strRegData, cSortorder, ",.!:;<>?"));
+                    if ((Operators.CompareString(Function.MAllgemein.dwString.glExtractString(strRegData, cSortkeyT, ",.!:;<>?"), "", false) != 0))
+                        intSortkeyT = (short)Conversions.ToInteger(Function.MAllgemein.dwString.glExtractString(strRegData, cSortkeyT, ",.!:;<>?"));
+                    if ((Operators.CompareString(Function.MAllgemein.dwString.glExtractString(strRegData, cSortorderT, ",.!:;<>?"), "", false) != 0))
+                        intSortorderT = (short)Conversions.ToInteger(Function.MAllgemein.dwString.glExtractString(strRegData, cSortorderT, ",.!:;<>?"));
+                    if ((Operators.CompareString(Function.MAllgemein.dwString.glExtractString(strRegData, cSuchTeil, ",.!:;<>?"), "", false) != 0))
                     {
                         TSMITeil.Checked = true;
                         TSMIAnfang.Checked = false;
                     }
                     // Field 10 is checked after field 9, so if both are set, Anfang wins.
-                    if ((Operators.CompareString(Function.MAllgemein.dwString.glExtractString(strRegData, 10, ",.!:;<>?"), "", false) != 0))
+                    if ((Operators.CompareString(Function.MAllgemein.dwString.glExtractString(strRegData, cSuchAnfang, ",.!:;<>?"), "", false) != 0))
                     {
                         TSMITeil.Checked = false;
                         TSMIAnfang.Checked = true;

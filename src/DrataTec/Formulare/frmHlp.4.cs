@@ -196,7 +196,7 @@ namespace DrataTec.Formulare
 								_tbToolBar_Button4.Enabled = (mParent.UmfangRechte & 2) != 0;
 
 								if (Util.dwString.glGetParameter(nodNode.Tag.ToString(), cParamLaenge1, ":=", ";") != "") { mAktNode.intLaenge1 = Convert.ToInt16(Util.dwString.glGetParameter(nodNode.Tag.ToString(), cParamLaenge1, ":=", ";")); }
-								strMessage = "erlaubte Länge für Schlüssel: " + (9).ToString() + " Ziffern";
+								strMessage = "erlaubte Länge für Schlüssel: " + cMaxLenStrSchl.ToString() + " Ziffern";
 								txtKuerzel.Enabled = (mParent.UmfangRechte & 4) != 0;
 								txtLangtext.Enabled = (mParent.UmfangRechte & 4) != 0;
 								txtOrtsteil.Enabled = (mParent.UmfangRechte & 4) != 0;

@@ -715,7 +715,7 @@ namespace DrataTec.Formulare
 						// Only the first selected project is passed. The folder comes from the
 						// path column and gets a trailing backslash, giving
 						// "Proj:=name||Pfad:=folder\".
-						string strParam = "Proj:=" + lvwProjekte.SelectedItems[0].Text + "||Pfad:=" + Path.GetDirectoryName(lvwProjekte.SelectedItems[0].SubItems[2].Text) + '\\';
+						string strParam = "Proj:=" + lvwProjekte.SelectedItems[0].Text + "||Pfad:=" + Path.GetDirectoryName(lvwProjekte.SelectedItems[0].SubItems[cSIPath].Text) + '\\';
 						System.Diagnostics.Process.Start(strProg.Trim(), strParam);
 					}
 					else
