@@ -12,7 +12,7 @@ using Timer = System.Windows.Forms.Timer;
 
 namespace Tests
 {
-    // The project dialogs of issue 14 on the databases made from the shipped schema: the system
+    // The project dialogs on the databases made from the shipped schema: the system
     // database SYS.MDB, the manager database TIFF.MDB and the project NORD, found through the
     // registry paths that GRetrieveParams reads.
     public class DialogsTests : IDisposable

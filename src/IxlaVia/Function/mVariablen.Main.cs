@@ -3,8 +3,8 @@ using IxlaVia.Formulare;
 namespace IxlaVia.Function
 {
     /// <summary>
-    /// The main and install windows: their classes (frmMain, frmMainInstall) come with their own
-    /// issues; this part of mVariablen enters the build with them.
+    /// The main and install windows (frmMain, frmMainInstall). These fields sit in their own part
+    /// of mVariablen because they need those two classes.
     /// </summary>
     internal static partial class mVariablen
     {
