@@ -183,7 +183,7 @@ namespace DrataTec.Components
                 EventHandler eventHandler = this.PropertyChangedEvent;
                 if (eventHandler != null)
                 {
-                    eventHandler((object)this, e);
+                    eventHandler(this, e);
                 }
             }
             catch (Exception ex)

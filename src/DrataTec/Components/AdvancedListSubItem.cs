@@ -357,7 +357,7 @@ namespace DrataTec.Components
                 EventHandler eventHandler = this.ImageChangedEvent;
                 if (eventHandler != null)
                 {
-                    eventHandler((object)this, e);
+                    eventHandler(this, e);
                 }
             }
 
@@ -382,7 +382,7 @@ namespace DrataTec.Components
                 EventHandler eventHandler = this.TagChangedEvent;
                 if (eventHandler != null)
                 {
-                    eventHandler((object)this, e);
+                    eventHandler(this, e);
                 }
             }
 
@@ -403,7 +403,7 @@ namespace DrataTec.Components
                 EventHandler eventHandler = this.TextChangedEvent;
                 if (eventHandler != null)
                 {
-                    eventHandler((object)this, e);
+                    eventHandler(this, e);
                 }
             }
 
@@ -423,7 +423,7 @@ namespace DrataTec.Components
                 EventHandler eventHandler = this.IDChangedEvent;
                 if (eventHandler != null)
                 {
-                    eventHandler((object)this, e);
+                    eventHandler(this, e);
                 }
             }
 
@@ -447,7 +447,7 @@ namespace DrataTec.Components
                 EventHandler eventHandler = this.PropertyChangedEvent;
                 if (eventHandler != null)
                 {
-                    eventHandler((object)this, e);
+                    eventHandler(this, e);
                 }
             }
             catch (Exception ex)

@@ -464,10 +464,10 @@ namespace DrataTec.Components
 				// follow an existing WHERE. For example, DatOnlyFiltMan | DatNotSubstMan gives "
 				// and FILT = true and SUBSTMAN = False". Setting both flags of a pair adds both
 				// conditions, which then match no row.
-				if ((int)(intRestr & CTFSysObj.RestrDatList.DatOnlyFiltMan) != 0) strTmp = strTmp + " and FILT = true";
-				if ((int)(intRestr & CTFSysObj.RestrDatList.DatNotFiltMan) != 0) strTmp = strTmp + " and FILT = False";
-				if ((int)(intRestr & CTFSysObj.RestrDatList.DatOnlySubstMan) != 0) strTmp = strTmp + " and SUBSTMAN = true";
-				if ((int)(intRestr & CTFSysObj.RestrDatList.DatNotSubstMan) != 0) strTmp = strTmp + " and SUBSTMAN = False";
+				if ((intRestr & CTFSysObj.RestrDatList.DatOnlyFiltMan) != 0) strTmp = strTmp + " and FILT = true";
+				if ((intRestr & CTFSysObj.RestrDatList.DatNotFiltMan) != 0) strTmp = strTmp + " and FILT = False";
+				if ((intRestr & CTFSysObj.RestrDatList.DatOnlySubstMan) != 0) strTmp = strTmp + " and SUBSTMAN = true";
+				if ((intRestr & CTFSysObj.RestrDatList.DatNotSubstMan) != 0) strTmp = strTmp + " and SUBSTMAN = False";
 
 				return strTmp;
 			}

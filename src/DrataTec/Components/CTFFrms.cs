@@ -133,7 +133,7 @@ namespace DrataTec.Components
                     case CTFSysObj.Bezuege.bzgdat:
                         {
                             // Datenbereichsbezug
-                            strFill = dwString.glErsetzeArgs(cSQLFuerDat, (object)lngKeyID);
+                            strFill = dwString.glErsetzeArgs(cSQLFuerDat, lngKeyID);
                             mstrResDisp = "Datenbereich: '" + SFld.get_Datenbereich(lngKeyID).DispName + "'";
                             break;
                         }
@@ -141,7 +141,7 @@ namespace DrataTec.Components
                     case CTFSysObj.Bezuege.BzgFld:
                         {
                             // Feldbezug sollte immer in der Masterdatei stehen
-                            strFill = dwString.glErsetzeArgs(cSQLFuerFld, (object)lngKeyID);
+                            strFill = dwString.glErsetzeArgs(cSQLFuerFld, lngKeyID);
                             mstrResDisp = "Feld: '" + SFld[lngKeyID].DispName + "'";
                             break;
                         }

@@ -78,12 +78,12 @@ namespace DrataTec.Components
 		{
 			get
 			{
-				return (HlpBereich)mlngAktBereich;
+				return mlngAktBereich;
 			}
 
 			set
 			{
-				mlngAktBereich = (HlpBereich)value;
+				mlngAktBereich = value;
 			}
 		}
 

@@ -140,7 +140,7 @@ namespace DrataTec.Components
 
                 }
                 //Einschraenkung
-                if ((int)intRestr != 0 && intBzg == CTFSysObj.Bezuege.bzgdat)
+                if (intRestr != 0 && intBzg == CTFSysObj.Bezuege.bzgdat)
                 {
                     strRestr = MakeRestr(intRestr);
                     if (strRestr != "")

@@ -617,7 +617,7 @@ bool bWindowsAnmeldung
 			{
 				long GetRecordcountRet = default;
 
-				GetRecordcountRet = (Int64)0;
+				GetRecordcountRet = 0;
 				System.Data.DataSet dsTmp;
 				System.Data.DataSet dsMSSQLTmp;
 				System.Data.DataSet dsSQLiteTmp;

@@ -171,7 +171,7 @@ namespace DrataTec.Components
                             point = control.PointToClient(point);
                         // Delta is read from WParam through ConvertHiWord. Button is Middle for
                         // every wheel turn, whether or not that button is pressed.
-                        int delta = User32.ConvertHiWord((long) (IntPtr) m.WParam);
+                        int delta = User32.ConvertHiWord((long) m.WParam);
                         MouseEventHandler mouseWheelEvent = this.MouseWheelEvent;
                         mouseWheelEvent?.Invoke(this, new MouseEventArgs(MouseButtons.Middle, 1, point.X, point.Y, delta));
                         break;

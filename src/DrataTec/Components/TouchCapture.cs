@@ -79,7 +79,7 @@ namespace DrataTec.Components
                     {
                         // The pointer ID is read from WParam through ConvertLoWord and looked up
                         // while this message is being handled.
-                        int pointerID = User32.ConvertLoWord((long)(IntPtr)m.WParam);
+                        int pointerID = User32.ConvertLoWord((long)m.WParam);
                         User32.POINTER_INFO pi = default;
                         // When the pointer info cannot be read, no event is raised and the message
                         // passes on unchanged.
@@ -99,7 +99,7 @@ namespace DrataTec.Components
 
                     case 583:
                     {
-                        int pointerID = User32.ConvertLoWord((long)(IntPtr)m.WParam);
+                        int pointerID = User32.ConvertLoWord((long)m.WParam);
                         User32.POINTER_INFO pi = default;
                         if (!User32.GetPointerInfo(pointerID, ref pi))
                         {
@@ -119,7 +119,7 @@ namespace DrataTec.Components
 
                     case 581:
                     {
-                        int pointerID = User32.ConvertLoWord((long)(IntPtr)m.WParam);
+                        int pointerID = User32.ConvertLoWord((long)m.WParam);
                         User32.POINTER_INFO pi = default;
                         if (!User32.GetPointerInfo(pointerID, ref pi))
                         {
