@@ -89,7 +89,7 @@ namespace DrataTec.Controls
 				// and width - 1 and height - 2 keep the right and bottom pen strokes inside the
 				// control. For example, caption height 14 on a 200x100 control gives (0, 7, 199,
 				// 91).
-				Rectangle rectangle = new Rectangle(0, (int)Math.Round((double)size.Height / 2.0), ClientRectangle.Width - 1, (int)Math.Round((double)ClientRectangle.Height - (double)size.Height / 2.0 - 2.0));
+				Rectangle rectangle = new Rectangle(0, (int)Math.Round(size.Height / 2.0), ClientRectangle.Width - 1, (int)Math.Round(ClientRectangle.Height - size.Height / 2.0 - 2.0));
 				GraphicsPath graphicsPath = CreatePath(rectangle, 1);
 				e.Graphics.FillPath(new SolidBrush(BackColor), graphicsPath);
 				e.Graphics.DrawPath(new Pen(BorderColor), graphicsPath);

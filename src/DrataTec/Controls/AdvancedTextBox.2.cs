@@ -136,7 +136,7 @@ namespace DrataTec.Controls
                         // Damit die Textbox auch inklusive Linien mehrzeilig wird, eine Maßkorrektur mit der Textgröße
                         SearchTextBox.Size = new Size(SearchTextBox.Size.Width, DrataTec.Function.Text.MeasureText(g, "W", SearchTextBox.Font).Height + 5);
 
-                    frmDropDown.Controls.Add((Control)SearchTextBox);
+                    frmDropDown.Controls.Add(SearchTextBox);
                     Height += SearchTextBox.Size.Height;
 
                     SearchTextBox.TextChanged += SearchBox_TextChanged;
@@ -173,7 +173,7 @@ namespace DrataTec.Controls
                     ButtonClose.Size = new Size(25, 20);
                     ButtonClose.TabStop = false;
 
-                    frmDropDown.Controls.Add((Control)ButtonClose);
+                    frmDropDown.Controls.Add(ButtonClose);
                     Height += ButtonClose.Size.Height + 5;
                     open = true;
 
@@ -209,7 +209,7 @@ namespace DrataTec.Controls
                     ButtonFixed.Size = new Size(25, 20);
                     ButtonFixed.TabStop = false;
 
-                    frmDropDown.Controls.Add((Control)ButtonFixed);
+                    frmDropDown.Controls.Add(ButtonFixed);
 
                     if (!open)
                         Height += ButtonFixed.Size.Height + 5;
@@ -430,7 +430,7 @@ namespace DrataTec.Controls
 
                 lv.TabStop = false;
 
-                frmDropDown.Controls.Add((Control)lv);
+                frmDropDown.Controls.Add(lv);
                 lv.CellClick += LV_CellClick;
                 lv.CellMouseMove += LV_CellMouseMove;
                 lv.CellMouseLeave += LV_CellMouseLeave;
