@@ -180,7 +180,7 @@ namespace DrataTec.Formulare
                     intAnzFlds = (short)(MAllgemein.dwString.glCountIn(strFlds, ";", false) + 1);
                     // The usable width is split evenly. With a width of 341: (341 - 23) / 2 = 159
                     // per column.
-                    lngBreite = (lvwVorhanden.Size.Width - 23) / (int)intAnzFlds;
+                    lngBreite = (lvwVorhanden.Size.Width - 23) / intAnzFlds;
 
                     for (intI = 0; intI <= (short)(intAnzFlds - 1); intI++)
                     {
@@ -430,7 +430,7 @@ namespace DrataTec.Formulare
                 ListViewItem objItemX = null;
                 string strSql, strPrj, strTabFld, strFlds, strFormat;
                 var intAnzFlds = (short)0;
-                short intI = (short)0;
+                short intI = 0;
 
                 // wenn Kein Projekt gewählt ist, nichts tun
                 if (Operators.CompareString(lblAktProjekt.Text, "", false) == 0)

@@ -157,12 +157,12 @@ namespace DrataTec.Formulare
 						// favourites filter make the two differ, so every handler maps back
 						// through Tag.
 						item.Tag = i;
-						item.SubItems.Add(new System.Windows.Forms.ListViewItem.ListViewSubItem((System.Windows.Forms.ListViewItem) null, mParent[i].NameLang));
-						item.SubItems.Add(new System.Windows.Forms.ListViewItem.ListViewSubItem((System.Windows.Forms.ListViewItem) null, mParent[i].FullPath));
+						item.SubItems.Add(new System.Windows.Forms.ListViewItem.ListViewSubItem(null, mParent[i].NameLang));
+						item.SubItems.Add(new System.Windows.Forms.ListViewItem.ListViewSubItem(null, mParent[i].FullPath));
 						// Bytes to kilobytes, with group separators and no decimals. For example,
 						// 2,621,440 bytes give 2560, shown as "2.560 KB" under a German culture.
-						item.SubItems.Add(new System.Windows.Forms.ListViewItem.ListViewSubItem((System.Windows.Forms.ListViewItem) null, (Strings.Format((mParent[i].FileSize / 1024.0), "0,0").ToString() + " KB")));
-						item.SubItems.Add(new System.Windows.Forms.ListViewItem.ListViewSubItem((System.Windows.Forms.ListViewItem) null, (mParent[i].LastChange.ToString("dd.MM.yyyy HH:mm"))));
+						item.SubItems.Add(new System.Windows.Forms.ListViewItem.ListViewSubItem(null, (Strings.Format((mParent[i].FileSize / 1024.0), "0,0").ToString() + " KB")));
+						item.SubItems.Add(new System.Windows.Forms.ListViewItem.ListViewSubItem(null, (mParent[i].LastChange.ToString("dd.MM.yyyy HH:mm"))));
 						// Only "J" sets the check mark.
 						if (string.Compare(mParent[i].ustab, "J", false) == 0)
 						{

@@ -101,9 +101,9 @@ namespace DrataTec.Formulare
                                 mintZugang = Conversions.ToShort(xRs.Fields["ZUGANG"].Value);
                             // The item key is BenutzerID, so items can be looked up by user ID.
                             ListViewItem lviXX = lvwUser.Items.Add(strID, strKurz, "");
-                            lviXX.SubItems.Add(new ListViewItem.ListViewSubItem(null, Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["B_NAME"].Value)), ((object)""), ((object)xRs.Fields["B_NAME"].Value.ToString())))));
+                            lviXX.SubItems.Add(new ListViewItem.ListViewSubItem(null, Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["B_NAME"].Value)), "", xRs.Fields["B_NAME"].Value.ToString()))));
                             // A null zugang is shown as index 0, "kein Zugang".
-                            short intWork = Conversions.ToShort(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["ZUGANG"].Value)), ((object)0), RuntimeHelpers.GetObjectValue(xRs.Fields["ZUGANG"].Value)));
+                            short intWork = Conversions.ToShort(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["ZUGANG"].Value)), 0, RuntimeHelpers.GetObjectValue(xRs.Fields["ZUGANG"].Value)));
                             string[] Rights = Strings.Split(cRights, ";");
                             lviXX.SubItems.Add(new ListViewItem.ListViewSubItem(null, Rights[intWork]));
                             xRs.MoveNext();
@@ -218,14 +218,14 @@ namespace DrataTec.Formulare
                                 // The field is qualified with its table because both joined tables
                                 // deliver a PNR column.
                                 DrataTec.Function.MAllgemein.gProjekEigen.mlngID = Conversions.ToInteger(xRs.Fields["TIFF_PROJEKT.PNR"].Value);
-                                DrataTec.Function.MAllgemein.gProjekEigen.mstrName = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["P_NAME"].Value)), ((object)""), ((object)xRs.Fields["P_NAME"].Value.ToString())));
-                                DrataTec.Function.MAllgemein.gProjekEigen.mstrFullName = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["P_LANG"].Value)), ((object)""), ((object)xRs.Fields["P_LANG"].Value.ToString())));
+                                DrataTec.Function.MAllgemein.gProjekEigen.mstrName = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["P_NAME"].Value)), "", xRs.Fields["P_NAME"].Value.ToString()));
+                                DrataTec.Function.MAllgemein.gProjekEigen.mstrFullName = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["P_LANG"].Value)), "", xRs.Fields["P_LANG"].Value.ToString()));
                                 // A missing flow direction defaults to cFlagInFlieRi, which Init
                                 // shows as in flow direction.
-                                DrataTec.Function.MAllgemein.gProjekEigen.mstrFlieri = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["FlieRi"].Value)), ((object)cFlagInFlieRi), ((object)xRs.Fields["FlieRi"].Value.ToString())));
-                                DrataTec.Function.MAllgemein.gProjekEigen.mstrBildPath = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["VBilder"].Value)), ((object)""), ((object)xRs.Fields["VBilder"].Value.ToString())));
-                                DrataTec.Function.MAllgemein.gProjekEigen.mstrTopoPath = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["VTOPO"].Value)), ((object)""), ((object)xRs.Fields["VTOPO"].Value.ToString())));
-                                DrataTec.Function.MAllgemein.gProjekEigen.mstrAnlageVon = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["B_ERST"].Value)), ((object)""), ((object)xRs.Fields["B_ERST"].Value.ToString())));
+                                DrataTec.Function.MAllgemein.gProjekEigen.mstrFlieri = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["FlieRi"].Value)), cFlagInFlieRi, xRs.Fields["FlieRi"].Value.ToString()));
+                                DrataTec.Function.MAllgemein.gProjekEigen.mstrBildPath = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["VBilder"].Value)), "", xRs.Fields["VBilder"].Value.ToString()));
+                                DrataTec.Function.MAllgemein.gProjekEigen.mstrTopoPath = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["VTOPO"].Value)), "", xRs.Fields["VTOPO"].Value.ToString()));
+                                DrataTec.Function.MAllgemein.gProjekEigen.mstrAnlageVon = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["B_ERST"].Value)), "", xRs.Fields["B_ERST"].Value.ToString()));
                                 if (Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["D_ERST"].Value)))
                                 {
                                     DrataTec.Function.MAllgemein.gProjekEigen.mdatAnlageAm = "";
@@ -273,20 +273,20 @@ namespace DrataTec.Formulare
                                     DrataTec.Function.MAllgemein.gProjekEigen.mdatReorgUm = Conversions.ToDate(xRs.Fields["Z_KOMP"].Value).ToString("HH:mm:ss");
                                 }
 
-                                DrataTec.Function.MAllgemein.gProjekEigen.mstrBeschreibung = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["BESCHREIB"].Value)), ((object)""), ((object)xRs.Fields["BESCHREIB"].Value.ToString())));
-                                DrataTec.Function.MAllgemein.gProjekEigen.mstrPW = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["P_PASS"].Value)), ((object)""), ((object)xRs.Fields["P_PASS"].Value.ToString())));
-                                DrataTec.Function.MAllgemein.gProjekEigen.mstrPath = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["P_VERZ"].Value)), ((object)""), ((object)xRs.Fields["P_VERZ"].Value.ToString())));
-                                DrataTec.Function.MAllgemein.gProjekEigen.mstrProjektLW = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["P_LAUF"].Value)), ((object)""), ((object)xRs.Fields["P_LAUF"].Value.ToString())));
+                                DrataTec.Function.MAllgemein.gProjekEigen.mstrBeschreibung = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["BESCHREIB"].Value)), "", xRs.Fields["BESCHREIB"].Value.ToString()));
+                                DrataTec.Function.MAllgemein.gProjekEigen.mstrPW = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["P_PASS"].Value)), "", xRs.Fields["P_PASS"].Value.ToString()));
+                                DrataTec.Function.MAllgemein.gProjekEigen.mstrPath = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["P_VERZ"].Value)), "", xRs.Fields["P_VERZ"].Value.ToString()));
+                                DrataTec.Function.MAllgemein.gProjekEigen.mstrProjektLW = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["P_LAUF"].Value)), "", xRs.Fields["P_LAUF"].Value.ToString()));
                                 // --------> Ergänzungen ---------------------------------
-                                DrataTec.Function.MAllgemein.gProjekEigen.mstrVHilfe = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["VHilfe"].Value)), ((object)""), ((object)xRs.Fields["VHilfe"].Value.ToString())));
-                                DrataTec.Function.MAllgemein.gProjekEigen.mstrVStab = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["VStab"].Value)), ((object)""), ((object)xRs.Fields["VStab"].Value.ToString())));
-                                DrataTec.Function.MAllgemein.gProjekEigen.mstrVSTRASE = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["VStrase"].Value)), ((object)""), ((object)xRs.Fields["VStrase"].Value.ToString())));
-                                DrataTec.Function.MAllgemein.gProjekEigen.mstrPHILFE = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["PHilfe"].Value)), ((object)""), ((object)xRs.Fields["PHilfe"].Value.ToString())));
-                                DrataTec.Function.MAllgemein.gProjekEigen.mstrPSTAB = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["PStab"].Value)), ((object)""), ((object)xRs.Fields["PStab"].Value.ToString())));
-                                DrataTec.Function.MAllgemein.gProjekEigen.mstrPSTRASE = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["PStrase"].Value)), ((object)""), ((object)xRs.Fields["PStrase"].Value.ToString())));
-                                DrataTec.Function.MAllgemein.gProjekEigen.mstrUHILFE = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["UHilfe"].Value)), ((object)""), ((object)xRs.Fields["UHilfe"].Value.ToString())));
-                                DrataTec.Function.MAllgemein.gProjekEigen.mstrLBILDER = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["LBilder"].Value)), ((object)""), ((object)xRs.Fields["LBilder"].Value.ToString())));
-                                DrataTec.Function.MAllgemein.gProjekEigen.mstrLTOPO = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["LTopo"].Value)), ((object)""), ((object)xRs.Fields["LTopo"].Value.ToString())));
+                                DrataTec.Function.MAllgemein.gProjekEigen.mstrVHilfe = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["VHilfe"].Value)), "", xRs.Fields["VHilfe"].Value.ToString()));
+                                DrataTec.Function.MAllgemein.gProjekEigen.mstrVStab = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["VStab"].Value)), "", xRs.Fields["VStab"].Value.ToString()));
+                                DrataTec.Function.MAllgemein.gProjekEigen.mstrVSTRASE = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["VStrase"].Value)), "", xRs.Fields["VStrase"].Value.ToString()));
+                                DrataTec.Function.MAllgemein.gProjekEigen.mstrPHILFE = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["PHilfe"].Value)), "", xRs.Fields["PHilfe"].Value.ToString()));
+                                DrataTec.Function.MAllgemein.gProjekEigen.mstrPSTAB = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["PStab"].Value)), "", xRs.Fields["PStab"].Value.ToString()));
+                                DrataTec.Function.MAllgemein.gProjekEigen.mstrPSTRASE = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["PStrase"].Value)), "", xRs.Fields["PStrase"].Value.ToString()));
+                                DrataTec.Function.MAllgemein.gProjekEigen.mstrUHILFE = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["UHilfe"].Value)), "", xRs.Fields["UHilfe"].Value.ToString()));
+                                DrataTec.Function.MAllgemein.gProjekEigen.mstrLBILDER = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["LBilder"].Value)), "", xRs.Fields["LBilder"].Value.ToString()));
+                                DrataTec.Function.MAllgemein.gProjekEigen.mstrLTOPO = Conversions.ToString(Interaction.IIf(Information.IsDBNull(RuntimeHelpers.GetObjectValue(xRs.Fields["LTopo"].Value)), "", xRs.Fields["LTopo"].Value.ToString()));
                                 if (Conversions.ToBoolean(xRs.Fields["Favorit"].Value))
                                 {
                                     DrataTec.Function.MAllgemein.gProjekEigen.mstrUSTAB = "J";
@@ -413,7 +413,7 @@ namespace DrataTec.Formulare
                         lblReorg.Text = "von " + xProj.ReorgVon + ", am " + xProj.ReorgAm.ToString("dd.MM.yyyy") + ", um " + xProj.ReorgUm.ToString("HH:mm:ss");
                 // Only an exact, case-sensitive "I" counts as in flow direction. Any other value,
                 // including an empty one, shows "gegen Fließrichtung".
-                lblFlieRi.Text = Conversions.ToString(Interaction.IIf(Operators.CompareString(xProj.Fliessrichtung, "I", false) == 0, ((object)"in Fließrichtung"), ((object)"gegen Fließrichtung")));
+                lblFlieRi.Text = Conversions.ToString(Interaction.IIf(Operators.CompareString(xProj.Fliessrichtung, "I", false) == 0, "in Fließrichtung", "gegen Fließrichtung"));
                 // ------------------
                 // Schadenstabelle
                 // ------------------

@@ -54,7 +54,7 @@ namespace DrataTec.Formulare
 			{
 				if (disposing && components != null)
 				{
-					((IDisposable)components).Dispose();
+					components.Dispose();
 				}
 			}
 			finally
@@ -1984,7 +1984,7 @@ namespace DrataTec.Formulare
                     if (!bVor)
 					{
 						lstMP = lvwBereich.Items.Add("Nordpfeile");
-						lvwBereich.ListViewItemSorter = (System.Collections.IComparer) lstSorter;
+						lvwBereich.ListViewItemSorter = lstSorter;
 						lstSorter.Order = SortOrder.Ascending;
 						lstSorter.SortColumn = 0;
 						lvwBereich.Sort();
