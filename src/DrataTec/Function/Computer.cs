@@ -542,7 +542,7 @@ namespace DrataTec.Function
                                     // index 0 receives the user and index 1 the domain. A non-zero
                                     // return leaves the owner prefix out, so that row's columns
                                     // start one place earlier.
-                                    int ownerRes = Convert.ToInt32((res.InvokeMethod("GetOwner", (object[])outParams)));
+                                    int ownerRes = Convert.ToInt32((res.InvokeMethod("GetOwner", outParams)));
                                     if ((ownerRes == 0))
                                         res2 = res2 + outParams[1] + "\\\\" + outParams[0] + "|";
                                 }

@@ -49,8 +49,8 @@ namespace DrataTec.Function
             this._LaenderCode = "";
             this._Stadt = "";
             this._Postleitzahl = "";
-            this._Breitengrad = (double)0;
-            this._Laengengrad = (double)0;
+            this._Breitengrad = 0;
+            this._Laengengrad = 0;
             this._Zeitzone = "";
             this._Provider = "";
             this._IP = "";
@@ -91,8 +91,8 @@ namespace DrataTec.Function
             this._LaenderCode = "";
             this._Stadt = "";
             this._Postleitzahl = "";
-            this._Breitengrad = (double)0;
-            this._Laengengrad = (double)0;
+            this._Breitengrad = 0;
+            this._Laengengrad = 0;
             this._Zeitzone = "";
             this._Provider = "";
             this._IP = "";
@@ -131,8 +131,8 @@ namespace DrataTec.Function
             this._LaenderCode = "";
             this._Stadt = "";
             this._Postleitzahl = "";
-            this._Breitengrad = (double)0;
-            this._Laengengrad = (double)0;
+            this._Breitengrad = 0;
+            this._Laengengrad = 0;
             this._Zeitzone = "";
             this._Provider = "";
             this._IP = "";

@@ -526,7 +526,7 @@ namespace DrataTec.Function
                 {
                     // Keine Ausnahmen gefunden, 
                     if (ProxyObj != null)
-                        req.Proxy = (IWebProxy)ProxyObj;
+                        req.Proxy = ProxyObj;
                     else
                     {
                         req.Proxy = IProxyObj;
@@ -547,7 +547,7 @@ namespace DrataTec.Function
                     if (!cException)
                     {
                         if (ProxyObj != null)
-                            req.Proxy = (IWebProxy)ProxyObj;
+                            req.Proxy = ProxyObj;
                         else
                         {
                             req.Proxy = IProxyObj;
