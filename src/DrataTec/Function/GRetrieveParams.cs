@@ -24,8 +24,7 @@ namespace DrataTec.Function
         public enum RetrieveParams_Konstanten : int
         {
             /// <summary>
-            /// Selector codes for RetrieveParams. tfPfadDaten passes the raw values 12, 13 and 6,
-            /// which are gConRetrieveProjektName, gConRetrieveProjektPfad and gConRetrievePfadTIFF.
+            /// Selector codes for RetrieveParams.
             /// </summary>
             gConRetrieveInit = 2,
             gConRetrieveUser = 3,
@@ -689,7 +688,7 @@ namespace DrataTec.Function
                 // The buffer starts as 255 spaces and is trimmed afterwards, so unfilled padding
                 // never reaches the result.
                 strPfad = Strings.Space(255);
-                i16 = MAllgemein.RetrieveParams(hwndAccessApp, (short)12, ref strPfad);
+                i16 = MAllgemein.RetrieveParams(hwndAccessApp, (short)RetrieveParams_Konstanten.gConRetrieveProjektName, ref strPfad);
                 strProjektname = Strings.Trim(strPfad);
                 // An empty name leaves strPfad empty, so only the project directory is returned.
                 if (strProjektname == "")
@@ -700,14 +699,14 @@ namespace DrataTec.Function
 
                 string strLaufwerk;
                 strLaufwerk = Strings.Space(255);
-                i16 = MAllgemein.RetrieveParams(hwndAccessApp, 13, ref strLaufwerk);
+                i16 = MAllgemein.RetrieveParams(hwndAccessApp, (short)RetrieveParams_Konstanten.gConRetrieveProjektPfad, ref strLaufwerk);
                 strLaufwerk = Strings.Trim(strLaufwerk);
                 // A project path starting with a backslash gets the first two characters of the
                 // trimmed TIFF path prefixed, for example C: from C:\Tiff.
                 if (Strings.Left(strLaufwerk, 1) == @"\")
                 {
                     string strPfadSystemTIFF = Strings.Space(255);
-                    i16 = MAllgemein.RetrieveParams(hwndAccessApp, 6, ref strPfadSystemTIFF);
+                    i16 = MAllgemein.RetrieveParams(hwndAccessApp, (short)RetrieveParams_Konstanten.gConRetrievePfadTIFF, ref strPfadSystemTIFF);
                     strLaufwerk = Strings.Left(Strings.Trim(strPfadSystemTIFF), 2) + strLaufwerk;
                 }
 
@@ -737,7 +736,7 @@ namespace DrataTec.Function
             try
             {
                 strPfad = Strings.Space(255);
-                i16 = MAllgemein.RetrieveParams((long)hwndAccessApp, (short)12, ref strPfad);
+                i16 = MAllgemein.RetrieveParams((long)hwndAccessApp, (short)RetrieveParams_Konstanten.gConRetrieveProjektName, ref strPfad);
                 strProjektname = Strings.Trim(strPfad);
                 if (strProjektname == "")
                     // weiterhin die Sys.mdb verwenden
@@ -747,12 +746,12 @@ namespace DrataTec.Function
 
                 string strLaufwerk;
                 strLaufwerk = Strings.Space(255);
-                i16 = MAllgemein.RetrieveParams((long)hwndAccessApp, 13, ref strLaufwerk);
+                i16 = MAllgemein.RetrieveParams((long)hwndAccessApp, (short)RetrieveParams_Konstanten.gConRetrieveProjektPfad, ref strLaufwerk);
                 strLaufwerk = Strings.Trim(strLaufwerk);
                 if (Strings.Left(strLaufwerk, 1) == @"\")
                 {
                     string strPfadSystemTIFF = Strings.Space(255);
-                    i16 = MAllgemein.RetrieveParams((long)hwndAccessApp, 6, ref strPfadSystemTIFF);
+                    i16 = MAllgemein.RetrieveParams((long)hwndAccessApp, (short)RetrieveParams_Konstanten.gConRetrievePfadTIFF, ref strPfadSystemTIFF);
                     strLaufwerk = Strings.Left(Strings.Trim(strPfadSystemTIFF), 2) + strLaufwerk;
                 }
 
