@@ -920,7 +920,7 @@ namespace IxlaVia.Ansichten {
 					int counter;
 					int loopTo = IxlaVia.Function.mVariablen.gfrmMainInstall.SystemFilesList.Count - 1;
 					for (counter = 0; counter <= loopTo; counter++)
-						binsize += (long)IxlaVia.Function.mVariablen.gfrmMainInstall.SystemFilesList[counter].FileSize;
+						binsize += IxlaVia.Function.mVariablen.gfrmMainInstall.SystemFilesList[counter].FileSize;
 
 					bool iscopyorexecute;
 
@@ -943,7 +943,7 @@ namespace IxlaVia.Ansichten {
 								}
 
 								if (iscopyorexecute)
-									binsize += (long)IxlaVia.Function.mVariablen.gfrmMainInstall.FilesListx64[counter].FileSize;
+									binsize += IxlaVia.Function.mVariablen.gfrmMainInstall.FilesListx64[counter].FileSize;
 							}
 
 							// Optional parts are added only when the base sum is above zero.
@@ -983,7 +983,7 @@ namespace IxlaVia.Ansichten {
 								}
 
 								if (iscopyorexecute)
-									binsize += (long)IxlaVia.Function.mVariablen.gfrmMainInstall.FilesList[counter].FileSize;
+									binsize += IxlaVia.Function.mVariablen.gfrmMainInstall.FilesList[counter].FileSize;
 							}
 
 							if ((binsize > 0L)) {
@@ -1024,7 +1024,7 @@ namespace IxlaVia.Ansichten {
 							}
 
 							if (iscopyorexecute)
-								binsize += (long)IxlaVia.Function.mVariablen.gfrmMainInstall.FilesList[counter].FileSize;
+								binsize += IxlaVia.Function.mVariablen.gfrmMainInstall.FilesList[counter].FileSize;
 						}
 
 						if ((binsize > 0L)) {

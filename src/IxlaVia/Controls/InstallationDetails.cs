@@ -104,8 +104,8 @@ internal class InstallationDetails : IPanel
             // PropertyChanged and AdminChanged fire before the repaint, with the new value already
             // stored. Draw prints the two-line warning only while Admin is true.
             _Admin = value;
-            OnPropertyChanged((EventArgs)null);
-            OnAdminChanged((EventArgs)null);
+            OnPropertyChanged(null);
+            OnAdminChanged(null);
             Invalidate();
         }
     }
@@ -118,8 +118,8 @@ internal class InstallationDetails : IPanel
         {
             // The value is stored before notifying, so handlers already see the new title.
             _Titel = value;
-            OnPropertyChanged((EventArgs)null);
-            OnTitelChanged((EventArgs)null);
+            OnPropertyChanged(null);
+            OnTitelChanged(null);
             Invalidate();
         }
     }
@@ -193,8 +193,8 @@ internal class InstallationDetails : IPanel
         {
             // The value is stored before notifying, so handlers already see the new header.
             _Header = value;
-            OnPropertyChanged((EventArgs)null);
-            OnHeaderChanged((EventArgs)null);
+            OnPropertyChanged(null);
+            OnHeaderChanged(null);
             Invalidate();
         }
     }
@@ -207,8 +207,8 @@ internal class InstallationDetails : IPanel
         {
             // The value is stored before notifying, so handlers already see the new description.
             _Description = value;
-            OnPropertyChanged((EventArgs)null);
-            OnDescriptionChanged((EventArgs)null);
+            OnPropertyChanged(null);
+            OnDescriptionChanged(null);
             Invalidate();
         }
     }

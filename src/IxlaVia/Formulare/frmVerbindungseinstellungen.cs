@@ -92,7 +92,7 @@ namespace IxlaVia.Formulare
             // 
             // PictureBox1
             // 
-            PictureBox1.Image = (System.Drawing.Image)My.Resources.Resources.Proxy_32;
+            PictureBox1.Image = My.Resources.Resources.Proxy_32;
             PictureBox1.Location = new System.Drawing.Point(42, 28);
             PictureBox1.Name = "PictureBox1";
             PictureBox1.Size = new System.Drawing.Size(32, 32);
