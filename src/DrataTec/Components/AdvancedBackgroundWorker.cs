@@ -38,8 +38,7 @@ namespace DrataTec.Components
             catch (System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception err = ex;
-                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), err, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }

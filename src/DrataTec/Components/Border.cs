@@ -299,8 +299,7 @@ namespace DrataTec.Components
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exception = ex;
-                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
         }
@@ -316,8 +315,7 @@ namespace DrataTec.Components
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exception = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
         }
@@ -333,8 +331,7 @@ namespace DrataTec.Components
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exception = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
         }
@@ -350,8 +347,7 @@ namespace DrataTec.Components
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exception = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
         }
@@ -367,8 +363,7 @@ namespace DrataTec.Components
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exception = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
         }
@@ -384,8 +379,7 @@ namespace DrataTec.Components
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exception = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
         }
@@ -401,8 +395,7 @@ namespace DrataTec.Components
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exception = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
         }
@@ -418,8 +411,7 @@ namespace DrataTec.Components
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exception = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
         }
@@ -462,8 +454,7 @@ namespace DrataTec.Components
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var ex2 = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
 
@@ -497,8 +488,7 @@ namespace DrataTec.Components
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var ex2 = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
 
@@ -531,8 +521,7 @@ namespace DrataTec.Components
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var ex2 = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
 
@@ -564,8 +553,7 @@ namespace DrataTec.Components
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var ex2 = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
         }
@@ -635,8 +623,7 @@ namespace DrataTec.Components
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var ex2 = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
         }

@@ -109,8 +109,7 @@ namespace DrataTec.Components
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exc = ex;
-				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), exc, "Example-App");
+				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "Example-App");
 				ProjectData.ClearProjectError();
 				functionReturnValue = "";
 			}
@@ -174,8 +173,7 @@ namespace DrataTec.Components
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exc = ex;
-				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), exc, "Example-App");
+				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "Example-App");
 				ProjectData.ClearProjectError();
 			}
 
@@ -306,8 +304,7 @@ namespace DrataTec.Components
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exc = ex;
-				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), exc, "Example-App");
+				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "Example-App");
 				ProjectData.ClearProjectError();
 			}
 
@@ -378,8 +375,7 @@ namespace DrataTec.Components
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exc = ex;
-				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), exc, "Example-App");
+				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "Example-App");
 				ProjectData.ClearProjectError();
 			}
 
@@ -401,8 +397,7 @@ namespace DrataTec.Components
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exc = ex;
-				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), exc, "Example-App");
+				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "Example-App");
 				ProjectData.ClearProjectError();
 			}
 
@@ -419,8 +414,7 @@ namespace DrataTec.Components
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exc = ex;
-				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), exc, "Example-App");
+				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "Example-App");
 				ProjectData.ClearProjectError();
 			}
 

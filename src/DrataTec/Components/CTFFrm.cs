@@ -120,8 +120,7 @@ namespace DrataTec.Components
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exc = ex;
-				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), exc, "Example-App");
+				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "Example-App");
 				ProjectData.ClearProjectError();
 			}
 
@@ -141,8 +140,7 @@ namespace DrataTec.Components
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exc = ex;
-				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), exc, "Example-App");
+				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "Example-App");
 				ProjectData.ClearProjectError();
 			}
 
@@ -178,8 +176,7 @@ namespace DrataTec.Components
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exc = ex;
-				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), exc, "Example-App");
+				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "Example-App");
 				ProjectData.ClearProjectError();
 			}
 
@@ -221,8 +218,7 @@ namespace DrataTec.Components
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exc = ex;
-				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), exc, "Example-App");
+				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "Example-App");
 				ProjectData.ClearProjectError();
 			}
 
@@ -241,8 +237,7 @@ namespace DrataTec.Components
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exc = ex;
-				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), exc, "Example-App");
+				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "Example-App");
 				ProjectData.ClearProjectError();
 			}
 

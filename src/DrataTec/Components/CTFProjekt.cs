@@ -289,8 +289,7 @@ namespace DrataTec.Components
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception err = ex;
-                Function.ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, Function.ErrorF.GetCalledMethod(cClassName, 1), err, "Muster-EVRATIX");
+                Function.ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "Muster-EVRATIX");
                 // Resets the Visual Basic Err state set above, so the handled error does not
                 // linger.
                 ProjectData.ClearProjectError();
@@ -374,8 +373,7 @@ namespace DrataTec.Components
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception err = ex;
-                Function.ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, Function.ErrorF.GetCalledMethod(cClassName, 1), err, "Muster-EVRATIX");
+                Function.ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "Muster-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -395,8 +393,7 @@ namespace DrataTec.Components
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception err = ex;
-                Function.ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, Function.ErrorF.GetCalledMethod(cClassName, 1), err, "Muster-EVRATIX");
+                Function.ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "Muster-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }

@@ -462,9 +462,8 @@ namespace DrataTec.Components
 			catch (Exception ex)
 			{
 				{
-					var withBlock = ex;
 					ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "DEV-WORKSTATION");
-					ErrorText = withBlock.Message.ToString();
+					ErrorText = ex.Message.ToString();
 					ErrorException = ex;
 				}
 			}
@@ -698,9 +697,8 @@ namespace DrataTec.Components
 			catch (Exception ex)
 			{
 				{
-					var withBlock1 = ex;
 					ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "DEV-WORKSTATION");
-					ErrorText = withBlock1.Message.ToString();
+					ErrorText = ex.Message.ToString();
 					ErrorException = ex;
 				}
 			}

@@ -22,8 +22,7 @@ namespace DrataTec.Components
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Components", "WindowWrapper", ErrorF.GetCalledMethod("WindowWrapper", 1), ex2, "MELNOLIO-EVRATIX", Array.Empty<object>());
+				ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Components", "WindowWrapper", ErrorF.GetCalledMethod("WindowWrapper", 1), ex, "MELNOLIO-EVRATIX", Array.Empty<object>());
 				ProjectData.ClearProjectError();
 			}
 		}
