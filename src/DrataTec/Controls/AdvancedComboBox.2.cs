@@ -132,8 +132,7 @@ namespace DrataTec.Controls
                 // the debug console and is not rethrown, and the VB project error state is set and
                 // then cleared around the report.
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
         }

@@ -34,10 +34,9 @@ namespace DrataTec.Controls
             catch (Exception ex)
             {
                 {
-                    var withBlock = ex;
                     // The exception is reported to the debug console and not rethrown, so the
                     // event handler returns normally after a failure.
-                    ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), withBlock, cTitle);
+                    ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 }
             }
         }
@@ -58,8 +57,7 @@ namespace DrataTec.Controls
             catch (Exception ex)
             {
                 {
-                    var withBlock = ex;
-                    ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), withBlock, cTitle);
+                    ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 }
             }
         }
@@ -80,8 +78,7 @@ namespace DrataTec.Controls
             catch (Exception ex)
             {
                 {
-                    var withBlock = ex;
-                    ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), withBlock, cTitle);
+                    ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 }
             }
         }
@@ -102,8 +99,7 @@ namespace DrataTec.Controls
             catch (Exception ex)
             {
                 {
-                    var withBlock = ex;
-                    ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), withBlock, cTitle);
+                    ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 }
             }
         }
@@ -124,8 +120,7 @@ namespace DrataTec.Controls
             catch (Exception ex)
             {
                 {
-                    var withBlock = ex;
-                    ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), withBlock, cTitle);
+                    ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 }
             }
         }
@@ -146,8 +141,7 @@ namespace DrataTec.Controls
             catch (Exception ex)
             {
                 {
-                    var withBlock = ex;
-                    ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), withBlock, cTitle);
+                    ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 }
             }
         }
@@ -168,8 +162,7 @@ namespace DrataTec.Controls
             catch (Exception ex)
             {
                 {
-                    var withBlock = ex;
-                    ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), withBlock, cTitle);
+                    ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 }
             }
         }
@@ -217,8 +210,7 @@ namespace DrataTec.Controls
             catch (Exception ex)
             {
                 {
-                    var withBlock = ex;
-                    ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), withBlock, cTitle);
+                    ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 }
             }
         }
@@ -245,8 +237,7 @@ namespace DrataTec.Controls
             catch (Exception ex)
             {
                 {
-                    var withBlock = ex;
-                    ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), withBlock, cTitle);
+                    ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 }
             }
         }
@@ -264,8 +255,7 @@ namespace DrataTec.Controls
             catch (Exception ex)
             {
                 {
-                    var withBlock = ex;
-                    ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), withBlock, cTitle);
+                    ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 }
             }
         }

@@ -206,13 +206,12 @@ namespace DrataTec.Controls
                     }
                 }
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
                 // The exception is held in the Visual Basic Err state only while it is logged to
                 // the debug console, then cleared. The handler swallows it, so the event source
                 // never sees it.
-                ProjectData.SetProjectError(ex2);
-                Exception ex = ex2;
+                ProjectData.SetProjectError(ex);
                 ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
@@ -269,10 +268,9 @@ namespace DrataTec.Controls
                     Invalidate();
                 }
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex2);
-                Exception ex = ex2;
+                ProjectData.SetProjectError(ex);
                 ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
@@ -291,10 +289,9 @@ namespace DrataTec.Controls
                 if (grid != null)
                     grid.Invalidate();
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex2);
-                Exception ex = ex2;
+                ProjectData.SetProjectError(ex);
                 ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
@@ -433,10 +430,9 @@ namespace DrataTec.Controls
                     e.Handled = true;
                 }
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex2);
-                Exception ex = ex2;
+                ProjectData.SetProjectError(ex);
                 ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
@@ -473,10 +469,9 @@ namespace DrataTec.Controls
                     Invalidate();
                 }
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex2);
-                Exception ex = ex2;
+                ProjectData.SetProjectError(ex);
                 ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
@@ -505,10 +500,9 @@ namespace DrataTec.Controls
                         }
                     }
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex2);
-                Exception ex = ex2;
+                ProjectData.SetProjectError(ex);
                 ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
@@ -529,10 +523,9 @@ namespace DrataTec.Controls
                     frmDropDown.Focus();
                 }
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex2);
-                Exception ex = ex2;
+                ProjectData.SetProjectError(ex);
                 ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
@@ -562,10 +555,9 @@ namespace DrataTec.Controls
                     DropDown_Deactivate(sender, new EventArgs());
                 }
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex2);
-                Exception ex = ex2;
+                ProjectData.SetProjectError(ex);
                 ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
@@ -582,10 +574,9 @@ namespace DrataTec.Controls
                 lv.Rows[e.RowIndex].DefaultCellStyle.BackColor = DropDownHoverBackColor;
                 lv.Rows[e.RowIndex].DefaultCellStyle.ForeColor = DropDownHoverFontColor;
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex2);
-                Exception ex = ex2;
+                ProjectData.SetProjectError(ex);
                 ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
@@ -598,10 +589,9 @@ namespace DrataTec.Controls
                 lv.Rows[e.RowIndex].DefaultCellStyle.BackColor = DropDownBackColor;
                 lv.Rows[e.RowIndex].DefaultCellStyle.ForeColor = DropDownFontColor;
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex2);
-                Exception ex = ex2;
+                ProjectData.SetProjectError(ex);
                 ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
@@ -619,10 +609,9 @@ namespace DrataTec.Controls
                 if (MouseClickEnabled)
                     base.OnClick(e);
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex2);
-                Exception ex = ex2;
+                ProjectData.SetProjectError(ex);
                 ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
@@ -635,10 +624,9 @@ namespace DrataTec.Controls
                 if (MouseClickEnabled)
                     base.OnDoubleClick(e);
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex2);
-                Exception ex = ex2;
+                ProjectData.SetProjectError(ex);
                 ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
@@ -651,10 +639,9 @@ namespace DrataTec.Controls
                 if (MouseClickEnabled)
                     base.OnMouseClick(e);
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex2);
-                Exception ex = ex2;
+                ProjectData.SetProjectError(ex);
                 ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
@@ -667,10 +654,9 @@ namespace DrataTec.Controls
                 if (MouseClickEnabled)
                     base.OnMouseDoubleClick(e);
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex2);
-                Exception ex = ex2;
+                ProjectData.SetProjectError(ex);
                 ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
@@ -740,10 +726,9 @@ namespace DrataTec.Controls
                     }
                 }
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex2);
-                Exception ex = ex2;
+                ProjectData.SetProjectError(ex);
                 ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }

@@ -455,8 +455,7 @@ namespace DrataTec.Controls
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var Fehler = ex;
-                Function.ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, Function.ErrorF.GetCalledMethod(cClassName, 1), Fehler, cTitle);
+                Function.ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, Function.ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
         }

@@ -256,9 +256,8 @@ namespace DrataTec.Controls
             }
             catch (Exception ex)
             {
-                var ErrorInfo = ex;
                 {
-                    DrataTec.Function.ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ErrorInfo, cErrorSource);
+                    DrataTec.Function.ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, cErrorSource);
                 }
             }
         }
@@ -284,9 +283,8 @@ namespace DrataTec.Controls
             }
             catch (Exception ex)
             {
-                var ErrorInfo = ex;
                 {
-                    DrataTec.Function.ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ErrorInfo, cErrorSource);
+                    DrataTec.Function.ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, cErrorSource);
                 }
             }
         }
@@ -305,9 +303,8 @@ namespace DrataTec.Controls
             }
             catch (Exception ex)
             {
-                var ErrorInfo = ex;
                 {
-                    DrataTec.Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ErrorInfo, cErrorSource);
+                    DrataTec.Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, cErrorSource);
                 }
             }
         }
@@ -322,9 +319,8 @@ namespace DrataTec.Controls
             }
             catch (Exception ex)
             {
-                var ErrorInfo = ex;
                 {
-                    DrataTec.Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ErrorInfo, cErrorSource);
+                    DrataTec.Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, cErrorSource);
                 }
             }
         }
@@ -339,9 +335,8 @@ namespace DrataTec.Controls
             }
             catch (Exception ex)
             {
-                var ErrorInfo = ex;
                 {
-                    DrataTec.Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ErrorInfo, cErrorSource);
+                    DrataTec.Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, cErrorSource);
                 }
             }
         }
@@ -356,9 +351,8 @@ namespace DrataTec.Controls
             }
             catch (Exception ex)
             {
-                var ErrorInfo = ex;
                 {
-                    DrataTec.Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ErrorInfo, cErrorSource);
+                    DrataTec.Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, cErrorSource);
                 }
             }
         }
@@ -373,9 +367,8 @@ namespace DrataTec.Controls
             }
             catch (Exception ex)
             {
-                var ErrorInfo = ex;
                 {
-                    DrataTec.Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ErrorInfo, cErrorSource);
+                    DrataTec.Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, cErrorSource);
                 }
             }
         }
@@ -390,9 +383,8 @@ namespace DrataTec.Controls
             }
             catch (Exception ex)
             {
-                var ErrorInfo = ex;
                 {
-                    DrataTec.Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ErrorInfo, cErrorSource);
+                    DrataTec.Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, cErrorSource);
                 }
             }
         }
@@ -407,9 +399,8 @@ namespace DrataTec.Controls
             }
             catch (Exception ex)
             {
-                var ErrorInfo = ex;
                 {
-                    DrataTec.Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ErrorInfo, cErrorSource);
+                    DrataTec.Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, cErrorSource);
                 }
             }
         }
@@ -424,9 +415,8 @@ namespace DrataTec.Controls
             }
             catch (Exception ex)
             {
-                var ErrorInfo = ex;
                 {
-                    DrataTec.Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ErrorInfo, cErrorSource);
+                    DrataTec.Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, cErrorSource);
                 }
             }
         }
@@ -441,9 +431,8 @@ namespace DrataTec.Controls
             }
             catch (Exception ex)
             {
-                var ErrorInfo = ex;
                 {
-                    DrataTec.Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ErrorInfo, cErrorSource);
+                    DrataTec.Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, cErrorSource);
                 }
             }
         }
@@ -458,9 +447,8 @@ namespace DrataTec.Controls
             }
             catch (Exception ex)
             {
-                var ErrorInfo = ex;
                 {
-                    DrataTec.Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ErrorInfo, cErrorSource);
+                    DrataTec.Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, cErrorSource);
                 }
             }
         }
@@ -475,9 +463,8 @@ namespace DrataTec.Controls
             }
             catch (Exception ex)
             {
-                var ErrorInfo = ex;
                 {
-                    DrataTec.Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ErrorInfo, cErrorSource);
+                    DrataTec.Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, cErrorSource);
                 }
             }
         }
@@ -506,8 +493,7 @@ namespace DrataTec.Controls
             }
             catch (Exception ex)
             {
-                var ErrorInfo = ex;
-                DrataTec.Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ErrorInfo, cErrorSource);
+                DrataTec.Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, cErrorSource);
             }
 
             // Reached only after an exception has been reported. The item is treated as not
@@ -526,9 +512,8 @@ namespace DrataTec.Controls
             }
             catch (Exception ex)
             {
-                var ErrorInfo = ex;
                 {
-                    DrataTec.Function.ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ErrorInfo, cErrorSource);
+                    DrataTec.Function.ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, cErrorSource);
                 }
             }
         }
@@ -544,9 +529,8 @@ namespace DrataTec.Controls
             }
             catch (Exception ex)
             {
-                var ErrorInfo = ex;
                 {
-                    DrataTec.Function.ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ErrorInfo, cErrorSource);
+                    DrataTec.Function.ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, cErrorSource);
                 }
             }
         }
@@ -743,9 +727,8 @@ namespace DrataTec.Controls
             {
                 // Any exception ends the pass at that point. The remaining items and the border
                 // stay unpainted until the next repaint.
-                var ErrorInfo = ex;
                 {
-                    DrataTec.Function.ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ErrorInfo, cErrorSource);
+                    DrataTec.Function.ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, cErrorSource);
                 }
             }
         }

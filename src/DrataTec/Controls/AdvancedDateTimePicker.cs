@@ -17,8 +17,7 @@ namespace DrataTec.Controls{
             catch (global::System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                global::System.Exception exc = ex;
-                global::DrataTec.Function.ErrorF.Show(global::DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, global::DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), exc, cErrorSource);
+                global::DrataTec.Function.ErrorF.Show(global::DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, global::DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, cErrorSource);
                 ProjectData.ClearProjectError();
             }
         }
@@ -45,8 +44,7 @@ namespace DrataTec.Controls{
             catch (global::System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                global::System.Exception exc = ex;
-                global::DrataTec.Function.ErrorF.Show(global::DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, global::DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), exc, cErrorSource);
+                global::DrataTec.Function.ErrorF.Show(global::DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, global::DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, cErrorSource);
                 ProjectData.ClearProjectError();
             }
         }
@@ -67,8 +65,7 @@ namespace DrataTec.Controls{
             catch (global::System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                global::System.Exception exc = ex;
-                global::DrataTec.Function.ErrorF.Show(global::DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, global::DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), exc, cErrorSource);
+                global::DrataTec.Function.ErrorF.Show(global::DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, global::DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, cErrorSource);
                 ProjectData.ClearProjectError();
             }
         }
@@ -87,8 +84,7 @@ namespace DrataTec.Controls{
             catch (global::System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                global::System.Exception exc = ex;
-                global::DrataTec.Function.ErrorF.Show(global::DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, global::DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), exc, cErrorSource);
+                global::DrataTec.Function.ErrorF.Show(global::DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, global::DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, cErrorSource);
                 ProjectData.ClearProjectError();
             }
         }
@@ -102,8 +98,7 @@ namespace DrataTec.Controls{
             catch (global::System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                global::System.Exception exc = ex;
-                global::DrataTec.Function.ErrorF.Show(global::DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, global::DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), exc, cErrorSource);
+                global::DrataTec.Function.ErrorF.Show(global::DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, global::DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, cErrorSource);
                 ProjectData.ClearProjectError();
             }
         }
@@ -165,8 +160,7 @@ namespace DrataTec.Controls{
             catch (global::System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                global::System.Exception exc = ex;
-                global::DrataTec.Function.ErrorF.Show(global::DrataTec.Constants.MessageTyp.Console, cProjectName, cClassName, global::DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), exc, cErrorSource);
+                global::DrataTec.Function.ErrorF.Show(global::DrataTec.Constants.MessageTyp.Console, cProjectName, cClassName, global::DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, cErrorSource);
                 ProjectData.ClearProjectError();
             }
         }

@@ -279,8 +279,7 @@ namespace DrataTec.Controls
             }
             catch (Exception e)
             {
-                Exception errorException = e;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), errorException, cCompanyName);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, cCompanyName);
             }
         }
 
@@ -307,9 +306,8 @@ namespace DrataTec.Controls
             }
             catch (Exception e)
             {
-                Exception errorException = e;
                 // Errors here show a message box rather than going to the debug console.
-                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), errorException, cCompanyName);
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, cCompanyName);
             }
         }
 

@@ -195,8 +195,7 @@ namespace DrataTec.Controls
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exception = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
         }
@@ -212,8 +211,7 @@ namespace DrataTec.Controls
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exception = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
         }
@@ -235,8 +233,7 @@ namespace DrataTec.Controls
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exception = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
         }
@@ -274,8 +271,7 @@ namespace DrataTec.Controls
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exception = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
 
@@ -300,8 +296,7 @@ namespace DrataTec.Controls
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exception = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
 
@@ -325,8 +320,7 @@ namespace DrataTec.Controls
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exception = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
 
@@ -379,8 +373,7 @@ namespace DrataTec.Controls
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exception = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
         }
@@ -402,8 +395,7 @@ namespace DrataTec.Controls
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exception = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
         }
@@ -459,8 +451,7 @@ namespace DrataTec.Controls
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exception = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
         }

@@ -35,11 +35,10 @@ namespace DrataTec.Controls
                 // SetProjectError and ClearProjectError keep the Visual Basic Err object in step
                 // with the caught exception.
                 ProjectData.SetProjectError(ex);
-                var exErr = ex;
 
                 // Event raisers report with MessageTyp.Console, while the layout helpers below use
                 // MessageTyp.DebugConsole.
-                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), exErr, this.cTitle);
+                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), ex, this.cTitle);
 
                 ProjectData.ClearProjectError();
             }
@@ -58,9 +57,8 @@ namespace DrataTec.Controls
             catch (System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exErr = ex;
 
-                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), exErr, this.cTitle);
+                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), ex, this.cTitle);
 
                 ProjectData.ClearProjectError();
             }
@@ -79,9 +77,8 @@ namespace DrataTec.Controls
             catch (System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exErr = ex;
 
-                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), exErr, this.cTitle);
+                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), ex, this.cTitle);
 
                 ProjectData.ClearProjectError();
             }
@@ -100,9 +97,8 @@ namespace DrataTec.Controls
             catch (System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exErr = ex;
 
-                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), exErr, this.cTitle);
+                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), ex, this.cTitle);
 
                 ProjectData.ClearProjectError();
             }
@@ -121,9 +117,8 @@ namespace DrataTec.Controls
             catch (System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exErr = ex;
 
-                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), exErr, this.cTitle);
+                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), ex, this.cTitle);
 
                 ProjectData.ClearProjectError();
             }
@@ -142,9 +137,8 @@ namespace DrataTec.Controls
             catch (System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exErr = ex;
 
-                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), exErr, this.cTitle);
+                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), ex, this.cTitle);
 
                 ProjectData.ClearProjectError();
             }
@@ -163,9 +157,8 @@ namespace DrataTec.Controls
             catch (System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exErr = ex;
 
-                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), exErr, this.cTitle);
+                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), ex, this.cTitle);
 
                 ProjectData.ClearProjectError();
             }
@@ -184,9 +177,8 @@ namespace DrataTec.Controls
             catch (System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exErr = ex;
 
-                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), exErr, this.cTitle);
+                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), ex, this.cTitle);
 
                 ProjectData.ClearProjectError();
             }
@@ -205,9 +197,8 @@ namespace DrataTec.Controls
             catch (System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exErr = ex;
 
-                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), exErr, this.cTitle);
+                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), ex, this.cTitle);
 
                 ProjectData.ClearProjectError();
             }
@@ -226,9 +217,8 @@ namespace DrataTec.Controls
             catch (System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exErr = ex;
 
-                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), exErr, this.cTitle);
+                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), ex, this.cTitle);
 
                 ProjectData.ClearProjectError();
             }
@@ -247,9 +237,8 @@ namespace DrataTec.Controls
             catch (System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exErr = ex;
 
-                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), exErr, this.cTitle);
+                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), ex, this.cTitle);
 
                 ProjectData.ClearProjectError();
             }
@@ -268,9 +257,8 @@ namespace DrataTec.Controls
             catch (System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exErr = ex;
 
-                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), exErr, this.cTitle);
+                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), ex, this.cTitle);
 
                 ProjectData.ClearProjectError();
             }
@@ -289,9 +277,8 @@ namespace DrataTec.Controls
             catch (System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exErr = ex;
 
-                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), exErr, this.cTitle);
+                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), ex, this.cTitle);
 
                 ProjectData.ClearProjectError();
             }
@@ -310,9 +297,8 @@ namespace DrataTec.Controls
             catch (System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exErr = ex;
 
-                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), exErr, this.cTitle);
+                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), ex, this.cTitle);
 
                 ProjectData.ClearProjectError();
             }
@@ -331,9 +317,8 @@ namespace DrataTec.Controls
             catch (System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exErr = ex;
 
-                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), exErr, this.cTitle);
+                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), ex, this.cTitle);
 
                 ProjectData.ClearProjectError();
             }
@@ -352,9 +337,8 @@ namespace DrataTec.Controls
             catch (System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exErr = ex;
 
-                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), exErr, this.cTitle);
+                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), ex, this.cTitle);
 
                 ProjectData.ClearProjectError();
             }
@@ -373,9 +357,8 @@ namespace DrataTec.Controls
             catch (System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exErr = ex;
 
-                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), exErr, this.cTitle);
+                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), ex, this.cTitle);
 
                 ProjectData.ClearProjectError();
             }
@@ -394,9 +377,8 @@ namespace DrataTec.Controls
             catch (System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exErr = ex;
 
-                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), exErr, this.cTitle);
+                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), ex, this.cTitle);
 
                 ProjectData.ClearProjectError();
             }
@@ -415,9 +397,8 @@ namespace DrataTec.Controls
             catch (System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exErr = ex;
 
-                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), exErr, this.cTitle);
+                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), ex, this.cTitle);
 
                 ProjectData.ClearProjectError();
             }
@@ -436,9 +417,8 @@ namespace DrataTec.Controls
             catch (System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exErr = ex;
 
-                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), exErr, this.cTitle);
+                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), ex, this.cTitle);
 
                 ProjectData.ClearProjectError();
             }
@@ -457,9 +437,8 @@ namespace DrataTec.Controls
             catch (System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exErr = ex;
 
-                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), exErr, this.cTitle);
+                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), ex, this.cTitle);
 
                 ProjectData.ClearProjectError();
             }
@@ -478,9 +457,8 @@ namespace DrataTec.Controls
             catch (System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exErr = ex;
 
-                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), exErr, this.cTitle);
+                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), ex, this.cTitle);
 
                 ProjectData.ClearProjectError();
             }
@@ -499,9 +477,8 @@ namespace DrataTec.Controls
             catch (System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exErr = ex;
 
-                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), exErr, this.cTitle);
+                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), ex, this.cTitle);
 
                 ProjectData.ClearProjectError();
             }
@@ -559,9 +536,8 @@ namespace DrataTec.Controls
             catch (System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exErr = ex;
 
-                ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), exErr, this.cTitle);
+                ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), ex, this.cTitle);
 
                 ProjectData.ClearProjectError();
             }
@@ -601,9 +577,8 @@ namespace DrataTec.Controls
             catch (System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exErr = ex;
 
-                ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), exErr, this.cTitle);
+                ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), ex, this.cTitle);
 
                 ProjectData.ClearProjectError();
             }
@@ -677,9 +652,8 @@ namespace DrataTec.Controls
             catch (System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exErr = ex;
 
-                ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), exErr, this.cTitle);
+                ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), ex, this.cTitle);
 
                 ProjectData.ClearProjectError();
             }
@@ -799,9 +773,8 @@ namespace DrataTec.Controls
             catch (System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exErr = ex;
 
-                ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), exErr, this.cTitle);
+                ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), ex, this.cTitle);
 
                 ProjectData.ClearProjectError();
             }
@@ -859,9 +832,8 @@ namespace DrataTec.Controls
             catch (System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exErr = ex;
 
-                ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), exErr, this.cTitle);
+                ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), ex, this.cTitle);
 
                 ProjectData.ClearProjectError();
             }
@@ -905,9 +877,8 @@ namespace DrataTec.Controls
             catch (System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exErr = ex;
 
-                ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), exErr, this.cTitle);
+                ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), ex, this.cTitle);
 
                 ProjectData.ClearProjectError();
             }
@@ -994,9 +965,8 @@ namespace DrataTec.Controls
             catch (System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exErr = ex;
 
-                ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), exErr, this.cTitle);
+                ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), ex, this.cTitle);
 
                 ProjectData.ClearProjectError();
             }
@@ -1025,9 +995,8 @@ namespace DrataTec.Controls
             catch (System.Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var exErr = ex;
 
-                ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), exErr, this.cTitle);
+                ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, this.cProjectName, this.cClassName, ErrorF.GetCalledMethod(this.cClassName, 1), ex, this.cTitle);
 
                 ProjectData.ClearProjectError();
             }

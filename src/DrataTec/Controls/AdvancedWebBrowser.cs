@@ -40,8 +40,7 @@ namespace DrataTec.Controls
 			catch(Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exception = ex;
-				ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception);
+				ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -56,8 +55,7 @@ namespace DrataTec.Controls
 			catch(Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exception = ex;
-				ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception);
+				ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -72,8 +70,7 @@ namespace DrataTec.Controls
 			catch(Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exception = ex;
-				ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception);
+				ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -88,8 +85,7 @@ namespace DrataTec.Controls
 			catch(Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exception = ex;
-				ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception);
+				ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -179,8 +175,7 @@ namespace DrataTec.Controls
 			catch(Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exception = ex;
-				ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception);
+				ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -198,8 +193,7 @@ namespace DrataTec.Controls
 			catch(Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exception = ex;
-				ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception);
+				ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -235,8 +229,7 @@ namespace DrataTec.Controls
 			catch(Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exception = ex;
-				ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception);
+				ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex);
 				ProjectData.ClearProjectError();
 			}
 		}

@@ -85,8 +85,7 @@ namespace DrataTec.Controls
             }
             catch (Exception e)
             {
-                Exception errorException = e;
-                DrataTec.Function.ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), errorException, cCompanyName);
+                DrataTec.Function.ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, cCompanyName);
             }
         }
 
@@ -176,8 +175,7 @@ namespace DrataTec.Controls
             }
             catch (Exception e)
             {
-                Exception errorException = e;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), errorException, cCompanyName);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, cCompanyName);
             }
         }
 
@@ -198,8 +196,7 @@ namespace DrataTec.Controls
             }
             catch (Exception e)
             {
-                Exception errorException = e;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), errorException, cCompanyName);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, cCompanyName);
             }
         }
 
@@ -219,8 +216,7 @@ namespace DrataTec.Controls
             }
             catch (Exception e)
             {
-                Exception errorException = e;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), errorException, cCompanyName);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, cCompanyName);
             }
         }
 
@@ -247,9 +243,8 @@ namespace DrataTec.Controls
             }
             catch (Exception e)
             {
-                Exception errorException = e;
                 // Unlike the other methods, a failure here is shown in a message box.
-                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), errorException, cCompanyName);
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, cCompanyName);
             }
         }
 

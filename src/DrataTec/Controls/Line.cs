@@ -195,8 +195,7 @@ namespace DrataTec.Controls
 			catch(Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exception = ex;
-				ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception);
+				ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -211,8 +210,7 @@ namespace DrataTec.Controls
 			catch(Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exception = ex;
-				ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception);
+				ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -227,8 +225,7 @@ namespace DrataTec.Controls
 			catch(Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exception = ex;
-				ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception);
+				ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -242,8 +239,7 @@ namespace DrataTec.Controls
 			catch(Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exception = ex;
-				ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception);
+				ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -264,8 +260,7 @@ namespace DrataTec.Controls
 			catch(Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exception = ex;
-				ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception);
+				ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex);
 				ProjectData.ClearProjectError();
 			}
 
@@ -286,8 +281,7 @@ namespace DrataTec.Controls
 			catch(Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exception = ex;
-				ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception);
+				ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -320,8 +314,7 @@ namespace DrataTec.Controls
 			catch(Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exception = ex;
-				ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception);
+				ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -343,8 +336,7 @@ namespace DrataTec.Controls
 			catch(Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exception = ex;
-				ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception);
+				ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex);
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -372,8 +364,7 @@ namespace DrataTec.Controls
 			catch(Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exception = ex;
-				ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception);
+				ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex);
 				ProjectData.ClearProjectError();
 			}
 
@@ -413,8 +404,7 @@ namespace DrataTec.Controls
 			catch(Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exception = ex;
-				ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception);
+				ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex);
 				ProjectData.ClearProjectError();
 			}
 		}

@@ -23,9 +23,8 @@ namespace DrataTec.Controls.AdvancedMenu
             }
             catch (Exception ex)
             {
-                Exception E = ex;
                 // Subscriber exceptions are logged and not rethrown, so the caller carries on.
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), E, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             }
         }
         internal void OnItemWideChanged(EventArgs e)
@@ -40,8 +39,7 @@ namespace DrataTec.Controls.AdvancedMenu
             }
             catch (Exception ex)
             {
-                Exception E = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), E, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             }
         }
         internal void OnItemPaddingChanged(EventArgs e)
@@ -56,8 +54,7 @@ namespace DrataTec.Controls.AdvancedMenu
             }
             catch (Exception ex)
             {
-                Exception E = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), E, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             }
         }
         private Rectangle GetClientRectangle()
@@ -94,8 +91,7 @@ namespace DrataTec.Controls.AdvancedMenu
             }
             catch (Exception ex)
             {
-                Exception E = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), E, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             }
             return Rectangle.Empty;
 

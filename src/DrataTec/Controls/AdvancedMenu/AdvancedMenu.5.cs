@@ -621,8 +621,7 @@ namespace DrataTec.Controls.AdvancedMenu
             {
                 // An exception ends the drawing of the remaining items and is reported to the
                 // debug console instead of leaving the paint call.
-                var ex2 = ex;
-                Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, Function.ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
+                Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, Function.ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             }
         }
 

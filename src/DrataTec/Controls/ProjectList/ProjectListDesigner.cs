@@ -50,8 +50,7 @@ namespace DrataTec.Controls.ProjectList
             {
                 // The error is set for the message, then cleared.
                 ProjectData.SetProjectError(ex);
-                Exception objExc = ex;
-                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), objExc, cTitle);
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
 
                 ProjectData.ClearProjectError();
             }

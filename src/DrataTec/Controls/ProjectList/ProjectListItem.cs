@@ -345,8 +345,7 @@ namespace DrataTec.Controls.ProjectList
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e1 = ex;
-                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e1, "Fabrikam-EVRATIX");
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Fabrikam-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }

@@ -71,8 +71,7 @@ namespace DrataTec.Controls.ProjectList
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var argException = ex;
-                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), argException, "Fabrikam-EVRATIX");
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Fabrikam-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }

@@ -83,8 +83,7 @@ namespace DrataTec.Controls.ProjectList
             catch (Exception e)
             {
                 ProjectData.SetProjectError(e);
-                var argException = e;
-                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), argException, cTitle);
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, cTitle);
                 ProjectData.ClearProjectError();
             }
         }
@@ -113,8 +112,7 @@ namespace DrataTec.Controls.ProjectList
             catch (Exception e)
             {
                 ProjectData.SetProjectError(e);
-                var argException = e;
-                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), argException, cTitle);
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, cTitle);
                 ProjectData.ClearProjectError();
             }
 
@@ -135,9 +133,8 @@ namespace DrataTec.Controls.ProjectList
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var argException1 = ex;
                 // Failures here go to the debug console, not a message box.
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), argException1, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
         }
@@ -161,8 +158,7 @@ namespace DrataTec.Controls.ProjectList
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var argException = ex;
-                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), argException, cTitle);
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
         }
@@ -185,8 +181,7 @@ namespace DrataTec.Controls.ProjectList
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var argException = ex;
-                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), argException, cTitle);
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
         }
@@ -209,8 +204,7 @@ namespace DrataTec.Controls.ProjectList
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var argException = ex;
-                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), argException, cTitle);
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
         }
@@ -234,8 +228,7 @@ namespace DrataTec.Controls.ProjectList
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var argException = ex;
-                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), argException, cTitle);
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
         }

@@ -34,9 +34,7 @@ namespace DrataTec.Controls.TreeBox
                 // and the VB error state is cleared, so the code that raised the event never sees
                 // a subscriber's failure.
                 ProjectData.SetProjectError(ex);
-                // The alias is named e1 because the parameter already uses the name e.
-                Exception e1 = ex;
-                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e1, "QX-DEVSTATION");
+                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "QX-DEVSTATION");
                 ProjectData.ClearProjectError();
 
 
@@ -54,8 +52,7 @@ namespace DrataTec.Controls.TreeBox
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e1 = ex;
-                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e1, "QX-DEVSTATION");
+                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "QX-DEVSTATION");
                 ProjectData.ClearProjectError();
 
 
@@ -72,8 +69,7 @@ namespace DrataTec.Controls.TreeBox
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e1 = ex;
-                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e1, "QX-DEVSTATION");
+                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "QX-DEVSTATION");
                 ProjectData.ClearProjectError();
 
 
@@ -90,8 +86,7 @@ namespace DrataTec.Controls.TreeBox
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e1 = ex;
-                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e1, "QX-DEVSTATION");
+                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "QX-DEVSTATION");
                 ProjectData.ClearProjectError();
 
 
@@ -108,8 +103,7 @@ namespace DrataTec.Controls.TreeBox
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e1 = ex;
-                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e1, "QX-DEVSTATION");
+                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "QX-DEVSTATION");
                 ProjectData.ClearProjectError();
 
 
@@ -127,8 +121,7 @@ namespace DrataTec.Controls.TreeBox
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e1 = ex;
-                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e1, "QX-DEVSTATION");
+                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "QX-DEVSTATION");
                 ProjectData.ClearProjectError();
 
 
@@ -146,8 +139,7 @@ namespace DrataTec.Controls.TreeBox
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e1 = ex;
-                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e1, "QX-DEVSTATION");
+                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "QX-DEVSTATION");
                 ProjectData.ClearProjectError();
 
 
@@ -165,8 +157,7 @@ namespace DrataTec.Controls.TreeBox
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e1 = ex;
-                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e1, "QX-DEVSTATION");
+                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "QX-DEVSTATION");
                 ProjectData.ClearProjectError();
 
 
@@ -184,8 +175,7 @@ namespace DrataTec.Controls.TreeBox
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e1 = ex;
-                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e1, "QX-DEVSTATION");
+                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "QX-DEVSTATION");
                 ProjectData.ClearProjectError();
 
 
@@ -203,8 +193,7 @@ namespace DrataTec.Controls.TreeBox
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e1 = ex;
-                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e1, "QX-DEVSTATION");
+                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "QX-DEVSTATION");
                 ProjectData.ClearProjectError();
 
 
@@ -222,8 +211,7 @@ namespace DrataTec.Controls.TreeBox
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e1 = ex;
-                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e1, "QX-DEVSTATION");
+                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "QX-DEVSTATION");
                 ProjectData.ClearProjectError();
 
 
@@ -241,8 +229,7 @@ namespace DrataTec.Controls.TreeBox
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e1 = ex;
-                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e1, "QX-DEVSTATION");
+                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "QX-DEVSTATION");
                 ProjectData.ClearProjectError();
 
 
@@ -260,8 +247,7 @@ namespace DrataTec.Controls.TreeBox
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e1 = ex;
-                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e1, "QX-DEVSTATION");
+                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "QX-DEVSTATION");
                 ProjectData.ClearProjectError();
 
 
@@ -279,8 +265,7 @@ namespace DrataTec.Controls.TreeBox
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e1 = ex;
-                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e1, "QX-DEVSTATION");
+                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "QX-DEVSTATION");
                 ProjectData.ClearProjectError();
 
 
@@ -298,8 +283,7 @@ namespace DrataTec.Controls.TreeBox
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e1 = ex;
-                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e1, "QX-DEVSTATION");
+                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "QX-DEVSTATION");
                 ProjectData.ClearProjectError();
 
 
@@ -317,8 +301,7 @@ namespace DrataTec.Controls.TreeBox
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e1 = ex;
-                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e1, "QX-DEVSTATION");
+                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "QX-DEVSTATION");
                 ProjectData.ClearProjectError();
 
 
@@ -340,8 +323,7 @@ namespace DrataTec.Controls.TreeBox
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e1 = ex;
-                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e1, "QX-DEVSTATION");
+                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "QX-DEVSTATION");
                 ProjectData.ClearProjectError();
 
 
@@ -359,8 +341,7 @@ namespace DrataTec.Controls.TreeBox
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e1 = ex;
-                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e1, "QX-DEVSTATION");
+                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "QX-DEVSTATION");
                 ProjectData.ClearProjectError();
 
 
@@ -378,8 +359,7 @@ namespace DrataTec.Controls.TreeBox
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e1 = ex;
-                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e1, "QX-DEVSTATION");
+                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "QX-DEVSTATION");
                 ProjectData.ClearProjectError();
 
 
@@ -397,8 +377,7 @@ namespace DrataTec.Controls.TreeBox
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e1 = ex;
-                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e1, "QX-DEVSTATION");
+                ErrorF.Show(Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "QX-DEVSTATION");
                 ProjectData.ClearProjectError();
 
             }
@@ -438,8 +417,7 @@ namespace DrataTec.Controls.TreeBox
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e = ex;
-                ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, "QX-DEVSTATION");
+                ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "QX-DEVSTATION");
                 ProjectData.ClearProjectError();
             }
         }
@@ -583,8 +561,7 @@ namespace DrataTec.Controls.TreeBox
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e = ex;
-                ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, "QX-DEVSTATION");
+                ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "QX-DEVSTATION");
                 ProjectData.ClearProjectError();
             }
         }
@@ -631,8 +608,7 @@ namespace DrataTec.Controls.TreeBox
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e = ex;
-                ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, "QX-DEVSTATION");
+                ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "QX-DEVSTATION");
                 ProjectData.ClearProjectError();
             }
 
@@ -725,8 +701,7 @@ namespace DrataTec.Controls.TreeBox
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e = ex;
-                ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, "QX-DEVSTATION");
+                ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "QX-DEVSTATION");
                 ProjectData.ClearProjectError();
             }
         }
@@ -805,8 +780,7 @@ namespace DrataTec.Controls.TreeBox
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e = ex;
-                ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, "QX-DEVSTATION");
+                ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "QX-DEVSTATION");
                 ProjectData.ClearProjectError();
             }
         }
@@ -855,8 +829,7 @@ namespace DrataTec.Controls.TreeBox
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e = ex;
-                ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, "QX-DEVSTATION");
+                ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "QX-DEVSTATION");
                 ProjectData.ClearProjectError();
             }
 
