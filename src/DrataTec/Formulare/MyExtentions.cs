@@ -208,10 +208,9 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 SetProjectError(ex);
-                var argEx = ex;
                 // Errors are reported through ErrorF.Show and swallowed, so a layout failure never
                 // escapes a SizeChanged or Load handler.
-                Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, GetCalledMethod(cClassName, 1), argEx, "Contoso-EVRATIX");
+                Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, GetCalledMethod(cClassName, 1), ex, "Contoso-EVRATIX");
                 ClearProjectError();
             }
         }
@@ -225,8 +224,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 SetProjectError(ex);
-                var argEx = ex;
-                Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, GetCalledMethod(cClassName, 1), argEx, "Contoso-EVRATIX");
+                Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, GetCalledMethod(cClassName, 1), ex, "Contoso-EVRATIX");
                 ClearProjectError();
             }
         }
@@ -240,8 +238,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 SetProjectError(ex);
-                var argEx = ex;
-                Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, GetCalledMethod(cClassName, 1), argEx, "Contoso-EVRATIX");
+                Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, GetCalledMethod(cClassName, 1), ex, "Contoso-EVRATIX");
                 ClearProjectError();
             }
         }
@@ -621,8 +618,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 SetProjectError(ex);
-                var argEx = ex;
-                Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, GetCalledMethod(cClassName, 1), argEx, "Contoso-EVRATIX");
+                Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, GetCalledMethod(cClassName, 1), ex, "Contoso-EVRATIX");
                 ClearProjectError();
             }
         }
@@ -638,8 +634,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 SetProjectError(ex);
-                var argEx = ex;
-                Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, GetCalledMethod(cClassName, 1), argEx, "Contoso-EVRATIX");
+                Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, GetCalledMethod(cClassName, 1), ex, "Contoso-EVRATIX");
                 ClearProjectError();
             }
         }
@@ -655,8 +650,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 SetProjectError(ex);
-                var argEx = ex;
-                Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, GetCalledMethod(cClassName, 1), argEx, "Contoso-EVRATIX");
+                Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, GetCalledMethod(cClassName, 1), ex, "Contoso-EVRATIX");
                 ClearProjectError();
             }
         }
@@ -672,8 +666,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 SetProjectError(ex);
-                var argEx = ex;
-                Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, GetCalledMethod(cClassName, 1), argEx, "Contoso-EVRATIX");
+                Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, GetCalledMethod(cClassName, 1), ex, "Contoso-EVRATIX");
                 ClearProjectError();
             }
         }
@@ -689,8 +682,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 SetProjectError(ex);
-                var argEx = ex;
-                Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, GetCalledMethod(cClassName, 1), argEx, "Contoso-EVRATIX");
+                Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, GetCalledMethod(cClassName, 1), ex, "Contoso-EVRATIX");
                 ClearProjectError();
             }
         }
@@ -758,8 +750,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 SetProjectError(ex);
-                var argEx = ex;
-                Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, GetCalledMethod(cClassName, 1), argEx, "Contoso-EVRATIX");
+                Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, GetCalledMethod(cClassName, 1), ex, "Contoso-EVRATIX");
                 ClearProjectError();
             }
         }
@@ -773,8 +764,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 SetProjectError(ex);
-                var argEx = ex;
-                Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, GetCalledMethod(cClassName, 1), argEx, "Contoso-EVRATIX");
+                Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, GetCalledMethod(cClassName, 1), ex, "Contoso-EVRATIX");
                 ClearProjectError();
             }
         }
@@ -788,8 +778,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 SetProjectError(ex);
-                var argEx = ex;
-                Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, GetCalledMethod(cClassName, 1), argEx, "Contoso-EVRATIX");
+                Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, GetCalledMethod(cClassName, 1), ex, "Contoso-EVRATIX");
                 ClearProjectError();
             }
         }
@@ -806,8 +795,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 SetProjectError(ex);
-                var argEx = ex;
-                Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, GetCalledMethod(cClassName, 1), argEx, "Contoso-EVRATIX");
+                Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, GetCalledMethod(cClassName, 1), ex, "Contoso-EVRATIX");
                 ClearProjectError();
             }
         }
@@ -827,8 +815,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 SetProjectError(ex);
-                var argEx = ex;
-                Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, GetCalledMethod(cClassName, 1), argEx, "Contoso-EVRATIX");
+                Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, GetCalledMethod(cClassName, 1), ex, "Contoso-EVRATIX");
                 ClearProjectError();
             }
         }
@@ -890,8 +877,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 SetProjectError(ex);
-                var argEx = ex;
-                Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, GetCalledMethod(cClassName, 1), argEx, "Contoso-EVRATIX");
+                Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, GetCalledMethod(cClassName, 1), ex, "Contoso-EVRATIX");
                 ClearProjectError();
             }
         }

@@ -374,10 +374,9 @@ namespace DrataTec.Formulare
 				}
 				result = true;
 			}
-			catch (Exception projectError)
+			catch (Exception e)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception e = projectError;
+				ProjectData.SetProjectError(e);
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, "DrataTec", "frmFrmLst", DrataTec.Function.ErrorF.GetCalledMethod("frmFrmLst", 1), e, "Musterfirma-EVRATIX");
 				this.Close();
 				ProjectData.ClearProjectError();
@@ -399,10 +398,9 @@ namespace DrataTec.Formulare
 					fldLst.ShowRsvFldLst(true);
 				}
 			}
-			catch (Exception projectError)
+			catch (Exception e)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception e = projectError;
+				ProjectData.SetProjectError(e);
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, "DrataTec", "frmFrmLst", DrataTec.Function.ErrorF.GetCalledMethod("frmFrmLst", 1), e, "Musterfirma-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
@@ -426,10 +424,9 @@ namespace DrataTec.Formulare
 					this.lvwForms.Items[0].Selected = true;
 				}
 			}
-			catch (Exception projectError)
+			catch (Exception e)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception e = projectError;
+				ProjectData.SetProjectError(e);
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, "DrataTec", "frmFrmLst", DrataTec.Function.ErrorF.GetCalledMethod("frmFrmLst", 1), e, "Musterfirma-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
@@ -458,10 +455,9 @@ namespace DrataTec.Formulare
 				this.ListItemSorter.SortColumn = columnHeader.Index;
 				this.lvwForms.Sort();
 			}
-			catch (Exception projectError)
+			catch (Exception e)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception e = projectError;
+				ProjectData.SetProjectError(e);
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, "DrataTec", "frmFrmLst", DrataTec.Function.ErrorF.GetCalledMethod("frmFrmLst", 1), e, "Musterfirma-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
@@ -473,10 +469,9 @@ namespace DrataTec.Formulare
 			{
 				this.mParent = null;
 			}
-			catch (Exception projectError)
+			catch (Exception e)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception e = projectError;
+				ProjectData.SetProjectError(e);
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, "DrataTec", "frmFrmLst", DrataTec.Function.ErrorF.GetCalledMethod("frmFrmLst", 1), e, "Musterfirma-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
@@ -506,10 +501,9 @@ namespace DrataTec.Formulare
 					this.Close();
 				}
 			}
-			catch (Exception projectError)
+			catch (Exception e)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception e = projectError;
+				ProjectData.SetProjectError(e);
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, "DrataTec", "frmFrmLst", DrataTec.Function.ErrorF.GetCalledMethod("frmFrmLst", 1), e, "Musterfirma-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
@@ -530,10 +524,9 @@ namespace DrataTec.Formulare
 					fldLst.ShowLst(false, true);
 				}
 			}
-			catch (Exception projectError)
+			catch (Exception e)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception e = projectError;
+				ProjectData.SetProjectError(e);
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, "DrataTec", "frmFrmLst", DrataTec.Function.ErrorF.GetCalledMethod("frmFrmLst", 1), e, "Musterfirma-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
@@ -554,10 +547,9 @@ namespace DrataTec.Formulare
 					datLst.ShowLst(false);
 				}
 			}
-			catch (Exception projectError)
+			catch (Exception e)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception e = projectError;
+				ProjectData.SetProjectError(e);
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, "DrataTec", "frmFrmLst", DrataTec.Function.ErrorF.GetCalledMethod("frmFrmLst", 1), e, "Musterfirma-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
@@ -581,10 +573,9 @@ namespace DrataTec.Formulare
 					}
 				}
 			}
-			catch (Exception projectError)
+			catch (Exception e)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception e = projectError;
+				ProjectData.SetProjectError(e);
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, "DrataTec", "frmFrmLst", DrataTec.Function.ErrorF.GetCalledMethod("frmFrmLst", 1), e, "Musterfirma-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
@@ -599,10 +590,9 @@ namespace DrataTec.Formulare
 					this.Close();
 				}
 			}
-			catch (Exception projectError)
+			catch (Exception e)
 			{
-				ProjectData.SetProjectError(projectError);
-				Exception e = projectError;
+				ProjectData.SetProjectError(e);
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, "DrataTec", "frmFrmLst", DrataTec.Function.ErrorF.GetCalledMethod("frmFrmLst", 1), e, "Musterfirma-EVRATIX");
 				ProjectData.ClearProjectError();
 			}

@@ -782,10 +782,9 @@ namespace DrataTec.Formulare
                 regProp.SelectedIndex = 0;
                 return true;
             }
-            catch (Exception excep)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(excep);
-                var ex = excep;
+                ProjectData.SetProjectError(ex);
                 // Init errors are shown in a message box and the dialog is closed, whereas the
                 // button and form handlers only write to the debug console. Init then returns
                 // false.
@@ -814,10 +813,9 @@ namespace DrataTec.Formulare
                 objFldInf = oSys.GetFldLst(DrataTec.Function.CTFSysObj.Bezuege.BzgFrm, intID, DrataTec.Function.CTFSysObj.RestrFieldList.FldOnlyRsvFld);
                 objFldInf.ShowRsvFldLst(false);
             }
-            catch (Exception excep)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(excep);
-                var ex = excep;
+                ProjectData.SetProjectError(ex);
                 DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
@@ -836,10 +834,9 @@ namespace DrataTec.Formulare
                     cmdDat.Visible = false;
                 }
             }
-            catch (Exception excep)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(excep);
-                var ex = excep;
+                ProjectData.SetProjectError(ex);
                 DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
@@ -853,10 +850,9 @@ namespace DrataTec.Formulare
                 // definition alive. Clicks arriving after this would find mParent null.
                 mParent = null;
             }
-            catch (Exception excep)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(excep);
-                var ex = excep;
+                ProjectData.SetProjectError(ex);
                 DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
@@ -875,10 +871,9 @@ namespace DrataTec.Formulare
                 objFldInf = oSys.GetFldLst(DrataTec.Function.CTFSysObj.Bezuege.BzgFrm, intID, DrataTec.Function.CTFSysObj.RestrFieldList.FldAllwd);
                 objFldInf.ShowLst(false, true);
             }
-            catch (Exception excep)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(excep);
-                var ex = excep;
+                ProjectData.SetProjectError(ex);
                 DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
@@ -897,10 +892,9 @@ namespace DrataTec.Formulare
                 objDatInf = oSys.GetDatLst(DrataTec.Function.CTFSysObj.Bezuege.BzgFrm, intID, DrataTec.Function.CTFSysObj.RestrDatList.DatAllwd);
                 objDatInf.ShowLst(false);
             }
-            catch (Exception excep)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(excep);
-                var ex = excep;
+                ProjectData.SetProjectError(ex);
                 DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
@@ -914,10 +908,9 @@ namespace DrataTec.Formulare
                 if (eventArgs.KeyCode == Keys.Escape)
                     Close();
             }
-            catch (Exception excep)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(excep);
-                var ex = excep;
+                ProjectData.SetProjectError(ex);
                 DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }

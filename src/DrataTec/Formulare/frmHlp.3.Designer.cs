@@ -118,9 +118,8 @@ namespace DrataTec.Formulare
 				AccessDB = null;
 				return false;
 			}
-			catch (Exception exc)
+			catch (Exception ex)
 			{
-				Exception ex = exc;
 				ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Example-App");
 				return true;
 			}
@@ -169,9 +168,8 @@ namespace DrataTec.Formulare
 				}
 				return false;
 			}
-			catch (Exception exc)
+			catch (Exception ex)
 			{
-				Exception ex = exc;
 				ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Example-App");
 				return true;
 			}
@@ -229,9 +227,8 @@ namespace DrataTec.Formulare
 				txtOrtsteil.Location = new System.Drawing.Point(lblOrtsteil.Location.X + lblOrtsteil.Size.Width + 10, txtKuerzel.Location.Y);
 				txtOrtsteil.Size = new System.Drawing.Size(lvListView.Size.Width - txtOrtsteil.Location.X - 10, txtOrtsteil.Size.Height);
 			}
-			catch (Exception exc)
+			catch (Exception ex)
 			{
-				Exception ex = exc;
 				ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Example-App");
 			}
 		}
@@ -278,9 +275,8 @@ namespace DrataTec.Formulare
 										strDisplayBSYS = DrataTec.Function.MAllgemein.dwSQL.glDBValueToString(mrsTexteSys.Fields["DisplayName"]);
 									}
 								}
-								catch (Exception exc)
+								catch (Exception ex)
 								{
-									Exception ex = exc;
 									strDisplayBSYS = strBSYS;
 								}
 								strKennerBSYS = Strings.UCase(cHlpSecTexte + strBSYS);
@@ -364,9 +360,8 @@ namespace DrataTec.Formulare
 					tvTreeView_NodeClick(tvTreeView, new System.Windows.Forms.TreeNodeMouseClickEventArgs(tvTreeView.SelectedNode, System.Windows.Forms.MouseButtons.None, 0, 0, 0));
 				}
 			}
-			catch (Exception exc)
+			catch (Exception ex)
 			{
-				Exception ex = exc;
 				ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Example-App");
 			}
 		}
@@ -562,9 +557,8 @@ namespace DrataTec.Formulare
 					}
 				}
 			}
-			catch (Exception exc)
+			catch (Exception ex)
 			{
-				Exception ex = exc;
 				ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Example-App");
 			}
 		}
@@ -581,9 +575,8 @@ namespace DrataTec.Formulare
 					this.TSMSuchen.Visible = true;
 				}
 			}
-			catch (Exception exc)
+			catch (Exception ex)
 			{
-				Exception ex = exc;
 				ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Example-App");
 			}
 		}

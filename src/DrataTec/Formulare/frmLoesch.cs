@@ -315,8 +315,7 @@ namespace DrataTec.Formulare
             }
             catch (Exception ex)
             {
-                var mErrorExc = ex;
-                Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), mErrorExc, Function.MAllgemein.gstrDB);
+                Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, Function.MAllgemein.gstrDB);
             }
             return "";
         }
@@ -715,8 +714,7 @@ namespace DrataTec.Formulare
             }
             catch (Exception ex)
             {
-                var mErrorExc = ex;
-                ErrorF.Show(Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), mErrorExc, MAllgemein.gstrDB);
+                ErrorF.Show(Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, MAllgemein.gstrDB);
             }
         }
 
@@ -732,8 +730,7 @@ namespace DrataTec.Formulare
             }
             catch (Exception ex)
             {
-                var mErrorExc = ex;
-                ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), mErrorExc, MAllgemein.gstrDB);
+                ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, MAllgemein.gstrDB);
             }
         }
 
@@ -746,8 +743,7 @@ namespace DrataTec.Formulare
             }
             catch (Exception ex)
             {
-                var mErrorExc = ex;
-                ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), mErrorExc, MAllgemein.gstrDB);
+                ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, MAllgemein.gstrDB);
             }
         }
 
@@ -766,8 +762,7 @@ namespace DrataTec.Formulare
             }
             catch (Exception ex)
             {
-                var mErrorExc = ex;
-                ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), mErrorExc, MAllgemein.gstrDB);
+                ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, MAllgemein.gstrDB);
             }
         }
     }

@@ -117,8 +117,7 @@ namespace DrataTec.Formulare
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -198,8 +197,7 @@ namespace DrataTec.Formulare
 			{
 				// On failure the dialog closes itself and Init returns false.
 				ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
 				Close();
 				ProjectData.ClearProjectError();
 			}
@@ -224,8 +222,7 @@ namespace DrataTec.Formulare
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -248,8 +245,7 @@ namespace DrataTec.Formulare
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -274,8 +270,7 @@ namespace DrataTec.Formulare
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -300,8 +295,7 @@ namespace DrataTec.Formulare
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -332,8 +326,7 @@ namespace DrataTec.Formulare
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -362,8 +355,7 @@ namespace DrataTec.Formulare
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -403,8 +395,7 @@ namespace DrataTec.Formulare
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -450,8 +441,7 @@ namespace DrataTec.Formulare
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -478,8 +468,7 @@ namespace DrataTec.Formulare
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -511,8 +500,7 @@ namespace DrataTec.Formulare
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -527,8 +515,7 @@ namespace DrataTec.Formulare
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -547,8 +534,7 @@ namespace DrataTec.Formulare
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -565,8 +551,7 @@ namespace DrataTec.Formulare
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -587,8 +572,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
 		}

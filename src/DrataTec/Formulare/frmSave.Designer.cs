@@ -151,10 +151,9 @@ namespace DrataTec.Formulare
             {
                 gstrProj = strProj;
             }
-            catch (Exception exp)
+            catch (Exception e)
             {
 
-                Exception e = exp;
                 DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox,
                         cProjectName, cClassName,
                         DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1),
@@ -169,10 +168,9 @@ namespace DrataTec.Formulare
                 this.InitGo(this.gstrProj);
             }
 
-            catch (Exception exp)
+            catch (Exception e)
             {
 
-                Exception e = exp;
                 DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole,
                         cProjectName, cClassName,
                         DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1),
@@ -217,10 +215,9 @@ namespace DrataTec.Formulare
                 
             }
 
-            catch (Exception exp)
+            catch (Exception e)
             {
 
-                Exception e = exp;
                 DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox,
                         cProjectName, cClassName,
                         DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1),

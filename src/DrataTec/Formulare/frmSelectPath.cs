@@ -391,8 +391,7 @@ namespace DrataTec.Formulare
             }
             catch (Exception ex)
             {
-                var rError = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), rError, "DEV-TEAM");
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "DEV-TEAM");
             }
         }
 
@@ -411,8 +410,7 @@ namespace DrataTec.Formulare
             }
             catch (Exception ex)
             {
-                var rError = ex;
-                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), rError, "DEV-TEAM");
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "DEV-TEAM");
             }
         }
 
@@ -431,8 +429,7 @@ namespace DrataTec.Formulare
             }
             catch (Exception ex)
             {
-                var rError = ex;
-                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), rError, "DEV-TEAM");
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "DEV-TEAM");
             }
             return false;
         }
@@ -447,8 +444,7 @@ namespace DrataTec.Formulare
             }
             catch (Exception ex)
             {
-                var rError = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), rError, "DEV-TEAM");
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "DEV-TEAM");
             }
         }
 
@@ -478,8 +474,7 @@ namespace DrataTec.Formulare
             }
             catch (Exception ex)
             {
-                var rError = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), rError, "DEV-TEAM");
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "DEV-TEAM");
             }
         }
 
@@ -499,8 +494,7 @@ namespace DrataTec.Formulare
             }
             catch (Exception ex)
             {
-                var rError = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), rError, "DEV-TEAM");
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "DEV-TEAM");
             }
         }
 
@@ -526,8 +520,7 @@ namespace DrataTec.Formulare
             }
             catch (Exception ex)
             {
-                var rError = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), rError, "DEV-TEAM");
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "DEV-TEAM");
             }
         }
 
@@ -539,8 +532,7 @@ namespace DrataTec.Formulare
             }
             catch (Exception ex)
             {
-                var rError = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), rError, "DEV-TEAM");
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "DEV-TEAM");
             }
         }
 
@@ -554,8 +546,7 @@ namespace DrataTec.Formulare
             }
             catch (Exception ex)
             {
-                var rError = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), rError, "DEV-TEAM");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "DEV-TEAM");
             }
         }
     }

@@ -116,8 +116,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e = ex;
-                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, "Example-EVRATIX");
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Example-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -150,8 +149,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, "Example-EVRATIX");
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Example-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -234,8 +232,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, "Example-EVRATIX");
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Example-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -276,8 +273,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, "Example-EVRATIX");
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Example-EVRATIX");
                 ProjectData.ClearProjectError();
                 result = null;
             }
@@ -298,8 +294,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, "Example-EVRATIX");
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Example-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -325,8 +320,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, "Example-EVRATIX");
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Example-EVRATIX");
                 ProjectData.ClearProjectError();
                 result = false;
             }
@@ -355,8 +349,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, "Example-EVRATIX");
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Example-EVRATIX");
                 ProjectData.ClearProjectError();
                 result = false;
             }
@@ -377,8 +370,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, "Example-EVRATIX");
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Example-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -402,8 +394,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e0 = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e0, "Example-EVRATIX");
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Example-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -418,8 +409,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var e0 = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e0, "Example-EVRATIX");
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Example-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -449,8 +439,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, "Example-EVRATIX");
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Example-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -490,8 +479,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e2 = ex;
-                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e2, "Example-EVRATIX");
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Example-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }

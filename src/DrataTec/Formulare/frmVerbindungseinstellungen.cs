@@ -60,10 +60,9 @@ namespace DrataTec.Formulare
             }
             catch (Exception ex)
             {
-                var argex = ex;
                 // Errors go to ErrorF and are not rethrown, so a layout failure leaves the
                 // controls where they were.
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), argex, "Beispiel-Kontakt");
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Beispiel-Kontakt");
             }
         }
 
@@ -95,8 +94,7 @@ namespace DrataTec.Formulare
             }
             catch (Exception ex)
             {
-                var argex = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), argex, "Beispiel-Kontakt");
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Beispiel-Kontakt");
             }
         }
 
@@ -124,8 +122,7 @@ namespace DrataTec.Formulare
             }
             catch (Exception ex)
             {
-                var argex = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), argex, "Beispiel-Kontakt");
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Beispiel-Kontakt");
             }
         }
 
@@ -225,8 +222,7 @@ namespace DrataTec.Formulare
             }
             catch (Exception ex)
             {
-                var argex = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), argex, "Beispiel-Kontakt");
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Beispiel-Kontakt");
             }
         }
 
@@ -246,8 +242,7 @@ namespace DrataTec.Formulare
             }
             catch (Exception ex)
             {
-                var argex = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), argex, "Beispiel-Kontakt");
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Beispiel-Kontakt");
             }
         }
 
@@ -262,8 +257,7 @@ namespace DrataTec.Formulare
             }
             catch (Exception ex)
             {
-                var argex = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), argex, "Beispiel-Kontakt");
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Beispiel-Kontakt");
             }
         }
 
@@ -290,8 +284,7 @@ namespace DrataTec.Formulare
             }
             catch (Exception ex)
             {
-                var argex = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), argex, "Beispiel-Kontakt");
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Beispiel-Kontakt");
             }
         }
 
@@ -310,8 +303,7 @@ namespace DrataTec.Formulare
             }
             catch (Exception ex)
             {
-                var argex = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), argex, "Beispiel-Kontakt");
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Beispiel-Kontakt");
             }
         }
 
@@ -375,8 +367,7 @@ namespace DrataTec.Formulare
             }
             catch (Exception ex)
             {
-                var argex = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), argex, "Beispiel-Kontakt");
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Beispiel-Kontakt");
             }
         }
 

@@ -57,8 +57,7 @@ namespace DrataTec.Formulare
             }
             catch (Exception ex)
             {
-                var e1 = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e1, "Contoso-EVRATIX");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Contoso-EVRATIX");
             }
         }
     }
