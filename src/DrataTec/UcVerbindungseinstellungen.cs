@@ -534,9 +534,8 @@ namespace DrataTec
             {
                 this.InitProxyConfiguration();
             }
-            catch (Exception exception)
+            catch (Exception ex)
             {
-                Exception ex = exception;
                 ErrorF.Show(MessageTyp.Console, "IxlaVia.Formulare", "frmVerbindungseinstellungen", ErrorF.GetCalledMethod("frmVerbindungseinstellungen", 1), ex, "XY-EVRATIX");
                 // This clears the Visual Basic Err state left by the caught exception.
                 ProjectData.ClearProjectError();

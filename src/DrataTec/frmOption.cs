@@ -61,9 +61,8 @@ namespace DrataTec
                 // The error is reported to the debug console and not rethrown, so the form still
                 // opens.
                 ProjectData.SetProjectError(ex);
-                System.Exception Ex = ex;
                 ErrorF.Show(MessageTyp.DebugConsole, "TalsaRen", "frmSymbole", ErrorF.GetCalledMethod("frmSymbole", 1),
-                            Ex, "S&K-EVRATIX");
+                            ex, "S&K-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }

@@ -180,7 +180,6 @@ internal class APIServer
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            Exception e = ex;
             // This one error number is turned into "ServerOffline" without showing anything.
             // GetResult passes that text through, and CheckResult and IsDatabaseAvailable map it
             // to ServerOffline.
@@ -189,7 +188,7 @@ internal class APIServer
                 ProjectData.ClearProjectError();
                 return "ServerOffline";
             }
-            ErrorF.Show(Constants.MessageTyp.Console, "DrataTec.Function", nameof (APIServer), ErrorF.GetCalledMethod(nameof (APIServer), 1), e, "DEV-WORKSTATION");
+            ErrorF.Show(Constants.MessageTyp.Console, "DrataTec.Function", nameof (APIServer), ErrorF.GetCalledMethod(nameof (APIServer), 1), ex, "DEV-WORKSTATION");
             // Clearing the project error on every path keeps a stale Err state out of later calls.
             ProjectData.ClearProjectError();
         }
@@ -219,8 +218,7 @@ internal class APIServer
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            Exception e = ex;
-            ErrorF.Show(Constants.MessageTyp.Console, "DrataTec.Function", nameof (APIServer), ErrorF.GetCalledMethod(nameof (APIServer), 1), e, "DEV-WORKSTATION");
+            ErrorF.Show(Constants.MessageTyp.Console, "DrataTec.Function", nameof (APIServer), ErrorF.GetCalledMethod(nameof (APIServer), 1), ex, "DEV-WORKSTATION");
             ProjectData.ClearProjectError();
         }
         return "";
@@ -288,8 +286,7 @@ internal class APIServer
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            Exception e = ex;
-            ErrorF.Show(Constants.MessageTyp.MessageBox, "DrataTec.Function", nameof (APIServer), ErrorF.GetCalledMethod(nameof (APIServer), 1), e, "DEV-WORKSTATION");
+            ErrorF.Show(Constants.MessageTyp.MessageBox, "DrataTec.Function", nameof (APIServer), ErrorF.GetCalledMethod(nameof (APIServer), 1), ex, "DEV-WORKSTATION");
             ProjectData.ClearProjectError();
         }
         return false;
@@ -317,8 +314,7 @@ internal class APIServer
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            Exception e = ex;
-            APIServer.ErrorText = e.Message.ToString();
+            APIServer.ErrorText = ex.Message.ToString();
             ProjectData.ClearProjectError();
         }
         return Constants.APIServerStatus.Error;
@@ -340,8 +336,7 @@ internal class APIServer
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            Exception e = ex;
-            ErrorF.Show(Constants.MessageTyp.MessageBox, "DrataTec.Function", nameof (APIServer), ErrorF.GetCalledMethod(nameof (APIServer), 1), e, "DEV-WORKSTATION");
+            ErrorF.Show(Constants.MessageTyp.MessageBox, "DrataTec.Function", nameof (APIServer), ErrorF.GetCalledMethod(nameof (APIServer), 1), ex, "DEV-WORKSTATION");
             ProjectData.ClearProjectError();
         }
         return false;
@@ -379,8 +374,7 @@ internal class APIServer
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            Exception e = ex;
-            ErrorF.Show(Constants.MessageTyp.MessageBox, "DrataTec.Function", nameof (APIServer), ErrorF.GetCalledMethod(nameof (APIServer), 1), e, "DEV-WORKSTATION");
+            ErrorF.Show(Constants.MessageTyp.MessageBox, "DrataTec.Function", nameof (APIServer), ErrorF.GetCalledMethod(nameof (APIServer), 1), ex, "DEV-WORKSTATION");
             ProjectData.ClearProjectError();
         }
         return new List<string>();
@@ -409,8 +403,7 @@ internal class APIServer
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            Exception e = ex;
-            ErrorF.Show(Constants.MessageTyp.MessageBox, "DrataTec.Function", nameof (APIServer), ErrorF.GetCalledMethod(nameof (APIServer), 1), e, "DEV-WORKSTATION");
+            ErrorF.Show(Constants.MessageTyp.MessageBox, "DrataTec.Function", nameof (APIServer), ErrorF.GetCalledMethod(nameof (APIServer), 1), ex, "DEV-WORKSTATION");
             ProjectData.ClearProjectError();
         }
         // Also returned when IsDatabaseAvailable is not Success, and ErrorText is left unchanged
@@ -429,8 +422,7 @@ internal class APIServer
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            Exception e = ex;
-            ErrorF.Show(Constants.MessageTyp.MessageBox, "DrataTec.Function", nameof (APIServer), ErrorF.GetCalledMethod(nameof (APIServer), 1), e, "DEV-WORKSTATION");
+            ErrorF.Show(Constants.MessageTyp.MessageBox, "DrataTec.Function", nameof (APIServer), ErrorF.GetCalledMethod(nameof (APIServer), 1), ex, "DEV-WORKSTATION");
             ProjectData.ClearProjectError();
         }
         return false;
@@ -494,8 +486,7 @@ internal class APIServer
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            Exception e = ex;
-            ErrorF.Show(Constants.MessageTyp.MessageBox, "DrataTec.Function", nameof (APIServer), ErrorF.GetCalledMethod(nameof (APIServer), 1), e, "DEV-WORKSTATION");
+            ErrorF.Show(Constants.MessageTyp.MessageBox, "DrataTec.Function", nameof (APIServer), ErrorF.GetCalledMethod(nameof (APIServer), 1), ex, "DEV-WORKSTATION");
             ProjectData.ClearProjectError();
         }
         return Constants.APIServerStatus.Error;

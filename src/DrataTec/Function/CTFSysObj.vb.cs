@@ -240,8 +240,7 @@ namespace DrataTec.Function
 				// Errors are only shown, never rethrown, so the caller cannot tell that Create
 				// failed.
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				ErrorF.Show(Constants.MessageTyp.MessageBox, "DrataTec.Function", "CTFSysObj", ErrorF.GetCalledMethod("CTFSysObj", 1), ex2, "MELNOLIO-EVRATIX");
+				ErrorF.Show(Constants.MessageTyp.MessageBox, "DrataTec.Function", "CTFSysObj", ErrorF.GetCalledMethod("CTFSysObj", 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -261,8 +260,7 @@ namespace DrataTec.Function
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				ErrorF.Show(Constants.MessageTyp.MessageBox, "DrataTec.Function", "CTFSysObj", ErrorF.GetCalledMethod("CTFSysObj", 1), ex2, "MELNOLIO-EVRATIX");
+				ErrorF.Show(Constants.MessageTyp.MessageBox, "DrataTec.Function", "CTFSysObj", ErrorF.GetCalledMethod("CTFSysObj", 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 				return default(CTFDats);
 			}
@@ -279,8 +277,7 @@ namespace DrataTec.Function
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				ErrorF.Show(Constants.MessageTyp.MessageBox, "DrataTec.Function", "CTFSysObj", ErrorF.GetCalledMethod("CTFSysObj", 1), ex2, "MELNOLIO-EVRATIX");
+				ErrorF.Show(Constants.MessageTyp.MessageBox, "DrataTec.Function", "CTFSysObj", ErrorF.GetCalledMethod("CTFSysObj", 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 				return default(CTFFlds);
 			}
@@ -297,8 +294,7 @@ namespace DrataTec.Function
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				ErrorF.Show(Constants.MessageTyp.MessageBox, "DrataTec.Function", "CTFSysObj", ErrorF.GetCalledMethod("CTFSysObj", 1), ex2, "MELNOLIO-EVRATIX");
+				ErrorF.Show(Constants.MessageTyp.MessageBox, "DrataTec.Function", "CTFSysObj", ErrorF.GetCalledMethod("CTFSysObj", 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 				return default(CTFFlds);
 			}
@@ -315,8 +311,7 @@ namespace DrataTec.Function
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				ErrorF.Show(Constants.MessageTyp.MessageBox, "DrataTec.Function", "CTFSysObj", ErrorF.GetCalledMethod("CTFSysObj", 1), ex2, "MELNOLIO-EVRATIX");
+				ErrorF.Show(Constants.MessageTyp.MessageBox, "DrataTec.Function", "CTFSysObj", ErrorF.GetCalledMethod("CTFSysObj", 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 				return default(CTFFrms);
 			}
@@ -333,8 +328,7 @@ namespace DrataTec.Function
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				ErrorF.Show(Constants.MessageTyp.MessageBox, "DrataTec.Function", "CTFSysObj", ErrorF.GetCalledMethod("CTFSysObj", 1), ex2, "MELNOLIO-EVRATIX");
+				ErrorF.Show(Constants.MessageTyp.MessageBox, "DrataTec.Function", "CTFSysObj", ErrorF.GetCalledMethod("CTFSysObj", 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 				return default(CTFTabs);
 			}
@@ -351,8 +345,7 @@ namespace DrataTec.Function
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				ErrorF.Show(Constants.MessageTyp.MessageBox, "DrataTec.Function", "CTFSysObj", ErrorF.GetCalledMethod("CTFSysObj", 1), ex2, "MELNOLIO-EVRATIX");
+				ErrorF.Show(Constants.MessageTyp.MessageBox, "DrataTec.Function", "CTFSysObj", ErrorF.GetCalledMethod("CTFSysObj", 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 				return default(CTFProjekte);
 			}

@@ -42,8 +42,7 @@ namespace DrataTec.Function
 				catch (System.Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					System.Exception exception = ex;
-					ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "GSymbole", ErrorF.GetCalledMethod("GSymbole", 1), exception, "MELNOLIO-EVRATIX");
+					ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "GSymbole", ErrorF.GetCalledMethod("GSymbole", 1), ex, "MELNOLIO-EVRATIX");
 					result = "";
 					ProjectData.ClearProjectError();
 					return result;
@@ -80,8 +79,7 @@ namespace DrataTec.Function
 				catch (System.Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					System.Exception exception = ex;
-					ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "GSymbole", ErrorF.GetCalledMethod("GSymbole", 1), exception, "MELNOLIO-EVRATIX");
+					ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "GSymbole", ErrorF.GetCalledMethod("GSymbole", 1), ex, "MELNOLIO-EVRATIX");
 					result = "";
 					ProjectData.ClearProjectError();
 					return result;
@@ -116,8 +114,7 @@ namespace DrataTec.Function
 				catch (System.Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					System.Exception exception = ex;
-					ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "GSymbole", ErrorF.GetCalledMethod("GSymbole", 1), exception, "MELNOLIO-EVRATIX");
+					ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "GSymbole", ErrorF.GetCalledMethod("GSymbole", 1), ex, "MELNOLIO-EVRATIX");
 					result = "";
 					ProjectData.ClearProjectError();
 					return result;

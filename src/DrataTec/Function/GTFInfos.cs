@@ -33,10 +33,9 @@ namespace DrataTec.Function
 				// Modal: this returns only after the dialog is closed.
 				frmInfoOBRODEX.ShowDialog();
 			}
-			catch (Exception exception1)
+			catch (Exception exception)
 			{
-				ProjectData.SetProjectError(exception1);
-				Exception exception = exception1;
+				ProjectData.SetProjectError(exception);
 				ErrorF.Show(MessageTyp.DebugConsole, "DrataTec.Function", "GTFInfos", ErrorF.GetCalledMethod("GTFInfos", 1), exception, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
@@ -77,10 +76,9 @@ namespace DrataTec.Function
 
 				return text;
 			}
-			catch (Exception exception1)
+			catch (Exception exception)
 			{
-				ProjectData.SetProjectError(exception1);
-				Exception exception = exception1;
+				ProjectData.SetProjectError(exception);
 				ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "GTFInfos", ErrorF.GetCalledMethod("GTFInfos", 1), exception, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
@@ -95,10 +93,9 @@ namespace DrataTec.Function
 				// On failure the error is shown in a message box and "" is returned.
 				return mInfoAdresse.BitteWendenSieSichAn(strText);
 			}
-			catch (Exception exception1)
+			catch (Exception exception)
 			{
-				ProjectData.SetProjectError(exception1);
-				Exception exception = exception1;
+				ProjectData.SetProjectError(exception);
 				ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "GTFInfos", ErrorF.GetCalledMethod("GTFInfos", 1), exception, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}

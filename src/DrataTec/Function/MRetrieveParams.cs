@@ -41,8 +41,7 @@ namespace DrataTec.Function
 			catch (System.Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				System.Exception exception = ex;
-				ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "MRetrieveParams", ErrorF.GetCalledMethod("MRetrieveParams", 1), exception, "MELNOLIO-EVRATIX");
+				ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "MRetrieveParams", ErrorF.GetCalledMethod("MRetrieveParams", 1), ex, "MELNOLIO-EVRATIX");
 				result = "";
 				ProjectData.ClearProjectError();
 				return result;
@@ -68,8 +67,7 @@ namespace DrataTec.Function
 			catch (System.Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				System.Exception exception = ex;
-				ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "MRetrieveParams", ErrorF.GetCalledMethod("MRetrieveParams", 1), exception, "MELNOLIO-EVRATIX");
+				ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "MRetrieveParams", ErrorF.GetCalledMethod("MRetrieveParams", 1), ex, "MELNOLIO-EVRATIX");
 				result = "";
 				ProjectData.ClearProjectError();
 				return result;
@@ -95,8 +93,7 @@ namespace DrataTec.Function
 			catch (System.Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				System.Exception exception = ex;
-				ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "MRetrieveParams", ErrorF.GetCalledMethod("MRetrieveParams", 1), exception, "MELNOLIO-EVRATIX");
+				ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "MRetrieveParams", ErrorF.GetCalledMethod("MRetrieveParams", 1), ex, "MELNOLIO-EVRATIX");
 				result = "";
 				ProjectData.ClearProjectError();
 				return result;

@@ -49,8 +49,7 @@ namespace DrataTec.Function
 				catch (System.Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					System.Exception exception = ex;
-					ErrorF.Show(MessageTyp.DebugConsole, "DrataTec.Function", "mInfoAdresse", ErrorF.GetCalledMethod("mInfoAdresse", 1), exception, "MELNOLIO-EVRATIX");
+					ErrorF.Show(MessageTyp.DebugConsole, "DrataTec.Function", "mInfoAdresse", ErrorF.GetCalledMethod("mInfoAdresse", 1), ex, "MELNOLIO-EVRATIX");
 					result = "";
 					ProjectData.ClearProjectError();
 					return result;

@@ -563,8 +563,7 @@ namespace DrataTec.Model
             }
             catch (Exception ex)
             {
-                Exception ex2 = ex;
-                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             }
         }
 
@@ -579,8 +578,7 @@ namespace DrataTec.Model
             }
             catch (Exception ex)
             {
-                Exception ex2 = ex;
-                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             }
         }
 
@@ -597,8 +595,7 @@ namespace DrataTec.Model
             }
             catch (Exception ex)
             {
-                Exception ex2 = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, strClassName, ErrorF.GetCalledMethod(strClassName, 2), ex2, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, strClassName, ErrorF.GetCalledMethod(strClassName, 2), ex, cTitle);
             }
         }
 
@@ -651,8 +648,7 @@ namespace DrataTec.Model
             }
             catch (Exception ex)
             {
-                Exception ex2 = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             }
         }
         internal void OnUseParentBackColorChanged(EventArgs e)
@@ -714,8 +710,7 @@ namespace DrataTec.Model
             }
             catch (Exception ex)
             {
-                Exception e = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             }
 
             return false;
@@ -737,8 +732,7 @@ namespace DrataTec.Model
             }
             catch (Exception ex)
             {
-                Exception e = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             }
 
             return true;
@@ -760,8 +754,7 @@ namespace DrataTec.Model
             }
             catch (Exception ex)
             {
-                Exception e = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             }
 
             return true;
@@ -785,8 +778,7 @@ namespace DrataTec.Model
             }
             catch (Exception ex)
             {
-                Exception ex2 = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             }
         }
 
@@ -820,8 +812,7 @@ namespace DrataTec.Model
             }
             catch (Exception ex)
             {
-                Exception ex2 = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex2, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             }
 
             return null;
@@ -846,8 +837,7 @@ namespace DrataTec.Model
             }
             catch (Exception ex)
             {
-                Exception e = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             }
         }
 
@@ -862,8 +852,7 @@ namespace DrataTec.Model
             }
             catch (Exception ex)
             {
-                Exception e = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             }
         }
 
@@ -874,8 +863,7 @@ namespace DrataTec.Model
             }
             catch (Exception ex)
             {
-                Exception e = ex;
-                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, cTitle);
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             }
         }
 
@@ -932,8 +920,7 @@ namespace DrataTec.Model
             }
             catch (Exception ex)
             {
-                Exception e = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             }
         }
 
@@ -979,8 +966,7 @@ namespace DrataTec.Model
             }
             catch (Exception ex)
             {
-                Exception e = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             }
         }
 
@@ -1009,8 +995,7 @@ namespace DrataTec.Model
             }
             catch (Exception ex)
             {
-                Exception e = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             }
         }
 
@@ -1022,8 +1007,7 @@ namespace DrataTec.Model
             }
             catch (Exception ex)
             {
-                Exception e = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             }
         }
 
@@ -1035,8 +1019,7 @@ namespace DrataTec.Model
             }
             catch (Exception ex)
             {
-                Exception e = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             }
         }
 
@@ -1065,8 +1048,7 @@ namespace DrataTec.Model
             }
             catch (Exception ex)
             {
-                Exception e = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             }
 
             return true;
@@ -1098,8 +1080,7 @@ namespace DrataTec.Model
             }
             catch (Exception ex)
             {
-                Exception e = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             }
 
             return false;
@@ -1133,8 +1114,7 @@ namespace DrataTec.Model
             }
             catch (Exception ex)
             {
-                Exception e = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             }
 
             return true;
@@ -1152,8 +1132,7 @@ namespace DrataTec.Model
             }
             catch (Exception ex)
             {
-                Exception e2 = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e2, cTitle);
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             }
         }
   }

@@ -97,8 +97,7 @@ namespace DrataTec.Model
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Model", "IFolderBrowserDialog", ErrorF.GetCalledMethod("IFolderBrowserDialog", 1), ex2, "MELNOLIO-EVRATIX");
+				ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Model", "IFolderBrowserDialog", ErrorF.GetCalledMethod("IFolderBrowserDialog", 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -113,8 +112,7 @@ namespace DrataTec.Model
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Model", "IFolderBrowserDialog", ErrorF.GetCalledMethod("IFolderBrowserDialog", 1), ex2, "MELNOLIO-EVRATIX");
+				ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Model", "IFolderBrowserDialog", ErrorF.GetCalledMethod("IFolderBrowserDialog", 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 				return false;
 			}
@@ -183,8 +181,7 @@ namespace DrataTec.Model
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
-				ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Model", "IFolderBrowserDialog", ErrorF.GetCalledMethod("IFolderBrowserDialog", 1), ex2, "MELNOLIO-EVRATIX");
+				ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Model", "IFolderBrowserDialog", ErrorF.GetCalledMethod("IFolderBrowserDialog", 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 				return false;
 			}
