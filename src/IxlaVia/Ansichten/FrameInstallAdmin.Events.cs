@@ -31,8 +31,7 @@ namespace IxlaVia.Ansichten
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception excep = ex;
-                ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), excep, "Vendor-Support");
+                ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Vendor-Support");
                 ProjectData.ClearProjectError();
             }
         }
@@ -62,8 +61,7 @@ namespace IxlaVia.Ansichten
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception excep = ex;
-                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), excep, "Vendor-Support");
+                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Vendor-Support");
                 ProjectData.ClearProjectError();
             }
         }
@@ -77,8 +75,7 @@ namespace IxlaVia.Ansichten
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception excep = ex;
-                ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), excep, "Vendor-Support");
+                ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Vendor-Support");
                 ProjectData.ClearProjectError();
             }
         }

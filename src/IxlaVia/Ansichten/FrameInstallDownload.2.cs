@@ -22,11 +22,10 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var lookup = ex;
                 // The exception is not rethrown, so an error while updating the display does not
                 // stop the installer.
                 DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.Console, cProjectName, cClassName,
-                    DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), lookup, "Sample-Setup");
+                    DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "Sample-Setup");
             }
         }
 
@@ -38,9 +37,8 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var lookup = ex;
                 DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.Console, cProjectName, cClassName,
-                    DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), lookup, "Sample-Setup");
+                    DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "Sample-Setup");
             }
         }
 
@@ -52,9 +50,8 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var lookup = ex;
                 DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.Console, cProjectName, cClassName,
-                    DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), lookup, "Sample-Setup");
+                    DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "Sample-Setup");
             }
         }
 
@@ -69,9 +66,8 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var lookup = ex;
                 DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.Console, cProjectName, cClassName,
-                    DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), lookup, "Sample-Setup");
+                    DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "Sample-Setup");
             }
         }
 
@@ -87,9 +83,8 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var lookup = ex;
                 DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.Console, cProjectName, cClassName,
-                    DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), lookup, "Sample-Setup");
+                    DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "Sample-Setup");
             }
         }
 

@@ -40,10 +40,9 @@ namespace IxlaVia.Ansichten
                 // The exception is swallowed here, so RunWorkerCompleted never gets e.Error and
                 // the next frame depends only on gErrorMessage. A pending cancel still wins, so a
                 // closing window gets no frame switch.
-                var exp = ex;
-                gErrorMessage = exp.Message;
+                gErrorMessage = ex.Message;
                 ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName,
-                    ErrorF.GetCalledMethod(cClassName), exp, "S&K-EVRATIX");
+                    ErrorF.GetCalledMethod(cClassName), ex, "S&K-EVRATIX");
                 if (this.BWDownload.CancellationPending)
                     // Wenn User Cancel hat ausgelöst.
                     e.Cancel = true;
@@ -90,11 +89,10 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var exp = ex;
-                gErrorMessage = exp.Message;
+                gErrorMessage = ex.Message;
 
                 ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName,
-                    ErrorF.GetCalledMethod(cClassName), exp, "S&K-EVRATIX");
+                    ErrorF.GetCalledMethod(cClassName), ex, "S&K-EVRATIX");
                 mAllgemein.CreateProtFile();
                 if (this.BWAdmin.CancellationPending)
                     // Wenn User Cancel hat ausgelöst.
@@ -121,10 +119,9 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var exp = ex;
                 ErrorF.Show(DrataTec.Constants.MessageTyp.Console, cProjectName, cClassName,
-                    ErrorF.GetCalledMethod(cClassName), exp, "S&K-EVRATIX");
-                gErrorMessage = exp.Message;
+                    ErrorF.GetCalledMethod(cClassName), ex, "S&K-EVRATIX");
+                gErrorMessage = ex.Message;
                 if (this.BWOfflineInstall.CancellationPending)
                     // Wenn User Cancel hat ausgelöst.
                     e.Cancel = true;
@@ -159,9 +156,8 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var exp = ex;
                 ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName,
-                    ErrorF.GetCalledMethod(cClassName), exp, "S&K-EVRATIX");
+                    ErrorF.GetCalledMethod(cClassName), ex, "S&K-EVRATIX");
             }
         }
         /// <summary>
@@ -188,9 +184,8 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var exp = ex;
                 ErrorF.Show(DrataTec.Constants.MessageTyp.Console, cProjectName, cClassName,
-                    ErrorF.GetCalledMethod(cClassName), exp, "S&K-EVRATIX");
+                    ErrorF.GetCalledMethod(cClassName), ex, "S&K-EVRATIX");
             }
         }
 
@@ -220,9 +215,8 @@ namespace IxlaVia.Ansichten
             catch (Exception ex)
             {
 
-                var exp = ex;
                 ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName,
-                    ErrorF.GetCalledMethod(cClassName), exp, "S&K-EVRATIX");
+                    ErrorF.GetCalledMethod(cClassName), ex, "S&K-EVRATIX");
             }
         }
 
@@ -263,9 +257,8 @@ namespace IxlaVia.Ansichten
             catch (Exception ex)
             {
 
-                var exp = ex;
                 ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName,
-                    ErrorF.GetCalledMethod(cClassName), exp, "S&K-EVRATIX");
+                    ErrorF.GetCalledMethod(cClassName), ex, "S&K-EVRATIX");
             }
         }
 
@@ -300,9 +293,8 @@ namespace IxlaVia.Ansichten
             catch (Exception ex)
             {
 
-                var exp = ex;
                 ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName,
-                    ErrorF.GetCalledMethod(cClassName), exp, "S&K-EVRATIX");
+                    ErrorF.GetCalledMethod(cClassName), ex, "S&K-EVRATIX");
             }
         }
 
@@ -321,9 +313,8 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var exp = ex;
                 ErrorF.Show(DrataTec.Constants.MessageTyp.Console, cProjectName, cClassName,
-                    ErrorF.GetCalledMethod(cClassName), exp, "S&K-EVRATIX");
+                    ErrorF.GetCalledMethod(cClassName), ex, "S&K-EVRATIX");
             }
         }
 
@@ -343,9 +334,8 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var exp = ex;
                 ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName,
-                    ErrorF.GetCalledMethod(cClassName), exp, "S&K-EVRATIX");
+                    ErrorF.GetCalledMethod(cClassName), ex, "S&K-EVRATIX");
             }
         }
 
@@ -386,9 +376,8 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var exp = ex;
                 ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName,
-                    ErrorF.GetCalledMethod(cClassName), exp, "S&K-EVRATIX");
+                    ErrorF.GetCalledMethod(cClassName), ex, "S&K-EVRATIX");
             }
         }
     }

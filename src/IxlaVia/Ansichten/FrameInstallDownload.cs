@@ -368,8 +368,7 @@ namespace IxlaVia.Ansichten
                 // The exception goes only to the console through ErrorF and never reaches the
                 // caller.
                 ProjectData.SetProjectError(ex);
-                var EX = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), EX, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -398,8 +397,7 @@ namespace IxlaVia.Ansichten
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var EX = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), EX, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -412,8 +410,7 @@ namespace IxlaVia.Ansichten
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var EX = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), EX, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -435,8 +432,7 @@ namespace IxlaVia.Ansichten
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var EX = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), EX, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -458,8 +454,7 @@ namespace IxlaVia.Ansichten
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var EX = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), EX, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -478,8 +473,7 @@ namespace IxlaVia.Ansichten
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var EX = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), EX, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -510,8 +504,7 @@ namespace IxlaVia.Ansichten
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var EX = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), EX, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -524,8 +517,7 @@ namespace IxlaVia.Ansichten
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var EX = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), EX, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }

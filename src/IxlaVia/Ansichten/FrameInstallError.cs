@@ -142,8 +142,7 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var exp = ex;
-                ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), exp, "S&K-EVRATIX");
+                ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "S&K-EVRATIX");
             }
         }
 
@@ -169,8 +168,7 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var exp = ex;
-                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), exp, "S&K-EVRATIX");
+                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "S&K-EVRATIX");
             }
         }
 
@@ -182,8 +180,7 @@ namespace IxlaVia.Ansichten
             }
             catch (System.Exception ex)
             {
-                var exp = ex;
-                ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), exp, "S&K-EVRATIX");
+                ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "S&K-EVRATIX");
             }
         }
 

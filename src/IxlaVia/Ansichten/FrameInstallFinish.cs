@@ -140,9 +140,8 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var exp = ex;
                 ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName,
-                    ErrorF.GetCalledMethod(cClassName), exp, "S&K-EVRATIX");
+                    ErrorF.GetCalledMethod(cClassName), ex, "S&K-EVRATIX");
             }
         }
 
@@ -155,9 +154,8 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var exp = ex;
                 ErrorF.Show(DrataTec.Constants.MessageTyp.Console, cProjectName, cClassName,
-                    ErrorF.GetCalledMethod(cClassName), exp, "S&K-EVRATIX");
+                    ErrorF.GetCalledMethod(cClassName), ex, "S&K-EVRATIX");
             }
         }
 
@@ -206,9 +204,8 @@ namespace IxlaVia.Ansichten
             {
                 // If gfrmMainInstall is null, the NullReferenceException ends up here. The text
                 // then stays as it was and no INSTALL line is written.
-                var exp = ex;
                 ErrorF.Show(DrataTec.Constants.MessageTyp.Console, cProjectName, cClassName,
-                    ErrorF.GetCalledMethod(cClassName), exp, "S&K-EVRATIX");
+                    ErrorF.GetCalledMethod(cClassName), ex, "S&K-EVRATIX");
             }
         }
     }

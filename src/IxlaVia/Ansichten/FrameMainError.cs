@@ -144,8 +144,7 @@ namespace IxlaVia.Ansichten
             }
             catch (System.Exception ex)
             {
-                var exp = ex;
-                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), exp, "S&K-EVRATIX");
+                ErrorF.Show(DrataTec.Constants.MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "S&K-EVRATIX");
             }
         }
     }

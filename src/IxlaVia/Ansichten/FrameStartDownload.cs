@@ -432,8 +432,7 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var eX = ex;
-                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), eX, "Muster-Kunde");
+                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), ex, "Muster-Kunde");
             }
         }
 
@@ -450,8 +449,7 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var eX = ex;
-                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), eX, "Muster-Kunde");
+                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), ex, "Muster-Kunde");
             }
         }
 
@@ -463,8 +461,7 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var eX = ex;
-                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), eX, "Muster-Kunde");
+                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), ex, "Muster-Kunde");
             }
         }
 
@@ -480,8 +477,7 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var eX = ex;
-                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), eX, "Muster-Kunde");
+                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), ex, "Muster-Kunde");
             }
         }
 
@@ -498,8 +494,7 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var eX = ex;
-                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), eX, "Muster-Kunde");
+                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), ex, "Muster-Kunde");
             }
         }
 
@@ -573,9 +568,8 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var eX = ex;
-                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), eX, "Muster-Kunde");
-                mVariablen.gErrorMessage = "Unbekannter Fehler entdeckt. " + "\r\n" + "Fehler: " + eX.Message.ToString() + "\r\n" + "\r\n" + "Versuchen Sie es später noch einmal oder wenden Sie sich an den Support.";
+                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), ex, "Muster-Kunde");
+                mVariablen.gErrorMessage = "Unbekannter Fehler entdeckt. " + "\r\n" + "Fehler: " + ex.Message.ToString() + "\r\n" + "\r\n" + "Versuchen Sie es später noch einmal oder wenden Sie sich an den Support.";
             }
         }
 
@@ -615,8 +609,7 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var eX = ex;
-                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), eX, "Muster-Kunde");
+                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), ex, "Muster-Kunde");
             }
         }
 
@@ -628,8 +621,7 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var eX = ex;
-                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), eX, "Muster-Kunde");
+                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), ex, "Muster-Kunde");
             }
         }
 
@@ -641,8 +633,7 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var eX = ex;
-                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), eX, "Muster-Kunde");
+                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), ex, "Muster-Kunde");
             }
         }
 
@@ -654,8 +645,7 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var eX = ex;
-                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), eX, "Muster-Kunde");
+                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), ex, "Muster-Kunde");
             }
         }
 
@@ -667,8 +657,7 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var eX = ex;
-                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), eX, "Muster-Kunde");
+                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), ex, "Muster-Kunde");
             }
         }
 
@@ -680,8 +669,7 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var eX = ex;
-                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), eX, "Muster-Kunde");
+                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), ex, "Muster-Kunde");
             }
         }
 
@@ -722,9 +710,8 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var eX = ex;
-                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), eX, "Muster-Kunde");
-                mVariablen.gErrorMessage = "Unbekannter Fehler entdeckt." + "\r\n" + "Fehler: " + eX.Message.ToString() + "\r\n" + "\r\n" + "Versuchen Sie es später noch einmal oder wenden Sie sich an den Support.";
+                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), ex, "Muster-Kunde");
+                mVariablen.gErrorMessage = "Unbekannter Fehler entdeckt." + "\r\n" + "Fehler: " + ex.Message.ToString() + "\r\n" + "\r\n" + "Versuchen Sie es später noch einmal oder wenden Sie sich an den Support.";
             }
         }
 
@@ -824,8 +811,7 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var eX = ex;
-                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), eX, "Muster-Kunde");
+                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), ex, "Muster-Kunde");
             }
         }
 
@@ -875,16 +861,14 @@ namespace IxlaVia.Ansichten
                     }
                     catch (Exception ex)
                     {
-                        var eX = ex;
-                        mVariablen.gErrorMessage = "Unbekannter Fehler entdeckt." + "\r\n" + "Fehler: " + eX.Message.ToString() + "\r\n" + "\r\n" + "Versuchen Sie es später noch einmal oder wenden Sie sich an den Support.";
+                        mVariablen.gErrorMessage = "Unbekannter Fehler entdeckt." + "\r\n" + "Fehler: " + ex.Message.ToString() + "\r\n" + "\r\n" + "Versuchen Sie es später noch einmal oder wenden Sie sich an den Support.";
                     }
                 }
             }
             catch (Exception ex)
             {
-                var eX = ex;
-                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), eX, "Muster-Kunde");
-                mVariablen.gErrorMessage = "Unbekannter Fehler entdeckt." + "\r\n" + "Fehler: " + eX.Message.ToString() + "\r\n" + "\r\n" + "Versuchen Sie es später noch einmal oder wenden Sie sich an den Support.";
+                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), ex, "Muster-Kunde");
+                mVariablen.gErrorMessage = "Unbekannter Fehler entdeckt." + "\r\n" + "Fehler: " + ex.Message.ToString() + "\r\n" + "\r\n" + "Versuchen Sie es später noch einmal oder wenden Sie sich an den Support.";
             }
         }
 
@@ -896,8 +880,7 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var eX = ex;
-                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), eX, "Muster-Kunde");
+                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), ex, "Muster-Kunde");
             }
         }
 
@@ -916,8 +899,7 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var eX = ex;
-                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), eX, "Muster-Kunde");
+                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), ex, "Muster-Kunde");
             }
         }
 
@@ -929,8 +911,7 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var eX = ex;
-                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), eX, "Muster-Kunde");
+                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), ex, "Muster-Kunde");
             }
         }
 
@@ -965,8 +946,7 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var eX = ex;
-                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), eX, "Muster-Kunde");
+                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), ex, "Muster-Kunde");
             }
         }
 
@@ -978,8 +958,7 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var eX = ex;
-                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), eX, "Muster-Kunde");
+                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), ex, "Muster-Kunde");
             }
         }
 
@@ -999,8 +978,7 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var eX = ex;
-                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), eX, "Muster-Kunde");
+                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), ex, "Muster-Kunde");
             }
         }
 
@@ -1022,8 +1000,7 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var eX = ex;
-                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), eX, "Muster-Kunde");
+                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), ex, "Muster-Kunde");
             }
         }
 
@@ -1062,8 +1039,7 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var eX = ex;
-                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), eX, "Muster-Kunde");
+                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), ex, "Muster-Kunde");
             }
         }
 
@@ -1077,8 +1053,7 @@ namespace IxlaVia.Ansichten
             }
             catch (Exception ex)
             {
-                var eX = ex;
-                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), eX, "Muster-Kunde");
+                ErrorF.Show(MessageTyp.Console, _COnProjectName, _COnClassName, ErrorF.GetCalledMethod(_COnClassName, 1), ex, "Muster-Kunde");
             }
         }
     }

@@ -105,10 +105,9 @@ namespace IxlaVia.Formulare
 				Controls.Add(FrameDownload);
 				Controls.Add(FrameError);
 			}
-			catch (System.Exception e)
+			catch (System.Exception ex)
 			{
-				ProjectData.SetProjectError(e);
-				System.Exception ex = e;
+				ProjectData.SetProjectError(ex);
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.Console, "IxlaVia.Formulare", "frmStart", DrataTec.Function.ErrorF.GetCalledMethod("frmStart", 1), ex, "Contoso-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
@@ -131,10 +130,9 @@ namespace IxlaVia.Formulare
 					FrameError.Visible = false;
 				}
 			}
-			catch (System.Exception e)
+			catch (System.Exception ex)
 			{
-				ProjectData.SetProjectError(e);
-				System.Exception ex = e;
+				ProjectData.SetProjectError(ex);
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.Console, "IxlaVia.Formulare", "frmStart", DrataTec.Function.ErrorF.GetCalledMethod("frmStart", 1), ex, "Contoso-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
@@ -152,10 +150,9 @@ namespace IxlaVia.Formulare
 				btnOfflineInstallation.Location = new System.Drawing.Point(checked(btnOK.Location.X - btnOfflineInstallation.Size.Width - 50), btnOK.Location.Y);
 				SetFrame(CurrentFrame, bSizeChanged: true);
 			}
-			catch (System.Exception e)
+			catch (System.Exception ex)
 			{
-				ProjectData.SetProjectError(e);
-				System.Exception ex = e;
+				ProjectData.SetProjectError(ex);
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.Console, "IxlaVia.Formulare", "frmStart", DrataTec.Function.ErrorF.GetCalledMethod("frmStart", 1), ex, "Contoso-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
@@ -167,10 +164,9 @@ namespace IxlaVia.Formulare
 			{
 				SetFrame(Frames.Download, bSizeChanged: false);
 			}
-			catch (System.Exception e)
+			catch (System.Exception ex)
 			{
-				ProjectData.SetProjectError(e);
-				System.Exception ex = e;
+				ProjectData.SetProjectError(ex);
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.Console, "IxlaVia.Formulare", "frmStart", DrataTec.Function.ErrorF.GetCalledMethod("frmStart", 1), ex, "Contoso-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
@@ -217,10 +213,9 @@ namespace IxlaVia.Formulare
 				CurrentFrame = Frame;
 				System.Windows.Forms.Application.DoEvents();
 			}
-			catch (System.Exception e)
+			catch (System.Exception ex)
 			{
-				ProjectData.SetProjectError(e);
-				System.Exception ex = e;
+				ProjectData.SetProjectError(ex);
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, "IxlaVia.Formulare", "frmStart", DrataTec.Function.ErrorF.GetCalledMethod("frmStart", 1), ex, "Contoso-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
@@ -232,10 +227,9 @@ namespace IxlaVia.Formulare
 			{
 				CheckSizeAndLocation();
 			}
-			catch (System.Exception e2)
+			catch (System.Exception ex)
 			{
-				ProjectData.SetProjectError(e2);
-				System.Exception ex = e2;
+				ProjectData.SetProjectError(ex);
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.Console, "IxlaVia.Formulare", "frmStart", DrataTec.Function.ErrorF.GetCalledMethod("frmStart", 1), ex, "Contoso-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
@@ -253,10 +247,9 @@ namespace IxlaVia.Formulare
 				CheckSizeAndLocation();
 				TopMost = false;
 			}
-			catch (System.Exception e2)
+			catch (System.Exception ex)
 			{
-				ProjectData.SetProjectError(e2);
-				System.Exception ex = e2;
+				ProjectData.SetProjectError(ex);
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.Console, "IxlaVia.Formulare", "frmStart", DrataTec.Function.ErrorF.GetCalledMethod("frmStart", 1), ex, "Contoso-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
@@ -270,10 +263,9 @@ namespace IxlaVia.Formulare
 				IxlaVia.Function.mVariablen.gProxy.Read();
 				new frmVerbindungseinstellungen().ShowDialog(this);
 			}
-			catch (System.Exception e2)
+			catch (System.Exception ex)
 			{
-				ProjectData.SetProjectError(e2);
-				System.Exception ex = e2;
+				ProjectData.SetProjectError(ex);
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.Console, "IxlaVia.Formulare", "frmStart", DrataTec.Function.ErrorF.GetCalledMethod("frmStart", 1), ex, "Contoso-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
@@ -288,10 +280,9 @@ namespace IxlaVia.Formulare
 				System.Windows.Forms.Application.Exit();
 				Close();
 			}
-			catch (System.Exception e2)
+			catch (System.Exception ex)
 			{
-				ProjectData.SetProjectError(e2);
-				System.Exception ex = e2;
+				ProjectData.SetProjectError(ex);
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.Console, "IxlaVia.Formulare", "frmStart", DrataTec.Function.ErrorF.GetCalledMethod("frmStart", 1), ex, "Contoso-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
@@ -304,10 +295,9 @@ namespace IxlaVia.Formulare
 				IxlaVia.Function.mAllgemein.WriteProtLine("START", "Schaltfläche \"OK\" wurde betätigt.");
 				CheckInstallerUpdate();
 			}
-			catch (System.Exception e2)
+			catch (System.Exception ex)
 			{
-				ProjectData.SetProjectError(e2);
-				System.Exception ex = e2;
+				ProjectData.SetProjectError(ex);
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.Console, "IxlaVia.Formulare", "frmStart", DrataTec.Function.ErrorF.GetCalledMethod("frmStart", 1), ex, "Contoso-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
@@ -330,10 +320,9 @@ namespace IxlaVia.Formulare
 					}
 				}
 			}
-			catch (System.Exception e2)
+			catch (System.Exception ex)
 			{
-				ProjectData.SetProjectError(e2);
-				System.Exception ex = e2;
+				ProjectData.SetProjectError(ex);
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.Console, "IxlaVia.Formulare", "frmStart", DrataTec.Function.ErrorF.GetCalledMethod("frmStart", 1), ex, "Contoso-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
@@ -356,10 +345,9 @@ namespace IxlaVia.Formulare
 					Close();
 				}
 			}
-			catch (System.Exception e2)
+			catch (System.Exception ex)
 			{
-				ProjectData.SetProjectError(e2);
-				System.Exception ex = e2;
+				ProjectData.SetProjectError(ex);
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.Console, "IxlaVia.Formulare", "frmStart", DrataTec.Function.ErrorF.GetCalledMethod("frmStart", 1), ex, "Contoso-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
@@ -370,10 +358,9 @@ namespace IxlaVia.Formulare
 			try
 			{
 			}
-			catch (System.Exception e2)
+			catch (System.Exception ex)
 			{
-				ProjectData.SetProjectError(e2);
-				System.Exception ex = e2;
+				ProjectData.SetProjectError(ex);
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, "IxlaVia.Formulare", "frmStart", DrataTec.Function.ErrorF.GetCalledMethod("frmStart", 1), ex, "Contoso-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
@@ -384,10 +371,9 @@ namespace IxlaVia.Formulare
 			try
 			{
 			}
-			catch (System.Exception e2)
+			catch (System.Exception ex)
 			{
-				ProjectData.SetProjectError(e2);
-				System.Exception ex = e2;
+				ProjectData.SetProjectError(ex);
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, "IxlaVia.Formulare", "frmStart", DrataTec.Function.ErrorF.GetCalledMethod("frmStart", 1), ex, "Contoso-EVRATIX");
 				ProjectData.ClearProjectError();
 			}

@@ -51,8 +51,7 @@ namespace IxlaVia.Controls.ComponentList
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exceptionData = ex;
-				ErrorF.Show(MessageTyp.MessageBox, "IxlaVia.Controls.ComponentList", "ComponentListItemEventArgs", ErrorF.GetCalledMethod("ComponentListItemEventArgs", 1), exceptionData, "MELNOLIO-EVRATIX");
+				ErrorF.Show(MessageTyp.MessageBox, "IxlaVia.Controls.ComponentList", "ComponentListItemEventArgs", ErrorF.GetCalledMethod("ComponentListItemEventArgs", 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}

@@ -104,8 +104,7 @@ namespace IxlaVia.Controls.ComponentList
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exceptionData = ex;
-				ErrorF.Show(MessageTyp.MessageBox, "IxlaVia.Controls.ComponentList", "ComponentListItemList", ErrorF.GetCalledMethod("ComponentListItemList", 1), exceptionData, "MELNOLIO-EVRATIX");
+				ErrorF.Show(MessageTyp.MessageBox, "IxlaVia.Controls.ComponentList", "ComponentListItemList", ErrorF.GetCalledMethod("ComponentListItemList", 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -127,8 +126,7 @@ namespace IxlaVia.Controls.ComponentList
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exceptionData = ex;
-				ErrorF.Show(MessageTyp.Console, "IxlaVia.Controls.ComponentList", "ComponentListItemList", ErrorF.GetCalledMethod("ComponentListItemList", 1), exceptionData, "MELNOLIO-EVRATIX");
+				ErrorF.Show(MessageTyp.Console, "IxlaVia.Controls.ComponentList", "ComponentListItemList", ErrorF.GetCalledMethod("ComponentListItemList", 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -142,8 +140,7 @@ namespace IxlaVia.Controls.ComponentList
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exceptionData = ex;
-				ErrorF.Show(MessageTyp.Console, "IxlaVia.Controls.ComponentList", "ComponentListItemList", ErrorF.GetCalledMethod("ComponentListItemList", 1), exceptionData, "MELNOLIO-EVRATIX");
+				ErrorF.Show(MessageTyp.Console, "IxlaVia.Controls.ComponentList", "ComponentListItemList", ErrorF.GetCalledMethod("ComponentListItemList", 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -165,8 +162,7 @@ namespace IxlaVia.Controls.ComponentList
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exceptionData = ex;
-				ErrorF.Show(MessageTyp.Console, "IxlaVia.Controls.ComponentList", "ComponentListItemList", ErrorF.GetCalledMethod("ComponentListItemList", 1), exceptionData, "MELNOLIO-EVRATIX");
+				ErrorF.Show(MessageTyp.Console, "IxlaVia.Controls.ComponentList", "ComponentListItemList", ErrorF.GetCalledMethod("ComponentListItemList", 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -187,8 +183,7 @@ namespace IxlaVia.Controls.ComponentList
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exceptionData = ex;
-				ErrorF.Show(MessageTyp.MessageBox, "IxlaVia.Controls.ComponentList", "ComponentListItemList", ErrorF.GetCalledMethod("ComponentListItemList", 1), exceptionData, "MELNOLIO-EVRATIX");
+				ErrorF.Show(MessageTyp.MessageBox, "IxlaVia.Controls.ComponentList", "ComponentListItemList", ErrorF.GetCalledMethod("ComponentListItemList", 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -209,8 +204,7 @@ namespace IxlaVia.Controls.ComponentList
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exceptionData = ex;
-				ErrorF.Show(MessageTyp.Console, "IxlaVia.Controls.ComponentList", "ComponentListItemList", ErrorF.GetCalledMethod("ComponentListItemList", 1), exceptionData, "MELNOLIO-EVRATIX");
+				ErrorF.Show(MessageTyp.Console, "IxlaVia.Controls.ComponentList", "ComponentListItemList", ErrorF.GetCalledMethod("ComponentListItemList", 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -229,8 +223,7 @@ namespace IxlaVia.Controls.ComponentList
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exceptionData = ex;
-				ErrorF.Show(MessageTyp.MessageBox, "IxlaVia.Controls.ComponentList", "ComponentListItemList", ErrorF.GetCalledMethod("ComponentListItemList", 1), exceptionData, "MELNOLIO-EVRATIX");
+				ErrorF.Show(MessageTyp.MessageBox, "IxlaVia.Controls.ComponentList", "ComponentListItemList", ErrorF.GetCalledMethod("ComponentListItemList", 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -255,8 +248,7 @@ namespace IxlaVia.Controls.ComponentList
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exceptionData = ex;
-				ErrorF.Show(MessageTyp.MessageBox, "IxlaVia.Controls.ComponentList", "ComponentListItemList", ErrorF.GetCalledMethod("ComponentListItemList", 1), exceptionData, "MELNOLIO-EVRATIX");
+				ErrorF.Show(MessageTyp.MessageBox, "IxlaVia.Controls.ComponentList", "ComponentListItemList", ErrorF.GetCalledMethod("ComponentListItemList", 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
