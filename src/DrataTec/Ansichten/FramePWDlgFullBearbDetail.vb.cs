@@ -309,8 +309,7 @@ namespace DrataTec.Ansichten
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ext = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ext, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -327,8 +326,7 @@ namespace DrataTec.Ansichten
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ext = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ext, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -356,8 +354,7 @@ namespace DrataTec.Ansichten
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ext = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ext, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -513,8 +510,7 @@ namespace DrataTec.Ansichten
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ext = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ext, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -577,8 +573,7 @@ namespace DrataTec.Ansichten
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ext = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ext, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -636,8 +631,7 @@ namespace DrataTec.Ansichten
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ext = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ext, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
 
@@ -657,8 +651,7 @@ namespace DrataTec.Ansichten
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ext = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ext, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -675,8 +668,7 @@ namespace DrataTec.Ansichten
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ext = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ext, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -690,8 +682,7 @@ namespace DrataTec.Ansichten
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ext = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ext, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -871,8 +862,7 @@ namespace DrataTec.Ansichten
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ext = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ext, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -887,8 +877,7 @@ namespace DrataTec.Ansichten
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ext = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ext, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -901,8 +890,7 @@ namespace DrataTec.Ansichten
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ext = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ext, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -921,8 +909,7 @@ namespace DrataTec.Ansichten
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ext = ex;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ext, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -994,8 +981,7 @@ namespace DrataTec.Ansichten
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ext = ex;
-                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ext, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
 
@@ -1022,8 +1008,7 @@ namespace DrataTec.Ansichten
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ext = ex;
-                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ext, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
 

@@ -632,8 +632,7 @@ namespace DrataTec.Ansichten
             }
             catch (Exception ex) {
                 ProjectData.SetProjectError(ex);
-                var projectError = ex;
-                DrataTec.Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), projectError, "MELNOLIO-EVRATIX");
+                DrataTec.Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -679,8 +678,7 @@ namespace DrataTec.Ansichten
             }
             catch (Exception ex) {
                 ProjectData.SetProjectError(ex);
-                var projectError = ex;
-                DrataTec.Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), projectError, "MELNOLIO-EVRATIX");
+                DrataTec.Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -726,8 +724,7 @@ namespace DrataTec.Ansichten
             }
             catch (Exception ex) {
                 ProjectData.SetProjectError(ex);
-                var projectError = ex;
-                DrataTec.Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), projectError, "MELNOLIO-EVRATIX");
+                DrataTec.Function.ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -779,8 +776,7 @@ namespace DrataTec.Ansichten
             }
             catch (Exception ex) {
                 ProjectData.SetProjectError(ex);
-                var projectError = ex;
-                DrataTec.Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), projectError, "MELNOLIO-EVRATIX");
+                DrataTec.Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
             return "";
@@ -809,8 +805,7 @@ namespace DrataTec.Ansichten
             }
             catch (Exception ex) {
                 ProjectData.SetProjectError(ex);
-                var projectError = ex;
-                DrataTec.Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), projectError, "MELNOLIO-EVRATIX");
+                DrataTec.Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -934,8 +929,7 @@ namespace DrataTec.Ansichten
             }
             catch (Exception ex) {
                 ProjectData.SetProjectError(ex);
-                var projectError = ex;
-                DrataTec.Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), projectError, "MELNOLIO-EVRATIX");
+                DrataTec.Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -951,8 +945,7 @@ namespace DrataTec.Ansichten
             }
             catch (Exception ex) {
                 ProjectData.SetProjectError(ex);
-                var projectError = ex;
-                DrataTec.Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), projectError, "MELNOLIO-EVRATIX");
+                DrataTec.Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
             return 0;
@@ -985,8 +978,7 @@ namespace DrataTec.Ansichten
             }
             catch (Exception ex) {
                 ProjectData.SetProjectError(ex);
-                var projectError = ex;
-                DrataTec.Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), projectError, "MELNOLIO-EVRATIX");
+                DrataTec.Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -1026,8 +1018,7 @@ namespace DrataTec.Ansichten
             }
             catch (Exception ex) {
                 ProjectData.SetProjectError(ex);
-                var projectError = ex;
-                DrataTec.Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), projectError, "MELNOLIO-EVRATIX");
+                DrataTec.Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -1062,8 +1053,7 @@ namespace DrataTec.Ansichten
             }
             catch (Exception ex) {
                 ProjectData.SetProjectError(ex);
-                var projectError = ex;
-                DrataTec.Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), projectError, "MELNOLIO-EVRATIX");
+                DrataTec.Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -1117,8 +1107,7 @@ namespace DrataTec.Ansichten
             }
             catch (Exception ex) {
                 ProjectData.SetProjectError(ex);
-                var projectError = ex;
-                DrataTec.Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), projectError, "MELNOLIO-EVRATIX");
+                DrataTec.Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -1175,8 +1164,7 @@ namespace DrataTec.Ansichten
             }
             catch (Exception ex) {
                 ProjectData.SetProjectError(ex);
-                var projectError = ex;
-                DrataTec.Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), projectError, "MELNOLIO-EVRATIX");
+                DrataTec.Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -1189,8 +1177,7 @@ namespace DrataTec.Ansichten
             }
             catch (Exception ex) {
                 ProjectData.SetProjectError(ex);
-                var projectError = ex;
-                DrataTec.Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), projectError, "MELNOLIO-EVRATIX");
+                DrataTec.Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -1211,8 +1198,7 @@ namespace DrataTec.Ansichten
             }
             catch (Exception ex) {
                 ProjectData.SetProjectError(ex);
-                var projectError = ex;
-                DrataTec.Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), projectError, "MELNOLIO-EVRATIX");
+                DrataTec.Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -1294,8 +1280,7 @@ namespace DrataTec.Ansichten
             }
             catch (Exception ex) {
                 ProjectData.SetProjectError(ex);
-                var projectError = ex;
-                DrataTec.Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), projectError, "MELNOLIO-EVRATIX");
+                DrataTec.Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -1325,8 +1310,7 @@ namespace DrataTec.Ansichten
             }
             catch (Exception ex) {
                 ProjectData.SetProjectError(ex);
-                var projectError = ex;
-                DrataTec.Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), projectError, "MELNOLIO-EVRATIX");
+                DrataTec.Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -1339,8 +1323,7 @@ namespace DrataTec.Ansichten
             }
             catch (Exception ex) {
                 ProjectData.SetProjectError(ex);
-                var projectError = ex;
-                DrataTec.Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), projectError, "MELNOLIO-EVRATIX");
+                DrataTec.Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -1353,8 +1336,7 @@ namespace DrataTec.Ansichten
             }
             catch (Exception ex) {
                 ProjectData.SetProjectError(ex);
-                var projectError = ex;
-                DrataTec.Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), projectError, "MELNOLIO-EVRATIX");
+                DrataTec.Function.ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -1399,8 +1381,7 @@ namespace DrataTec.Ansichten
             }
             catch (Exception ex) {
                 ProjectData.SetProjectError(ex);
-                var projectError = ex;
-                DrataTec.Function.ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), projectError, "MELNOLIO-EVRATIX");
+                DrataTec.Function.ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
             return false;
@@ -1419,8 +1400,7 @@ namespace DrataTec.Ansichten
             }
             catch (Exception ex) {
                 ProjectData.SetProjectError(ex);
-                var projectError = ex;
-                DrataTec.Function.ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), projectError, "MELNOLIO-EVRATIX");
+                DrataTec.Function.ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
             base.WndProc(ref m);

@@ -368,8 +368,7 @@ namespace DrataTec.Components
                 // property keeps its new value. SetProjectError and ClearProjectError keep the
                 // Visual Basic Err object in step while the error is reported.
                 ProjectData.SetProjectError(ex);
-                Exception err = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), err, cTitle);
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
 
@@ -389,8 +388,7 @@ namespace DrataTec.Components
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception err = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), err, cTitle);
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
 
@@ -410,8 +408,7 @@ namespace DrataTec.Components
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception err = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), err, cTitle);
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
         }
@@ -430,8 +427,7 @@ namespace DrataTec.Components
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception err = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), err, cTitle);
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
         }
@@ -453,8 +449,7 @@ namespace DrataTec.Components
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception err = ex;
-                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), err, cTitle);
+                ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
                 ProjectData.ClearProjectError();
             }
         }

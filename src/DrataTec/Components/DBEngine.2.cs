@@ -63,9 +63,8 @@ namespace DrataTec.Components
 				if (!(hADODBPasswordChanged == null))
 					hADODBPasswordChanged(this, e);
 			}
-			catch (Exception Exc)
+			catch (Exception ex)
 			{
-				Exception ex = Exc;
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
 			}
 		}
@@ -82,9 +81,8 @@ namespace DrataTec.Components
 				if (!(hTagChanged == null))
 					hTagChanged(this, e);
 			}
-			catch (Exception Exc)
+			catch (Exception ex)
 			{
-				Exception ex = Exc;
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
 			}
 		}
@@ -97,9 +95,8 @@ namespace DrataTec.Components
 				if (!(hAutoReconnectChanged == null))
 					hAutoReconnectChanged(this, e);
 			}
-			catch (Exception Exc)
+			catch (Exception ex)
 			{
-				Exception ex = Exc;
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
 			}
 		}
@@ -112,9 +109,8 @@ namespace DrataTec.Components
 				if (!(hIsOpenChanged == null))
 					hIsOpenChanged(this, e);
 			}
-			catch (Exception Exc)
+			catch (Exception ex)
 			{
-				Exception ex = Exc;
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
 			}
 		}
@@ -127,9 +123,8 @@ namespace DrataTec.Components
 				if (!(hErrorExceptionChanged == null))
 					hErrorExceptionChanged(this, e);
 			}
-			catch (Exception Exc)
+			catch (Exception ex)
 			{
-				Exception ex = Exc;
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
 			}
 		}
@@ -142,9 +137,8 @@ namespace DrataTec.Components
 				if (!(hErrorTextChanged == null))
 					hErrorTextChanged(this, e);
 			}
-			catch (Exception Exc)
+			catch (Exception ex)
 			{
-				Exception ex = Exc;
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
 			}
 		}
@@ -157,9 +151,8 @@ namespace DrataTec.Components
 				if (!(hProviderChanged == null))
 					hProviderChanged(this, e);
 			}
-			catch (Exception Exc)
+			catch (Exception ex)
 			{
-				Exception ex = Exc;
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
 			}
 		}
@@ -172,9 +165,8 @@ namespace DrataTec.Components
 				if (!(hADOUserChanged == null))
 					hADOUserChanged(this, e);
 			}
-			catch (Exception Exc)
+			catch (Exception ex)
 			{
-				Exception ex = Exc;
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
 			}
 		}
@@ -187,9 +179,8 @@ namespace DrataTec.Components
 				if (!(hADOPassChanged == null))
 					hADOPassChanged(this, e);
 			}
-			catch (Exception Exc)
+			catch (Exception ex)
 			{
-				Exception ex = Exc;
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
 			}
 		}
@@ -202,9 +193,8 @@ namespace DrataTec.Components
 				if (!(hADOMDAChanged == null))
 					hADOMDAChanged(this, e);
 			}
-			catch (Exception Exc)
+			catch (Exception ex)
 			{
-				Exception ex = Exc;
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
 			}
 		}
@@ -217,9 +207,8 @@ namespace DrataTec.Components
 				if (!(hADOPathChanged == null))
 					hADOPathChanged(this, e);
 			}
-			catch (Exception Exc)
+			catch (Exception ex)
 			{
-				Exception ex = Exc;
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
 			}
 		}
@@ -354,9 +343,8 @@ string strDBPassword
 				}
 
 			}
-			catch (Exception Exc)
+			catch (Exception ex)
 			{
-				Exception ex = Exc;
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
 			}
 		}
@@ -481,9 +469,8 @@ string strDBPassword
 				}
 
 			}
-			catch (Exception Exc)
+			catch (Exception ex)
 			{
-				Exception ex = Exc;
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
 			}
 		}
@@ -594,9 +581,8 @@ bool bWindowsAnmeldung
 				}
 
 			}
-			catch (Exception Exc)
+			catch (Exception ex)
 			{
-				Exception ex = Exc;
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
 			}
 		}
@@ -739,9 +725,8 @@ bool bWindowsAnmeldung
 
 				return GetRecordcountRet;
 			}
-			catch (Exception Exc)
+			catch (Exception ex)
 			{
-				Exception ex = Exc;
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
 				// On failure ErrorText and ErrorException keep the last error and the method
 				// returns 0, which cannot be told apart from an empty result.
@@ -802,9 +787,8 @@ bool bWindowsAnmeldung
 
 				return CheckDBOpenRet;
 			}
-			catch (Exception Exc)
+			catch (Exception ex)
 			{
-				Exception ex = Exc;
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
 				ErrorText = ex.Message.ToString();
 				ErrorException = ex;

@@ -183,8 +183,7 @@ namespace DrataTec.Components
                 // An exception from a handler or from unpacking the message is shown and then
                 // swallowed, so the message still reaches its window.
                 ProjectData.SetProjectError(ex);
-                Exception prgException = ex;
-                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), prgException, "XY-STATION");
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "XY-STATION");
                 ProjectData.ClearProjectError();
             }
             // Returning false lets normal dispatch go on. Returning true would hide the message
@@ -204,8 +203,7 @@ namespace DrataTec.Components
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception prgException = ex;
-                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), prgException, "XY-STATION");
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "XY-STATION");
                 ProjectData.ClearProjectError();
             }
         }
@@ -223,8 +221,7 @@ namespace DrataTec.Components
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception prgException = ex;
-                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), prgException, "XY-STATION");
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "XY-STATION");
                 ProjectData.ClearProjectError();
             }
         }

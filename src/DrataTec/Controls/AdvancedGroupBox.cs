@@ -107,8 +107,7 @@ namespace DrataTec.Controls
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception exc = ex;
-				ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exc, cTitle);
+				ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
 				ProjectData.ClearProjectError();
 			}
 		}

@@ -127,11 +127,10 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
                 // Failures here are shown to the user as a message box, not only on the debug
                 // console.
                 ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1),
-                            exc, cFehlerQuelle);
+                            ex, cFehlerQuelle);
                 ProjectData.ClearProjectError();
             }
         }
@@ -150,10 +149,9 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
 
                 ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1),
-                            exc, cFehlerQuelle);
+                            ex, cFehlerQuelle);
                 ProjectData.ClearProjectError();
             }
         }
@@ -206,10 +204,9 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
 
                 ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1),
-                            exc, cFehlerQuelle);
+                            ex, cFehlerQuelle);
                 ProjectData.ClearProjectError();
             }
         }
@@ -295,10 +292,9 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
 
                 ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1),
-                            exc, cFehlerQuelle);
+                            ex, cFehlerQuelle);
                 Close();
                 ProjectData.ClearProjectError();
             }
@@ -317,10 +313,9 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
 
                 ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1),
-                            exc, cFehlerQuelle);
+                            ex, cFehlerQuelle);
                 ProjectData.ClearProjectError();
             }
         }
@@ -350,10 +345,9 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
 
                 ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1),
-                            exc, cFehlerQuelle);
+                            ex, cFehlerQuelle);
                 ProjectData.ClearProjectError();
             }
         }
@@ -369,10 +363,9 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
 
                 ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1),
-                            exc, cFehlerQuelle);
+                            ex, cFehlerQuelle);
                 ProjectData.ClearProjectError();
             }
         }
@@ -409,10 +402,9 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
 
                 ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1),
-                            exc, cFehlerQuelle);
+                            ex, cFehlerQuelle);
                 ProjectData.ClearProjectError();
             }
         }
@@ -545,12 +537,11 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
 
                 // Unlike most handlers here, errors while loading values are shown as a message
                 // box.
                 ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1),
-                            exc, cFehlerQuelle);
+                            ex, cFehlerQuelle);
                 ProjectData.ClearProjectError();
             }
         }
@@ -572,10 +563,9 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
 
                 ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1),
-                            exc, cFehlerQuelle);
+                            ex, cFehlerQuelle);
                 ProjectData.ClearProjectError();
             }
         }
@@ -597,10 +587,9 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
 
                 ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1),
-                            exc, cFehlerQuelle);
+                            ex, cFehlerQuelle);
                 ProjectData.ClearProjectError();
             }
         }
@@ -614,10 +603,9 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
 
                 ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1),
-                            exc, cFehlerQuelle);
+                            ex, cFehlerQuelle);
                 ProjectData.ClearProjectError();
             }
         }
@@ -641,10 +629,9 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
 
                 ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1),
-                            exc, cFehlerQuelle);
+                            ex, cFehlerQuelle);
                 ProjectData.ClearProjectError();
             }
         }
@@ -675,10 +662,9 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
 
                 ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1),
-                            exc, cFehlerQuelle);
+                            ex, cFehlerQuelle);
                 ProjectData.ClearProjectError();
             }
         }
@@ -702,10 +688,9 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
 
                 ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1),
-                            exc, cFehlerQuelle);
+                            ex, cFehlerQuelle);
                 ProjectData.ClearProjectError();
             }
         }
@@ -722,10 +707,9 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
 
                 ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1),
-                            exc, cFehlerQuelle);
+                            ex, cFehlerQuelle);
                 ProjectData.ClearProjectError();
             }
         }

@@ -212,8 +212,7 @@ namespace DrataTec.Formulare {
             }
             catch (Exception exc)
             {
-                var argexc = exc;
-                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), argexc, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
                 // Any exception, including a non-numeric key reaching Conversions.ToInteger, ends
                 // here with true, so the caller treats the key as in use and refuses the change or
                 // delete.
@@ -256,8 +255,7 @@ namespace DrataTec.Formulare {
             }
             catch (Exception exc)
             {
-                var argexc = exc;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), argexc, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
                 return true;
             }
         }
@@ -289,8 +287,7 @@ namespace DrataTec.Formulare {
             }
             catch (Exception exc)
             {
-                var argexc = exc;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), argexc, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
             }
         }
 
@@ -370,8 +367,7 @@ namespace DrataTec.Formulare {
             }
             catch (Exception exc)
             {
-                var argexc = exc;
-                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), argexc, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
             }
         }
 
@@ -413,8 +409,7 @@ namespace DrataTec.Formulare {
             }
             catch (Exception exc)
             {
-                var argexc = exc;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), argexc, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
             }
         }
 
@@ -500,8 +495,7 @@ namespace DrataTec.Formulare {
             }
             catch (Exception exc)
             {
-                var argexc = exc;
-                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), argexc, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
             }
 
             return false;
@@ -529,8 +523,7 @@ namespace DrataTec.Formulare {
             }
             catch (Exception exc)
             {
-                var argexc = exc;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), argexc, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
             }
 
             return null;
@@ -565,8 +558,7 @@ namespace DrataTec.Formulare {
             }
             catch (Exception exc)
             {
-                var argexc = exc;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), argexc, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
             }
         }
 
@@ -667,8 +659,7 @@ namespace DrataTec.Formulare {
             }
             catch (Exception exc)
             {
-                var argexc = exc;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), argexc, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
             }
         }
 
@@ -773,8 +764,7 @@ namespace DrataTec.Formulare {
             }
             catch (Exception exc)
             {
-                var argexc = exc;
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), argexc, "MELNOLIO-EVRATIX");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
                 if (bTA)
                     mParent.ProjektDB.RollbackTrans();
             }

@@ -79,9 +79,8 @@ namespace DrataTec.Formulare
                 // SetProjectError fills the VB Err object for the error report; ClearProjectError
                 // resets it afterwards.
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
                 Function.ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, 
-					Function.ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
+					Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -191,9 +190,8 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
                 Function.ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, 
-					Function.ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
+					Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -209,8 +207,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                Function.ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, Function.ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
+                Function.ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -275,8 +272,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                Function.ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, Function.ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
+                Function.ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -367,8 +363,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                Function.ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, Function.ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
+                Function.ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -446,7 +441,6 @@ namespace DrataTec.Formulare
                                     catch (Exception ex)
                                     {
                                         ProjectData.SetProjectError(ex);
-                                        Exception exc = ex;
                                         ProjectData.ClearProjectError();
                                         mParent.ProjektDB.RollbackTrans();
                                         throw;
@@ -505,8 +499,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                Function.ErrorF.Show(Constants.MessageTyp.MessageBox, cProjectName, cClassName, Function.ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
+                Function.ErrorF.Show(Constants.MessageTyp.MessageBox, cProjectName, cClassName, Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -575,8 +568,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                Function.ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, Function.ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
+                Function.ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -596,8 +588,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                Function.ErrorF.Show(Constants.MessageTyp.MessageBox, cProjectName, cClassName, Function.ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
+                Function.ErrorF.Show(Constants.MessageTyp.MessageBox, cProjectName, cClassName, Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -642,8 +633,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                Function.ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, Function.ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
+                Function.ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -659,8 +649,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                Function.ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, Function.ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
+                Function.ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -694,8 +683,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                Function.ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, Function.ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
+                Function.ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -711,8 +699,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                Function.ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, Function.ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
+                Function.ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -726,8 +713,7 @@ namespace DrataTec.Formulare
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception exc = ex;
-                Function.ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, Function.ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
+                Function.ErrorF.Show(Constants.MessageTyp.DebugConsole, cProjectName, cClassName, Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }

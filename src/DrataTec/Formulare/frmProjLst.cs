@@ -87,8 +87,7 @@ namespace DrataTec.Formulare
 			catch (Exception exc)
 			{
 				ProjectData.SetProjectError(exc);
-				Exception excError = exc;
-				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName), excError, "MELNOLIO-EVRATIX");
+				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName), exc, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 			return "";
@@ -220,8 +219,7 @@ namespace DrataTec.Formulare
 			catch (Exception exc)
 			{
 				ProjectData.SetProjectError(exc);
-				Exception excError = exc;
-				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName), excError, "MELNOLIO-EVRATIX");
+				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName), exc, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 			return false;
@@ -304,8 +302,7 @@ namespace DrataTec.Formulare
 			catch (Exception exc)
 			{
 				ProjectData.SetProjectError(exc);
-				Exception excError = exc;
-				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName), excError, "MELNOLIO-EVRATIX");
+				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName), exc, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -339,8 +336,7 @@ namespace DrataTec.Formulare
 			catch (Exception exc)
 			{
 				ProjectData.SetProjectError(exc);
-				Exception excError = exc;
-				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName), excError, "MELNOLIO-EVRATIX");
+				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName), exc, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -362,8 +358,7 @@ namespace DrataTec.Formulare
 			catch (Exception exc)
 			{
 				ProjectData.SetProjectError(exc);
-				Exception excError = exc;
-				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName), excError, "MELNOLIO-EVRATIX");
+				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName), exc, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -413,8 +408,7 @@ namespace DrataTec.Formulare
 			catch (Exception exc)
 			{
 				ProjectData.SetProjectError(exc);
-				Exception excError = exc;
-				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName), excError, "MELNOLIO-EVRATIX");
+				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName), exc, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -433,8 +427,7 @@ namespace DrataTec.Formulare
 			catch (Exception exc)
 			{
 				ProjectData.SetProjectError(exc);
-				Exception excError = exc;
-				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName), excError, "MELNOLIO-EVRATIX");
+				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName), exc, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -450,8 +443,7 @@ namespace DrataTec.Formulare
 			catch (Exception exc)
 			{
 				ProjectData.SetProjectError(exc);
-				Exception excError = exc;
-				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName), excError, "MELNOLIO-EVRATIX");
+				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName), exc, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -471,8 +463,7 @@ namespace DrataTec.Formulare
 			catch (Exception exc)
 			{
 				ProjectData.SetProjectError(exc);
-				Exception excError = exc;
-				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName), excError, "MELNOLIO-EVRATIX");
+				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName), exc, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -570,10 +561,9 @@ namespace DrataTec.Formulare
                     }
                 }
             }
-			catch (Exception x)
+			catch (Exception excError)
 			{
-				ProjectData.SetProjectError(x);
-				Exception excError = x;
+				ProjectData.SetProjectError(excError);
 				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName), excError, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
@@ -612,8 +602,7 @@ namespace DrataTec.Formulare
 			catch (Exception exc)
 			{
 				ProjectData.SetProjectError(exc);
-				Exception excError = exc;
-				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName), excError, "MELNOLIO-EVRATIX");
+				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName), exc, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -630,8 +619,7 @@ namespace DrataTec.Formulare
 			catch (Exception exc)
 			{
 				ProjectData.SetProjectError(exc);
-				Exception excError = exc;
-				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName), excError, "MELNOLIO-EVRATIX");
+				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName), exc, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -652,8 +640,7 @@ namespace DrataTec.Formulare
 			catch (Exception exc)
 			{
 				ProjectData.SetProjectError(exc);
-				Exception excError = exc;
-				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName), excError, "MELNOLIO-EVRATIX");
+				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName), exc, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -670,8 +657,7 @@ namespace DrataTec.Formulare
 			catch (Exception exc)
 			{
 				ProjectData.SetProjectError(exc);
-				Exception excError = exc;
-				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName), excError, "MELNOLIO-EVRATIX");
+				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName), exc, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -695,8 +681,7 @@ namespace DrataTec.Formulare
 			catch (Exception exc)
 			{
 				ProjectData.SetProjectError(exc);
-				Exception excError = exc;
-				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName), excError, "MELNOLIO-EVRATIX");
+				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName), exc, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -728,8 +713,7 @@ namespace DrataTec.Formulare
 			catch (Exception exc)
 			{
 				ProjectData.SetProjectError(exc);
-				Exception excError = exc;
-				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName), excError, "MELNOLIO-EVRATIX");
+				DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName), exc, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}

@@ -124,8 +124,7 @@ namespace DrataTec.Formulare
             catch (Exception exc)
             {
                 ProjectData.SetProjectError(exc);
-                Exception e = exc;
-                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), e, "MELNOLIO-EVRATIX");
+                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -172,10 +171,9 @@ namespace DrataTec.Formulare
             catch (Exception exc)
             {
                 ProjectData.SetProjectError(exc);
-                Exception e = exc;
                 // Errors go only to the debug console, so a failure here leaves the grid empty or
                 // partly filled without a message.
-                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), e, "MELNOLIO-EVRATIX");
+                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }
@@ -340,8 +338,7 @@ namespace DrataTec.Formulare
             catch (Exception exc)
             {
                 ProjectData.SetProjectError(exc);
-                Exception e = exc;
-                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), e, "MELNOLIO-EVRATIX");
+                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
 
@@ -438,8 +435,7 @@ namespace DrataTec.Formulare
             catch (Exception exc)
             {
                 ProjectData.SetProjectError(exc);
-                Exception e = exc;
-                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), e, "MELNOLIO-EVRATIX");
+                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
 
@@ -493,8 +489,7 @@ namespace DrataTec.Formulare
             catch (Exception exc)
             {
                 ProjectData.SetProjectError(exc);
-                Exception e = exc;
-                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), e, "MELNOLIO-EVRATIX");
+                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
 
@@ -593,8 +588,7 @@ namespace DrataTec.Formulare
             catch (Exception exc)
             {
                 ProjectData.SetProjectError(exc);
-                Exception e = exc;
-                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), e, "MELNOLIO-EVRATIX");
+                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
 
@@ -669,8 +663,7 @@ namespace DrataTec.Formulare
             catch (Exception exc)
             {
                 ProjectData.SetProjectError(exc);
-                Exception e = exc;
-                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), e, "MELNOLIO-EVRATIX");
+                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
 
@@ -726,8 +719,7 @@ namespace DrataTec.Formulare
             catch (Exception exc)
             {
                 ProjectData.SetProjectError(exc);
-                Exception e = exc;
-                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), e, "MELNOLIO-EVRATIX");
+                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), exc, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
 
@@ -753,10 +745,9 @@ namespace DrataTec.Formulare
                     frm.ShowDialog(this);
                 }
             }
-            catch (Exception exc)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(exc);
-                Exception ex = exc;
+                ProjectData.SetProjectError(ex);
                 DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
@@ -772,10 +763,9 @@ namespace DrataTec.Formulare
             {
                 Close();
             }
-            catch (Exception exc)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(exc);
-                Exception ex = exc;
+                ProjectData.SetProjectError(ex);
                 DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
@@ -810,10 +800,9 @@ namespace DrataTec.Formulare
                 var blnWrite = ((mintZugang == 1) | (mintZugang == 2)) ? true : false;
                 fldUnion.ShowRsvFldLst(false);
             }
-            catch (Exception exc)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(exc);
-                Exception ex = exc;
+                ProjectData.SetProjectError(ex);
                 DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }
@@ -827,10 +816,9 @@ namespace DrataTec.Formulare
             {
                 mParent = null;
             }
-            catch (Exception exc)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(exc);
-                Exception ex = exc;
+                ProjectData.SetProjectError(ex);
                 DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "MELNOLIO-EVRATIX");
                 ProjectData.ClearProjectError();
             }

@@ -1722,10 +1722,9 @@ namespace DrataTec.Formulare
 								// like any other failure of this call.
 								intErg = checked((short) MAllgemein.VBWriteMetaBlockList(hWndGBS, ref strPfad, 0, dblFort));
 							}
-							catch (Exception excep)
+							catch (Exception ex)
 							{
-								ProjectData.SetProjectError(excep);
-								var ex = excep;
+								ProjectData.SetProjectError(ex);
 								ProjectData.ClearProjectError();
 							}
 						}
@@ -1733,10 +1732,9 @@ namespace DrataTec.Formulare
 				}
 				return true;
 			}
-			catch (Exception exep3)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(exep3);
-				Exception ex = exep3;
+				ProjectData.SetProjectError(ex);
 				ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Kestrel-EVRATIX");
 				ProjectData.ClearProjectError();
 				return false;
@@ -1759,10 +1757,9 @@ namespace DrataTec.Formulare
 				cmdEdit.Visible = bWiE;
 				cmdNeuL.Visible = bWiE;
 			}
-			catch (Exception excep)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(excep);
-				var ex = excep;
+				ProjectData.SetProjectError(ex);
 				ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Kestrel-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
@@ -1777,10 +1774,9 @@ namespace DrataTec.Formulare
 				txtBereich.Visible = bWiE;
 				txtLang.Visible = bWiE;
 			}
-			catch (Exception excep)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(excep);
-				var ex = excep;
+				ProjectData.SetProjectError(ex);
 				ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Kestrel-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
@@ -1878,10 +1874,9 @@ namespace DrataTec.Formulare
 									picMP.Visible = true;
 									labMP.Visible = true;
 								}
-								catch (Exception excep)
+								catch (Exception ex)
 								{
-									ProjectData.SetProjectError(excep);
-									Exception ex = excep;
+									ProjectData.SetProjectError(ex);
                                     // An unreadable file is collected and its tile left hidden;
                                     // the rest of the page still loads.
                                     strPBad.Add(strPfad + strDAtei);
@@ -1915,10 +1910,9 @@ namespace DrataTec.Formulare
 					}
 				}
 			}
-			catch (Exception excep)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(excep);
-				var ex = excep;
+				ProjectData.SetProjectError(ex);
 				ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Kestrel-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
@@ -2000,10 +1994,9 @@ namespace DrataTec.Formulare
 				txtSuche.Text = strSymbol;
 				strBLK = strSymbol;
 			}
-			catch (Exception excep)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(excep);
-				Exception ex = excep;
+				ProjectData.SetProjectError(ex);
 				ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Kestrel-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
@@ -2016,10 +2009,9 @@ namespace DrataTec.Formulare
 				lblEinAUs(true);
 				txtEinAUs(false);
 			}
-			catch (Exception excep)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(excep);
-				var ex = excep;
+				ProjectData.SetProjectError(ex);
 				ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Kestrel-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
@@ -2041,10 +2033,9 @@ namespace DrataTec.Formulare
 				}
 				txtEinAUs(true);
 			}
-			catch (Exception excep)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(excep);
-				var ex = excep;
+				ProjectData.SetProjectError(ex);
 				ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Kestrel-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
@@ -2059,10 +2050,9 @@ namespace DrataTec.Formulare
 				this.SymboleLaden(true);
 				lvwBereich_SelectedIndexChanged(this.lvwBereich, new EventArgs());
 			}
-			catch (Exception excep)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(excep);
-				var ex = excep;
+				ProjectData.SetProjectError(ex);
 				ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Kestrel-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
@@ -2107,10 +2097,9 @@ namespace DrataTec.Formulare
 					lblLang.Text = txtLang.Text;
 				}
 			}
-			catch (Exception excep)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(excep);
-				var ex = excep;
+				ProjectData.SetProjectError(ex);
 				ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Kestrel-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
@@ -2123,10 +2112,9 @@ namespace DrataTec.Formulare
 				// Runs the same search as pressing Return in the text box.
 				txtSuche_KeyDown(txtSuche, new KeyEventArgs(Keys.Return));
 			}
-			catch (Exception excep)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(excep);
-				var ex = excep;
+				ProjectData.SetProjectError(ex);
 				ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Kestrel-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
@@ -2144,10 +2132,9 @@ namespace DrataTec.Formulare
 					Close();
 				}
 			}
-			catch (Exception excep)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(excep);
-				var ex = excep;
+				ProjectData.SetProjectError(ex);
 				ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Kestrel-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
@@ -2177,10 +2164,9 @@ namespace DrataTec.Formulare
                     }
                 }
             }
-            catch (Exception excep)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(excep);
-                Exception ex = excep;
+                ProjectData.SetProjectError(ex);
                 ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Kestrel-EVRATIX");
                 ProjectData.ClearProjectError();
             }
@@ -2254,10 +2240,9 @@ namespace DrataTec.Formulare
                         }
 				}
 			}
-			catch (Exception excep)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(excep);
-				var ex = excep;
+				ProjectData.SetProjectError(ex);
 				ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Kestrel-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
@@ -2285,10 +2270,9 @@ namespace DrataTec.Formulare
 				bForce = true;
 				Close();
 			}
-			catch (Exception excep)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(excep);
-				var ex = excep;
+				ProjectData.SetProjectError(ex);
 				ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Kestrel-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
@@ -2381,10 +2365,9 @@ namespace DrataTec.Formulare
                     }
                 }
             }
-            catch (Exception excep)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(excep);
-                var ex = excep;
+                ProjectData.SetProjectError(ex);
                 ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Kestrel-EVRATIX");
                 ProjectData.ClearProjectError();
             }
@@ -2398,10 +2381,9 @@ namespace DrataTec.Formulare
                 // exception is caught here, so entries beyond that index can never be paged to.
                 Zeige(Conversions.ToShort(VScr.Value));
             }
-            catch (Exception excep)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(excep);
-                var ex = excep;
+                ProjectData.SetProjectError(ex);
                 ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Kestrel-EVRATIX");
                 ProjectData.ClearProjectError();
             }
@@ -2431,10 +2413,9 @@ namespace DrataTec.Formulare
                     strBLK = "";
                 }
             }
-            catch (Exception excep)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(excep);
-                var ex = excep;
+                ProjectData.SetProjectError(ex);
                 ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Kestrel-EVRATIX");
                 ProjectData.ClearProjectError();
             }
@@ -2450,10 +2431,9 @@ namespace DrataTec.Formulare
                     strBLK = "";
                 }
             }
-            catch (Exception excep)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(excep);
-                var ex = excep;
+                ProjectData.SetProjectError(ex);
                 ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, "Kestrel-EVRATIX");
                 ProjectData.ClearProjectError();
             }

@@ -225,9 +225,7 @@ namespace DrataTec.Function
 				return strReturn;
 				
 				
-			} catch (Exception excep) {
-				
-				Exception ex = excep;
+			} catch (Exception ex) {
 				
 				ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "NORTHWIND");
 				
@@ -254,9 +252,7 @@ namespace DrataTec.Function
 					adapter.Fill(dTable);
 				}
 				
-			} catch (Exception excep) {
-				
-				Exception ex = excep;
+			} catch (Exception ex) {
 				
 				ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "NORTHWIND");
 				throw;
@@ -311,9 +307,7 @@ namespace DrataTec.Function
 
 							System.IO.File.Delete(strDestination);
 							
-						} catch (Exception excep) {
-							
-							Exception ex = excep;
+						} catch (Exception ex) {
 							
 						}
 					}
@@ -337,9 +331,7 @@ namespace DrataTec.Function
 				
 				return bReturn;
 				
-			} catch (Exception excep) {
-				
-				Exception ex = excep;
+			} catch (Exception ex) {
 				
 				ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "NORTHWIND");
 				
@@ -565,9 +557,7 @@ namespace DrataTec.Function
 				return bReturn;
 				
 				
-			} catch (Exception excep) {
-				
-				Exception ex = excep;
+			} catch (Exception ex) {
 				
 				if (bMessageBox)
 					ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex.Message.ToString() + "\r\nDatei: " + strPath, "NORTHWIND");
@@ -595,9 +585,7 @@ namespace DrataTec.Function
 					
 					try {
 						NewLateBinding.LateCall(cnnDB, null, "Close", new object[] { }, null, null, null, true);
-					} catch (Exception excep) {
-						
-						Exception ex = excep;
+					} catch (Exception ex) {
 						
 					}
 
@@ -708,9 +696,7 @@ namespace DrataTec.Function
 
 								bReturn = true;
 								
-							} catch (Exception excep) {
-								
-								Exception ex = excep;
+							} catch (Exception ex) {
 								
 								strError = ex.Message.ToString();
 								
@@ -730,9 +716,7 @@ namespace DrataTec.Function
 								NewLateBinding.LateCall(cnnDB, null, "Open", new object[] { }, null, null, null, true);
 								bReturn = true;
 								
-							} catch (Exception excep) {
-								
-								Exception ex = excep;
+							} catch (Exception ex) {
 								
 								strError = ex.Message.ToString();
 								
@@ -755,9 +739,7 @@ namespace DrataTec.Function
 								NewLateBinding.LateCall(cnnDB, null, "Open", new object[] { }, null, null, null, true);
 								bReturn = true;
 								
-							} catch (Exception excep) {
-								
-								Exception ex = excep;
+							} catch (Exception ex) {
 								
 								strError = ex.Message.ToString();
 								
@@ -776,9 +758,7 @@ namespace DrataTec.Function
 								NewLateBinding.LateCall(cnnDB, null, "Open", new object[] { }, null, null, null, true);
 								bReturn = true;
 								
-							} catch (Exception excep) {
-								
-								Exception ex = excep;
+							} catch (Exception ex) {
 								
 								strError = ex.Message.ToString();
 								
@@ -798,8 +778,7 @@ namespace DrataTec.Function
 							try {
 								NewLateBinding.LateCall(cnnDB, null, "Open", new object[] { }, null, null, null, true);
 								bReturn = true;
-							} catch (Exception excep) {
-								Exception ex = excep;
+							} catch (Exception ex) {
 								strError = ex.Message.ToString();
 							}
 						}
@@ -812,9 +791,7 @@ namespace DrataTec.Function
 				return false;
 				
 				
-			} catch (Exception excep) {
-				
-				Exception ex = excep;
+			} catch (Exception ex) {
 				
 				ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "NORTHWIND");
 				strError = ex.Message.ToString();
@@ -847,8 +824,7 @@ namespace DrataTec.Function
 
 						try {
 							NewLateBinding.LateCall(rsDB, null, "Close", new object[] { }, null, null, null, true);
-						} catch (Exception excep) {
-							Exception ex = excep;
+						} catch (Exception ex) {
 						}
 
 					}
@@ -861,8 +837,7 @@ namespace DrataTec.Function
 					
 					try {
 						NewLateBinding.LateCall(rsReader, null, "Close", new object[] { }, null, null, null, true);
-					} catch (Exception excep) {
-						Exception ex = excep;
+					} catch (Exception ex) {
 					}
 					
 					rsReader = null;
@@ -936,9 +911,7 @@ namespace DrataTec.Function
 				return false;
 				
 				
-			} catch (Exception excep) {
-				
-				Exception ex = excep;
+			} catch (Exception ex) {
 				
 				ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "NORTHWIND");
 				strError = ex.Message.ToString();
@@ -1062,9 +1035,7 @@ namespace DrataTec.Function
 				return false;
 				
 				
-			} catch (Exception excep) {
-				
-				Exception ex = excep;
+			} catch (Exception ex) {
 				
 				ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "NORTHWIND");
 				strError = ex.Message.ToString();
@@ -1187,9 +1158,7 @@ namespace DrataTec.Function
 				return false;
 				
 				
-			} catch (Exception excep) {
-				
-				Exception ex = excep;
+			} catch (Exception ex) {
 				
 				ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "NORTHWIND");
 
@@ -1233,9 +1202,7 @@ namespace DrataTec.Function
 				return strReturn;
 				
 				
-			} catch (Exception excep) {
-				
-				Exception ex = excep;
+			} catch (Exception ex) {
 				
 				ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "NORTHWIND");
 				
@@ -1278,9 +1245,7 @@ namespace DrataTec.Function
 					return strReturn;
 				
 				
-			} catch (Exception excep) {
-				
-				Exception ex = excep;
+			} catch (Exception ex) {
 				
 				ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "NORTHWIND");
 				
@@ -1386,9 +1351,7 @@ namespace DrataTec.Function
 				return strReturn;
 				
 				
-			} catch (Exception excep) {
-				
-				Exception ex = excep;
+			} catch (Exception ex) {
 				
 				ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "NORTHWIND");
 				
@@ -1418,9 +1381,7 @@ namespace DrataTec.Function
 							
 							lCurrentID = System.Convert.ToInt64(ds.Tables[0].Rows[i][strFieldID]);
 							
-						} catch (Exception excep) {
-							
-							Exception ex = excep;
+						} catch (Exception ex) {
 							
 							lCurrentID = 0L;
 							
@@ -1441,9 +1402,7 @@ namespace DrataTec.Function
 				return true;
 				
 				
-			} catch (Exception excep) {
-				
-				Exception ex = excep;
+			} catch (Exception ex) {
 				
 				ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "NORTHWIND");
 				
@@ -1559,9 +1518,7 @@ namespace DrataTec.Function
 				return strReturn;
 				
 				
-			} catch (Exception excep) {
-				
-				Exception ex = excep;
+			} catch (Exception ex) {
 				
 				ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "NORTHWIND");
 				
@@ -1717,9 +1674,7 @@ namespace DrataTec.Function
 
 								}
 								
-							} catch (Exception excep) {
-								
-								Exception ex = excep;
+							} catch (Exception ex) {
 								
 							}
 
@@ -1731,9 +1686,7 @@ namespace DrataTec.Function
 				return strReturn;
 				
 				
-			} catch (Exception excep) {
-				
-				Exception ex = excep;
+			} catch (Exception ex) {
 				
 				ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "NORTHWIND");
 				
@@ -1970,9 +1923,7 @@ namespace DrataTec.Function
 					}
 				
 				
-			} catch (Exception excep) {
-				
-				Exception ex = excep;
+			} catch (Exception ex) {
 				
 				ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "NORTHWIND");
 				
@@ -2015,9 +1966,7 @@ namespace DrataTec.Function
 				return bReturn;
 				
 				
-			} catch (Exception excep) {
-				
-				Exception ex = excep;
+			} catch (Exception ex) {
 				
 				ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "NORTHWIND");
 				
@@ -2050,9 +1999,8 @@ namespace DrataTec.Function
 							cmdUpdate.ExecuteNonQuery();
 							bReturn = true;
 						}
-						catch (Exception excep)
+						catch (Exception ex)
 						{
-							Exception ex = excep;
 						}
 
 						cmdUpdate.Dispose();
@@ -2064,9 +2012,8 @@ namespace DrataTec.Function
 
 				return bReturn;
 			}
-			catch (Exception excep)
+			catch (Exception ex)
 			{
-				Exception ex = excep;
 				ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "NORTHWIND");
 			}
 			return false;
@@ -2101,10 +2048,8 @@ namespace DrataTec.Function
 							bReturn = true;
 
 						}
-						catch (Exception excep)
+						catch (Exception ex)
 						{
-							Exception ex = excep;
-
 							if (dbTrans != null)
 								dbTrans.Rollback();
 
@@ -2132,10 +2077,8 @@ namespace DrataTec.Function
 
 
 			}
-			catch (Exception excep)
+			catch (Exception ex)
 			{
-
-				Exception ex = excep;
 
 				ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "NORTHWIND");
 
@@ -2267,9 +2210,7 @@ namespace DrataTec.Function
 				return flag;
 				
 				
-			} catch (Exception excep) {
-				
-				Exception ex = excep;
+			} catch (Exception ex) {
 				
 				ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName), ex, "NORTHWIND");
 				

@@ -75,8 +75,7 @@ namespace DrataTec.Function
             }
             catch (System.Exception ex)
             {
-                System.Exception _ex = ex;
-                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), _ex, "DEV-STATION");
+                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "DEV-STATION");
             }
         }
 
@@ -114,8 +113,7 @@ namespace DrataTec.Function
             }
             catch (System.Exception ex)
             {
-                System.Exception _ex = ex;
-                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), _ex, "DEV-STATION");
+                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "DEV-STATION");
             }
         }
 
@@ -159,8 +157,7 @@ namespace DrataTec.Function
             }
             catch (System.Exception ex)
             {
-                System.Exception _ex = ex;
-                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), _ex, "DEV-STATION");
+                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.MessageBox, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "DEV-STATION");
             }
         }
 
@@ -650,8 +647,7 @@ namespace DrataTec.Function
             }
             catch (System.Exception ex)
             {
-                System.Exception _ex = ex;
-                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), _ex, "DEV-STATION");
+                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "DEV-STATION");
             }
         }
 
@@ -693,8 +689,7 @@ namespace DrataTec.Function
             }
             catch (System.Exception ex)
             {
-                System.Exception _ex = ex;
-                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), _ex, "DEV-STATION");
+                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "DEV-STATION");
             }
         }
 
@@ -738,8 +733,7 @@ namespace DrataTec.Function
             }
             catch (System.Exception ex)
             {
-                System.Exception _ex = ex;
-                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), _ex, "DEV-STATION");
+                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "DEV-STATION");
             }
         }
 
@@ -1028,8 +1022,7 @@ namespace DrataTec.Function
             }
             catch (System.Exception ex)
             {
-                System.Exception _ex = ex;
-                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), _ex, "DEV-STATION");
+                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "DEV-STATION");
             }
         }
 
@@ -1051,8 +1044,7 @@ namespace DrataTec.Function
             }
             catch (System.Exception ex)
             {
-                System.Exception _ex = ex;
-                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), _ex, "DEV-STATION");
+                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "DEV-STATION");
             }
 
             return "";

@@ -74,9 +74,7 @@ namespace DrataTec.Function
             }
             catch (Exception e)
             {
-                Exception callerException = e;
-
-                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), callerException, "WS-DEV01");
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, "WS-DEV01");
             }
         }
 
@@ -99,9 +97,7 @@ namespace DrataTec.Function
             }
             catch (Exception e)
             {
-                Exception callerException = e;
-
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), callerException, "WS-DEV01");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, "WS-DEV01");
             }
         }
 
@@ -444,9 +440,7 @@ namespace DrataTec.Function
             }
             catch (Exception e)
             {
-                Exception callerException = e;
-
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), callerException, "WS-DEV01");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, "WS-DEV01");
             }
         }
 
@@ -501,9 +495,7 @@ namespace DrataTec.Function
             }
             catch (Exception e)
             {
-                Exception callerException = e;
-
-                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), callerException, "WS-DEV01");
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, "WS-DEV01");
             }
         }
 
@@ -559,9 +551,7 @@ namespace DrataTec.Function
             }
             catch (Exception e)
             {
-                Exception callerException = e;
-
-                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), callerException, "WS-DEV01");
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, "WS-DEV01");
             }
         }
 
@@ -615,9 +605,7 @@ namespace DrataTec.Function
             }
             catch (Exception e)
             {
-                Exception callerException = e;
-
-                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), callerException, "WS-DEV01");
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, "WS-DEV01");
             }
         }
 
@@ -735,9 +723,7 @@ namespace DrataTec.Function
             }
             catch (Exception e)
             {
-                Exception callerException = e;
-
-                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), callerException, "WS-DEV01");
+                ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, "WS-DEV01");
             }
         }
 
@@ -752,9 +738,7 @@ namespace DrataTec.Function
             }
             catch (Exception e)
             {
-                Exception callerException = e;
-
-                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), callerException, "WS-DEV01");
+                ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), e, "WS-DEV01");
             }
         }
     }

@@ -97,8 +97,7 @@ internal class TFProjekte
 			// Sets the Visual Basic error state while ErrorF reports the exception, then clears
 			// it. Every method here handles errors this way and then returns its neutral value.
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex2, "MELNOLIO-EVRATIX");
+			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex, "MELNOLIO-EVRATIX");
 			ProjectData.ClearProjectError();
 		}
 	}
@@ -138,8 +137,7 @@ internal class TFProjekte
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex2, "MELNOLIO-EVRATIX");
+			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex, "MELNOLIO-EVRATIX");
 			ProjectData.ClearProjectError();
 		}
 		return "";
@@ -183,8 +181,7 @@ internal class TFProjekte
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex2, "MELNOLIO-EVRATIX");
+			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex, "MELNOLIO-EVRATIX");
 			ProjectData.ClearProjectError();
 		}
 		return "";
@@ -218,8 +215,7 @@ internal class TFProjekte
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex2, "MELNOLIO-EVRATIX");
+			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex, "MELNOLIO-EVRATIX");
 			ProjectData.ClearProjectError();
 		}
 		return "";
@@ -254,8 +250,7 @@ internal class TFProjekte
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex2, "MELNOLIO-EVRATIX");
+			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex, "MELNOLIO-EVRATIX");
 			ProjectData.ClearProjectError();
 		}
 		return "";
@@ -297,8 +292,7 @@ internal class TFProjekte
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex2, "MELNOLIO-EVRATIX");
+			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex, "MELNOLIO-EVRATIX");
 			ProjectData.ClearProjectError();
 		}
 		return 0;
@@ -316,8 +310,7 @@ internal class TFProjekte
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex2, "MELNOLIO-EVRATIX");
+			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex, "MELNOLIO-EVRATIX");
 			ProjectData.ClearProjectError();
 		}
 		return false;
@@ -360,8 +353,7 @@ internal class TFProjekte
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex2, "MELNOLIO-EVRATIX");
+			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex, "MELNOLIO-EVRATIX");
 			ProjectData.ClearProjectError();
 		}
 		return -1;
@@ -415,8 +407,7 @@ internal class TFProjekte
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex2, "MELNOLIO-EVRATIX");
+			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex, "MELNOLIO-EVRATIX");
 			ProjectData.ClearProjectError();
 		}
 		return "Fehler";
@@ -451,8 +442,7 @@ internal class TFProjekte
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex2, "MELNOLIO-EVRATIX");
+			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex, "MELNOLIO-EVRATIX");
 			ProjectData.ClearProjectError();
 		}
 		return "Fehler";
@@ -522,8 +512,7 @@ internal class TFProjekte
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex2, "MELNOLIO-EVRATIX");
+			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex, "MELNOLIO-EVRATIX");
 			ProjectData.ClearProjectError();
 		}
 		return -1;
@@ -546,8 +535,7 @@ internal class TFProjekte
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex2, "MELNOLIO-EVRATIX");
+			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex, "MELNOLIO-EVRATIX");
 			ProjectData.ClearProjectError();
 		}
 		return "";
@@ -570,8 +558,7 @@ internal class TFProjekte
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex2, "MELNOLIO-EVRATIX");
+			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex, "MELNOLIO-EVRATIX");
 			ProjectData.ClearProjectError();
 		}
 		return "";
@@ -598,8 +585,7 @@ internal class TFProjekte
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex2, "MELNOLIO-EVRATIX");
+			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex, "MELNOLIO-EVRATIX");
 			ProjectData.ClearProjectError();
 		}
 		return "";
@@ -624,8 +610,7 @@ internal class TFProjekte
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex2, "MELNOLIO-EVRATIX");
+			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex, "MELNOLIO-EVRATIX");
 			ProjectData.ClearProjectError();
 		}
 		return null;
@@ -647,8 +632,7 @@ internal class TFProjekte
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex2, "MELNOLIO-EVRATIX");
+			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex, "MELNOLIO-EVRATIX");
 			ProjectData.ClearProjectError();
 		}
 		return null;
@@ -680,8 +664,7 @@ internal class TFProjekte
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex2, "MELNOLIO-EVRATIX");
+			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex, "MELNOLIO-EVRATIX");
 			ProjectData.ClearProjectError();
 		}
 		return false;
@@ -712,8 +695,7 @@ internal class TFProjekte
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex2, "MELNOLIO-EVRATIX");
+			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex, "MELNOLIO-EVRATIX");
 			ProjectData.ClearProjectError();
 		}
 		return false;
@@ -743,8 +725,7 @@ internal class TFProjekte
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex2, "MELNOLIO-EVRATIX");
+			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex, "MELNOLIO-EVRATIX");
 			ProjectData.ClearProjectError();
 		}
 		return false;
@@ -772,8 +753,7 @@ internal class TFProjekte
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex2, "MELNOLIO-EVRATIX");
+			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex, "MELNOLIO-EVRATIX");
 			ProjectData.ClearProjectError();
 		}
 		return false;
@@ -804,8 +784,7 @@ internal class TFProjekte
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex2, "MELNOLIO-EVRATIX");
+			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex, "MELNOLIO-EVRATIX");
 			ProjectData.ClearProjectError();
 		}
 		return false;
@@ -917,8 +896,7 @@ internal class TFProjekte
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex2, "MELNOLIO-EVRATIX");
+			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex, "MELNOLIO-EVRATIX");
 			ProjectData.ClearProjectError();
 		}
 		return false;
@@ -949,8 +927,7 @@ internal class TFProjekte
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex2, "MELNOLIO-EVRATIX");
+			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex, "MELNOLIO-EVRATIX");
 			ProjectData.ClearProjectError();
 		}
 		return false;
@@ -998,8 +975,7 @@ internal class TFProjekte
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex2, "MELNOLIO-EVRATIX");
+			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex, "MELNOLIO-EVRATIX");
 			ProjectData.ClearProjectError();
 		}
 		return false;
@@ -1030,8 +1006,7 @@ internal class TFProjekte
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex2, "MELNOLIO-EVRATIX");
+			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex, "MELNOLIO-EVRATIX");
 			ProjectData.ClearProjectError();
 		}
 		return false;
@@ -1155,8 +1130,7 @@ internal class TFProjekte
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex2, "MELNOLIO-EVRATIX");
+			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex, "MELNOLIO-EVRATIX");
 			ProjectData.ClearProjectError();
 		}
 		return false;
@@ -1270,8 +1244,7 @@ internal class TFProjekte
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex2, "MELNOLIO-EVRATIX");
+			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex, "MELNOLIO-EVRATIX");
 			ProjectData.ClearProjectError();
 		}
 		return false;
@@ -1289,8 +1262,7 @@ internal class TFProjekte
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex2, "MELNOLIO-EVRATIX");
+			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex, "MELNOLIO-EVRATIX");
 			ProjectData.ClearProjectError();
 		}
 		return false;
@@ -1340,8 +1312,7 @@ internal class TFProjekte
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			Exception ex2 = ex;
-			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex2, "MELNOLIO-EVRATIX");
+			ErrorF.Show(MessageTyp.MessageBox, "DrataTec.Function", "TFProjekte", ErrorF.GetCalledMethod("TFProjekte", 1), ex, "MELNOLIO-EVRATIX");
 			ProjectData.ClearProjectError();
 		}
 		return false;

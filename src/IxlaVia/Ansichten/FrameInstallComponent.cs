@@ -56,8 +56,7 @@ namespace IxlaVia.Ansichten {
 				// SetProjectError and ClearProjectError bracket the report. The VB Err state holds
 				// this exception only while it is logged.
 				ProjectData.SetProjectError(ex);
-				Exception exa = ex;
-				ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, nStackFrame: 1), exa, "MELNOLIO-EVRATIX");
+				ErrorF.Show(MessageTyp.DebugConsole, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, nStackFrame: 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -263,8 +262,7 @@ namespace IxlaVia.Ansichten {
 			}
 			catch (Exception ex) {
 				ProjectData.SetProjectError(ex);
-				Exception exa = ex;
-				ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, nStackFrame: 1), exa, "MELNOLIO-EVRATIX");
+				ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, nStackFrame: 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -697,8 +695,7 @@ namespace IxlaVia.Ansichten {
 			}
 			catch (Exception ex) {
 				ProjectData.SetProjectError(ex);
-				Exception exa = ex;
-				ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, nStackFrame: 1), exa, "MELNOLIO-EVRATIX");
+				ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, nStackFrame: 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -898,8 +895,7 @@ namespace IxlaVia.Ansichten {
 			}
 			catch (Exception ex) {
 				ProjectData.SetProjectError(ex);
-				Exception exa = ex;
-				ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, nStackFrame: 1), exa, "MELNOLIO-EVRATIX");
+				ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, nStackFrame: 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -1049,8 +1045,7 @@ namespace IxlaVia.Ansichten {
 			}
 			catch (Exception ex) {
 				ProjectData.SetProjectError(ex);
-				Exception exa = ex;
-				ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, nStackFrame: 1), exa, "MELNOLIO-EVRATIX");
+				ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, nStackFrame: 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -1068,8 +1063,7 @@ namespace IxlaVia.Ansichten {
 			}
 			catch (Exception ex) {
 				ProjectData.SetProjectError(ex);
-				Exception exa = ex;
-				ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, nStackFrame: 1), exa, "MELNOLIO-EVRATIX");
+				ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, nStackFrame: 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -1144,8 +1138,7 @@ namespace IxlaVia.Ansichten {
 			}
 			catch (Exception ex) {
 				ProjectData.SetProjectError(ex);
-				Exception exa = ex;
-				ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, nStackFrame: 1), exa, "MELNOLIO-EVRATIX");
+				ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, nStackFrame: 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -1224,8 +1217,7 @@ namespace IxlaVia.Ansichten {
 			}
 			catch (Exception ex) {
 				ProjectData.SetProjectError(ex);
-				Exception exa = ex;
-				ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, nStackFrame: 1), exa, "MELNOLIO-EVRATIX");
+				ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, nStackFrame: 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -1292,8 +1284,7 @@ namespace IxlaVia.Ansichten {
 			}
 			catch (Exception ex) {
 				ProjectData.SetProjectError(ex);
-				Exception exa = ex;
-				ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, nStackFrame: 1), exa, "MELNOLIO-EVRATIX");
+				ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, nStackFrame: 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -1334,8 +1325,7 @@ namespace IxlaVia.Ansichten {
 			}
 			catch (Exception ex) {
 				ProjectData.SetProjectError(ex);
-				Exception exa = ex;
-				ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, nStackFrame: 1), exa, "MELNOLIO-EVRATIX");
+				ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, nStackFrame: 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -1353,8 +1343,7 @@ namespace IxlaVia.Ansichten {
 			}
 			catch (Exception ex) {
 				ProjectData.SetProjectError(ex);
-				Exception exa = ex;
-				ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, nStackFrame: 1), exa, "MELNOLIO-EVRATIX");
+				ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, nStackFrame: 1), ex, "MELNOLIO-EVRATIX");
 				ProjectData.ClearProjectError();
 			}
 		}

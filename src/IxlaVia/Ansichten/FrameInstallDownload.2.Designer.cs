@@ -36,7 +36,6 @@ namespace IxlaVia.Ansichten
                                 catch (Exception ex)
                                 {
                                     ProjectData.SetProjectError(ex);
-                                    var tlngErr = ex;
                                     // kein Fehler wenn Datei nicht gelöscht werden konnte.
                                     ProjectData.ClearProjectError();
                                 }
@@ -50,8 +49,7 @@ namespace IxlaVia.Ansichten
                             catch (Exception ex)
                             {
                                 ProjectData.SetProjectError(ex);
-                                var tlngErr = ex;
-                                Function.mVariablen.gErrorMessage = "Unbekannter Fehler entdeckt. Fehler: " + tlngErr.Message.ToString() + @"
+                                Function.mVariablen.gErrorMessage = "Unbekannter Fehler entdeckt. Fehler: " + ex.Message.ToString() + @"
 
 Versuchen Sie es später noch einmal oder wenden Sie sich an den Support.";
                                 ProjectData.ClearProjectError();
@@ -69,7 +67,6 @@ Versuchen Sie es später noch einmal oder wenden Sie sich an den Support.";
                                 catch (Exception ex)
                                 {
                                     ProjectData.SetProjectError(ex);
-                                    var tlngErr = ex;
                                     // kein Fehler wenn Datei nicht gelöscht werden konnte.
                                     ProjectData.ClearProjectError();
                                 }
@@ -83,8 +80,7 @@ Versuchen Sie es später noch einmal oder wenden Sie sich an den Support.";
                             catch (Exception ex)
                             {
                                 ProjectData.SetProjectError(ex);
-                                var tlngErr = ex;
-                                Function.mVariablen.gErrorMessage = "Unbekannter Fehler entdeckt. Fehler: " + tlngErr.Message.ToString() + @"
+                                Function.mVariablen.gErrorMessage = "Unbekannter Fehler entdeckt. Fehler: " + ex.Message.ToString() + @"
 
 Versuchen Sie es später noch einmal oder wenden Sie sich an den Support.";
                                 ProjectData.ClearProjectError();
@@ -100,7 +96,6 @@ Versuchen Sie es später noch einmal oder wenden Sie sich an den Support.";
                             catch (Exception ex)
                             {
                                 ProjectData.SetProjectError(ex);
-                                var tlngErr = ex;
                                 // kein Fehler wenn Datei nicht gelöscht werden konnte.
                                 ProjectData.ClearProjectError();
                             }
@@ -159,7 +154,6 @@ Versuchen Sie es später noch einmal oder wenden Sie sich an den Support.";
                                 catch (Exception ex)
                                 {
                                     ProjectData.SetProjectError(ex);
-                                    var tlngErr = ex;
                                     // kein Fehler wenn Datei nicht gelöscht werden konnte.
                                     ProjectData.ClearProjectError();
                                 }
@@ -173,8 +167,7 @@ Versuchen Sie es später noch einmal oder wenden Sie sich an den Support.";
                             catch (Exception ex)
                             {
                                 ProjectData.SetProjectError(ex);
-                                var tlngErr = ex;
-                                Function.mVariablen.gErrorMessage = "Unbekannter Fehler entdeckt. Fehler: " + tlngErr.Message.ToString() + @"
+                                Function.mVariablen.gErrorMessage = "Unbekannter Fehler entdeckt. Fehler: " + ex.Message.ToString() + @"
 
 Versuchen Sie es später noch einmal oder wenden Sie sich an den Support.";
                                 ProjectData.ClearProjectError();
@@ -192,7 +185,6 @@ Versuchen Sie es später noch einmal oder wenden Sie sich an den Support.";
                                 catch (Exception ex)
                                 {
                                     ProjectData.SetProjectError(ex);
-                                    var tlngErr = ex;
                                     // kein Fehler wenn Datei nicht gelöscht werden konnte.
                                     ProjectData.ClearProjectError();
                                 }
@@ -206,8 +198,7 @@ Versuchen Sie es später noch einmal oder wenden Sie sich an den Support.";
                             catch (Exception ex)
                             {
                                 ProjectData.SetProjectError(ex);
-                                var tlngErr = ex;
-                                Function.mVariablen.gErrorMessage = "Unbekannter Fehler entdeckt. Fehler: " + tlngErr.Message.ToString() + @"
+                                Function.mVariablen.gErrorMessage = "Unbekannter Fehler entdeckt. Fehler: " + ex.Message.ToString() + @"
 
 Versuchen Sie es später noch einmal oder wenden Sie sich an den Support.";
                                 ProjectData.ClearProjectError();
@@ -223,7 +214,6 @@ Versuchen Sie es später noch einmal oder wenden Sie sich an den Support.";
                             catch (Exception ex)
                             {
                                 ProjectData.SetProjectError(ex);
-                                var tlngErr = ex;
                                 // kein Fehler wenn Datei nicht gelöscht werden konnte.
                                 ProjectData.ClearProjectError();
                             }
@@ -275,7 +265,6 @@ Versuchen Sie es später noch einmal oder wenden Sie sich an den Support.";
                         catch (Exception ex)
                         {
                             ProjectData.SetProjectError(ex);
-                            var tlngErr = ex;
                             // kein Fehler wenn Datei nicht gelöscht werden konnte.
                             ProjectData.ClearProjectError();
                         }
@@ -340,7 +329,6 @@ Versuchen Sie es später noch einmal oder wenden Sie sich an den Support.";
                         catch (Exception ex)
                         {
                             ProjectData.SetProjectError(ex);
-                            var tlngErr = ex;
                             // kein Fehler wenn Datei nicht gelöscht werden konnte.
                             ProjectData.ClearProjectError();
                         }
@@ -359,7 +347,6 @@ Versuchen Sie es später noch einmal oder wenden Sie sich an den Support.";
                         catch (Exception ex)
                         {
                             ProjectData.SetProjectError(ex);
-                            var tlngErr = ex;
                             // kein Fehler wenn Datei nicht gelöscht werden konnte.
                             ProjectData.ClearProjectError();
                         }
@@ -372,8 +359,7 @@ Versuchen Sie es später noch einmal oder wenden Sie sich an den Support.";
                     catch (Exception ex)
                     {
                         ProjectData.SetProjectError(ex);
-                        var tlngErr = ex;
-                        Function.mVariablen.gErrorMessage = "Unbekannter Fehler entdeckt. Fehler: " + tlngErr.Message.ToString() + @"
+                        Function.mVariablen.gErrorMessage = "Unbekannter Fehler entdeckt. Fehler: " + ex.Message.ToString() + @"
 
 Versuchen Sie es später noch einmal oder wenden Sie sich an den Support.";
                         ProjectData.ClearProjectError();
@@ -392,8 +378,7 @@ Versuchen Sie es später noch einmal oder wenden Sie sich an den Support.";
                             catch (Exception ex)
                             {
                                 ProjectData.SetProjectError(ex);
-                                var tlngErr = ex;
-                                Function.mVariablen.gErrorMessage = "Unbekannter Fehler entdeckt. Fehler: " + tlngErr.Message.ToString() + @"
+                                Function.mVariablen.gErrorMessage = "Unbekannter Fehler entdeckt. Fehler: " + ex.Message.ToString() + @"
 
 Versuchen Sie es später noch einmal oder wenden Sie sich an den Support.";
                                 ProjectData.ClearProjectError();
@@ -403,10 +388,9 @@ Versuchen Sie es später noch einmal oder wenden Sie sich an den Support.";
                     }
                 }
             }
-            catch (Exception ex11)
+            catch (Exception tlngErr)
             {
-                ProjectData.SetProjectError(ex11);
-                var tlngErr = ex11;
+                ProjectData.SetProjectError(tlngErr);
                 DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), tlngErr, "Contoso-EVRATIX");
                 Function.mVariablen.gErrorMessage = "Unbekannter Fehler entdeckt. Fehler: " + tlngErr.Message.ToString() + @"
 
@@ -428,8 +412,7 @@ Versuchen Sie es später noch einmal oder wenden Sie sich an den Support.";
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var tlngErr = ex;
-                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), tlngErr, "Contoso-EVRATIX");
+                DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.DebugConsole, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "Contoso-EVRATIX");
                 ProjectData.ClearProjectError();
             }
         }        

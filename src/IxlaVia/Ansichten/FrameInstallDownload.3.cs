@@ -230,11 +230,10 @@ public partial class FrameInstallDownload : UserControl
                         if (System.IO.Directory.Exists(DownloadPath))
                             System.IO.Directory.Delete(DownloadPath, recursive: true);
                     }
-                    catch (Exception ex3)
+                    catch (Exception ex)
                     {
                         // Sets and clears the VB Err state; the exception itself is discarded.
-                        ProjectData.SetProjectError(ex3);
-                        var ex = ex3;
+                        ProjectData.SetProjectError(ex);
                         ProjectData.ClearProjectError();
                     }
                 }
@@ -255,10 +254,9 @@ public partial class FrameInstallDownload : UserControl
             if (BWCheck.CancellationPending)
                 e.Cancel = true;
         }
-        catch (Exception ex4)
+        catch (Exception ex)
         {
-            ProjectData.SetProjectError(ex4);
-            var ex = ex4;
+            ProjectData.SetProjectError(ex);
             // The exception is shown and not rethrown. RunWorkerCompleted therefore sees no Error
             // and must rely on gErrorMessage or bErrorAdmin.
             DrataTec.Function.ErrorF.Show(DrataTec.Constants.MessageTyp.Console, cProjectName, cClassName, DrataTec.Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "Example-EVRATIX");

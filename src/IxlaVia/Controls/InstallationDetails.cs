@@ -353,8 +353,7 @@ internal class InstallationDetails : IPanel
             // SetProjectError and ClearProjectError keep the Visual Basic Err state in step around
             // the report, as in every catch of this class.
             ProjectData.SetProjectError(ex);
-            Exception exception = ex;
-            ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+            ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             ProjectData.ClearProjectError();
         }
     }
@@ -373,8 +372,7 @@ internal class InstallationDetails : IPanel
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            Exception exception = ex;
-            ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+            ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             ProjectData.ClearProjectError();
         }
     }
@@ -393,8 +391,7 @@ internal class InstallationDetails : IPanel
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            Exception exception = ex;
-            ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+            ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             ProjectData.ClearProjectError();
         }
     }
@@ -413,8 +410,7 @@ internal class InstallationDetails : IPanel
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            Exception exception = ex;
-            ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+            ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             ProjectData.ClearProjectError();
         }
     }
@@ -452,8 +448,7 @@ internal class InstallationDetails : IPanel
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            Exception exception = ex;
-            ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+            ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             ProjectData.ClearProjectError();
         }
         return Rectangle.Empty;
@@ -517,8 +512,7 @@ internal class InstallationDetails : IPanel
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            Exception exception = ex;
-            ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+            ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             ProjectData.ClearProjectError();
         }
     }
@@ -565,8 +559,7 @@ internal class InstallationDetails : IPanel
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            Exception exception = ex;
-            ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+            ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             ProjectData.ClearProjectError();
         }
         return Location.Y;
@@ -610,8 +603,7 @@ internal class InstallationDetails : IPanel
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            Exception exception = ex;
-            ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+            ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             ProjectData.ClearProjectError();
         }
         return Location.Y;
@@ -647,8 +639,7 @@ internal class InstallationDetails : IPanel
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            Exception exception = ex;
-            ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+            ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             ProjectData.ClearProjectError();
         }
     }
@@ -669,8 +660,7 @@ internal class InstallationDetails : IPanel
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            Exception exception = ex;
-            ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+            ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             ProjectData.ClearProjectError();
         }
     }
@@ -687,8 +677,7 @@ internal class InstallationDetails : IPanel
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            Exception exception = ex;
-            ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+            ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             ProjectData.ClearProjectError();
         }
     }
@@ -705,8 +694,7 @@ internal class InstallationDetails : IPanel
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            Exception exception = ex;
-            ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+            ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             ProjectData.ClearProjectError();
         }
     }
@@ -736,8 +724,7 @@ internal class InstallationDetails : IPanel
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            Exception exception = ex;
-            ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+            ErrorF.Show(MessageTyp.Console, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             ProjectData.ClearProjectError();
         }
     }
@@ -757,8 +744,7 @@ internal class InstallationDetails : IPanel
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            Exception exception = ex;
-            ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+            ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             ProjectData.ClearProjectError();
         }
     }
@@ -774,8 +760,7 @@ internal class InstallationDetails : IPanel
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            Exception exception = ex;
-            ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+            ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             ProjectData.ClearProjectError();
         }
     }
@@ -791,8 +776,7 @@ internal class InstallationDetails : IPanel
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            Exception exception = ex;
-            ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+            ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             ProjectData.ClearProjectError();
         }
     }
@@ -808,8 +792,7 @@ internal class InstallationDetails : IPanel
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            Exception exception = ex;
-            ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+            ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             ProjectData.ClearProjectError();
         }
     }
@@ -840,8 +823,7 @@ internal class InstallationDetails : IPanel
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            Exception exception = ex;
-            ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+            ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             ProjectData.ClearProjectError();
         }
     }
@@ -930,8 +912,7 @@ internal class InstallationDetails : IPanel
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            Exception exception = ex;
-            ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+            ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             ProjectData.ClearProjectError();
         }
     }
@@ -1015,8 +996,7 @@ internal class InstallationDetails : IPanel
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            Exception exception = ex;
-            ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+            ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             ProjectData.ClearProjectError();
         }
     }
@@ -1046,8 +1026,7 @@ internal class InstallationDetails : IPanel
         catch (Exception ex)
         {
             ProjectData.SetProjectError(ex);
-            Exception exception = ex;
-            ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), exception, cTitle);
+            ErrorF.Show(MessageTyp.MessageBox, cProjectName, cClassName, ErrorF.GetCalledMethod(cClassName, 1), ex, cTitle);
             ProjectData.ClearProjectError();
         }
     }
