@@ -29,7 +29,7 @@ namespace DrataTec.Function
 				string ptext = Strings.Space(255);
 				checked
 				{
-					short rueckgabe = MAllgemein.RetrieveParams(hwndAccessApp, 12, ref ptext);
+					short rueckgabe = MAllgemein.RetrieveParams(hwndAccessApp, (short)GRetrieveParams.RetrieveParams_Konstanten.gConRetrieveProjektName, ref ptext);
 					// Trim removes the leftover padding. If nothing was written, the result is an
 					// empty string.
 					ptext = Strings.Trim(ptext);
@@ -59,7 +59,7 @@ namespace DrataTec.Function
 				string ptext = Strings.Space(255);
 				checked
 				{
-					short rueckgabe = MAllgemein.RetrieveParams(hwndAccessApp, 4, ref ptext);
+					short rueckgabe = MAllgemein.RetrieveParams(hwndAccessApp, (short)GRetrieveParams.RetrieveParams_Konstanten.gConRetrievePassword, ref ptext);
 					text = Strings.Trim(ptext);
 					result = text;
 				}
@@ -85,7 +85,7 @@ namespace DrataTec.Function
 				string ptext = Strings.Space(255);
 				checked
 				{
-					short rueckgabe = MAllgemein.RetrieveParams(hwndAccessApp, 3, ref ptext);
+					short rueckgabe = MAllgemein.RetrieveParams(hwndAccessApp, (short)GRetrieveParams.RetrieveParams_Konstanten.gConRetrieveUser, ref ptext);
 					text = Strings.Trim(ptext);
 					result = text;
 				}
