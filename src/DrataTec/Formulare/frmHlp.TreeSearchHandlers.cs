@@ -195,7 +195,6 @@ namespace DrataTec.Formulare
 								mnuEditNew1.Enabled = (mParent.UmfangRechte & 2) != 0;
 								_tbToolBar_Button4.Enabled = (mParent.UmfangRechte & 2) != 0;
 
-								if (Util.dwString.glGetParameter(nodNode.Tag.ToString(), cParamLaenge1, ":=", ";") != "") { mAktNode.intLaenge1 = Convert.ToInt16(Util.dwString.glGetParameter(nodNode.Tag.ToString(), cParamLaenge1, ":=", ";")); }
 								strMessage = "erlaubte Länge für Schlüssel: " + cMaxLenStrSchl.ToString() + " Ziffern";
 								txtKuerzel.Enabled = (mParent.UmfangRechte & 4) != 0;
 								txtLangtext.Enabled = (mParent.UmfangRechte & 4) != 0;
@@ -250,7 +249,6 @@ namespace DrataTec.Formulare
 										mnuEditNew1.Enabled = (mParent.UmfangRechte & 2) != 0;
 										_tbToolBar_Button4.Enabled = (mParent.UmfangRechte & 2) != 0;
 
-										if (Util.dwString.glGetParameter(nodNode.Tag.ToString(), cParamLaenge1, ":=", ";") != "") { mAktNode.intLaenge1 = Convert.ToInt16(Util.dwString.glGetParameter(nodNode.Tag.ToString(), cParamLaenge1, ":=", ";")); }
 										strMessage = "erlaubte Länge für Kürzel: " + mAktNode.intLaenge1.ToString() + " Zeichen";
 
 										txtKuerzel.Enabled = (mParent.UmfangRechte & 4) != 0;
