@@ -684,7 +684,7 @@ namespace IxlaVia.Function
                                     }
                                     strFullProPath = strProgrammPath;
                                     if (Operators.CompareString(product.ProgPath, "", false) == 0)
-                                        strProgrammLW += ":\\TIFF32";
+                                        strProgrammLW += ":\\TIFF32\\";
                                     else
                                     {
                                         strProgrammLW = strProgrammLW + ":\\" + product.ProgPath;
@@ -693,7 +693,7 @@ namespace IxlaVia.Function
                                 else
                                 {
                                     if (Operators.CompareString(product.ProgPath, "", false) == 0)
-                                        strProgrammLW += ":\\TIFF32";
+                                        strProgrammLW += ":\\TIFF32\\";
                                     else
                                     {
                                         strProgrammLW = strProgrammLW + ":\\" + product.ProgPath;
