@@ -1,5 +1,7 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DrataTec.Components;
 using DrataTec.Constants;
@@ -268,6 +270,24 @@ namespace Tests
 
             using (var listView = new ListView { Sorting = SortOrder.Descending })
                 Assert.Equal(SortOrder.Descending, new ListViewItemComparer(listView).Order);
+        }
+
+        [Fact]
+        public void PropertyDescriptorComparerFailsTheSortOnValuesItCannotCompare()
+        {
+            // A Point is not comparable: the sort fails, the order is not left to chance.
+            var comparer = new PropertyDescriptorComparer<Control>(TypeDescriptor.GetProperties(typeof(Control))["Location"], ListSortDirection.Ascending);
+            var labels = new System.Collections.Generic.List<Control> { new Label { Left = 3 }, new Label { Left = 1 }, new Label { Left = 2 } };
+            using (var closer = new Timer { Interval = 50 })
+            {
+                closer.Tick += (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToArray())
+                        form.Close();
+                };
+                closer.Start();
+                Assert.Throws<InvalidOperationException>(() => labels.Sort(comparer));
+            }
         }
     }
 }

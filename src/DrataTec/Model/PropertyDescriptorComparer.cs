@@ -44,7 +44,7 @@ namespace DrataTec.Model
         /// <summary>
         /// The type is known only at run time, so Comparer&lt;PropertyType&gt;.Default is fetched
         /// by reflection. For example, an int property gives Comparer&lt;int&gt;.Default. On
-        /// failure this returns null, and every Compare then returns 0.
+        /// failure this returns null, and every Compare then throws.
         /// </summary>
         private IComparer getComparerFromDescriptor()
         {
@@ -84,12 +84,13 @@ namespace DrataTec.Model
                 yValue = m_propertyDescriptor.GetValue(y);
 
                 // Descending flips the sign, so -3 becomes 3. An int.MinValue result overflows
-                // here, and the pair is treated as equal.
+                // here and throws.
                 return checked(m_sortDirection * m_comparer.Compare(xValue, yValue));
             }
             catch (Exception ex)
             {
                 Function.ErrorF.Show(Constants.MessageTyp.MessageBox, cProjectName, cClassName, Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "DEV-WORKSTATION");
+                throw;
             }
 
             return 0;
