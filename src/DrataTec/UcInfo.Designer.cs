@@ -387,7 +387,6 @@ namespace DrataTec
             this.b64 = false;
             this.CPPRedistributableVersion = "";
             this.InitializeComponent();
-            this.ShowData();
         }
 
         private void ShowData()
@@ -474,6 +473,7 @@ namespace DrataTec
             {
                 this.b64 = false;
             }
+            this.ShowData();
         }
         private bool IsVC20082010Installed(string Version, bool b64)
         {
