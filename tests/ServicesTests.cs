@@ -380,6 +380,50 @@ namespace Tests
 		}
 
 		[Fact]
+		public void Update_WithoutServer_ChecksTheDVDInTheDownloadFolder()
+		{
+			using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(cRegPath))
+				key.SetValue("Server", "http://127.0.0.1:" + ServicesServerTests.FreePort() + "/");
+			string strDir = Path.Combine(Path.GetTempPath(), "ServicesDVD_" + Guid.NewGuid().ToString("N")) + "/";
+			string strProg = strDir + "PROG/", strDVD = strDir + "DVD/EVRATIX/";
+			Directory.CreateDirectory(strProg);
+			Directory.CreateDirectory(strDVD);
+			Action<string, string> Bauen = (strFile, strVersion) => Assert.False(new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(new System.CodeDom.Compiler.CompilerParameters() { GenerateExecutable = true, OutputAssembly = strFile }, "[assembly: System.Reflection.AssemblyFileVersion(\"" + strVersion + "\")] class P { static void Main() { } }").Errors.HasErrors);
+			Bauen(strProg + "TFMAIN.exe", "24.0.0.0");
+			File.Copy(strProg + "TFMAIN.exe", strProg + "KBMOBIL.exe");
+			Bauen(strProg + "Modul.dll", "10.0.0.0");
+			Bauen(strDVD + "Modul.dll", "9.0.0.0");
+			File.SetLastWriteTime(strProg + "Modul.dll", DateTime.Now.AddDays(1));
+			File.WriteAllText(strDVD + "Setup32.002", "Name:=S&K-EVRATIX 2024|Version:=25.0.0.0|CheckFile:=TFMAIN.exe|");
+			File.WriteAllText(strDVD + "Setup32.001", "[setcdromid]\r\nOV_ALWAYS 'Modul.dll' --> '%3\\Modul.dll'\r\n");
+			using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(cRegPath))
+				key.SetValue("DownloadPath", strDir + "DVD/");
+			using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"Software\EvreRel\EVRATIX\5.0\Pfade"))
+				foreach (string strName in new[] { "ProgPfad", "SysPfad", "DatPfad" })
+					key.SetValue(strName, strProg);
+			try
+			{
+				// The DVD brings 25.0 for TFMAIN 24.0; KB-MOBIL, checked after it, is not on the DVD.
+				string strPDF = "", strOld = "", strNew = "";
+				Assert.Equal(UpdateState.NeedUpdateMOBIL, Update.CheckUpdateAvailable(ref strPDF, ref strOld, ref strNew));
+				Assert.Equal("25.0.0.0", strNew);
+				// The installed Modul.dll 10.0 is newer than the DVD's 9.0 and stays.
+				var lstFiles = new System.Collections.Generic.List<DrataTec.Components.File>();
+				bool bClient = true;
+				Assert.False(Update.CheckFilesOfProductLocal(new DrataTec.Components.Product() { PCHFilePath = strDVD + "Setup32.001", PCHFilex64Path = strDVD + "Setup32.001", DVDPath = "EVRATIX", DVDPathx64 = "EVRATIX" }, ref lstFiles, ref bClient));
+			}
+			finally
+			{
+				using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"Software\EvreRel\EVRATIX\5.0\Pfade"))
+					foreach (string strName in new[] { "ProgPfad", "SysPfad", "DatPfad" })
+						key.DeleteValue(strName, false);
+				using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(cRegPath))
+					key.DeleteValue("DownloadPath", false);
+				try { Directory.Delete(strDir, true); } catch (Exception) { }
+			}
+		}
+
+		[Fact]
 		public void Upload_DeletesExpired_LoginStaysBehindTheLicence()
 		{
 			Assert.True(UploadAPIServer.DeleteExpiredFiles());

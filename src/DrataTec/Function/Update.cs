@@ -2594,7 +2594,7 @@ namespace DrataTec.Function
                 {
                     // Prüfung im lokalen Verzeichnis
                     strLocalCheck = CheckUpdateProjectLocal(Modul, ref strOldVersion, ref strNewVersion, ref strInfoPDF);
-                    if (!(strLocalCheck == UpdateState.NeedUpdateEVRATIX) | !(strLocalCheck == UpdateState.NeedUpdateMOBIL))
+                    if (!(strLocalCheck == UpdateState.NeedUpdateEVRATIX) & !(strLocalCheck == UpdateState.NeedUpdateMOBIL))
                     {
                         return (UpdateState)State;
                     }
@@ -2646,7 +2646,7 @@ namespace DrataTec.Function
                         case InstalledModule.ERRORF:
                             {
                                 strLocalCheck = CheckUpdateProjectLocal(Modul, ref strOldVersion, ref strNewVersion, ref strInfoPDF);
-                                if (!(strLocalCheck == UpdateState.NeedUpdateMOBIL) | !(strLocalCheck == UpdateState.NeedUpdateEVRATIX))
+                                if (!(strLocalCheck == UpdateState.NeedUpdateMOBIL) & !(strLocalCheck == UpdateState.NeedUpdateEVRATIX))
                                 {
                                     return (UpdateState)State;
                                 }
