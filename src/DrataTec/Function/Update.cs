@@ -823,6 +823,7 @@ namespace DrataTec.Function
             Product productKBMOBIL;
             Product productTFClientServer;
             Product productTFClientClient;
+            UpdateState tmpUpdateState = default;
             try
             {
                 strInfoPDF = "";
@@ -881,7 +882,7 @@ namespace DrataTec.Function
 
                     if ((_Module & _Modul) == _Modul)
                     {
-                        if (UpdateState == UpdateState.NeedUpdateEVRATIX | UpdateState == UpdateState.NeedUpdateMOBIL)
+                        if (tmpUpdateState == UpdateState.NeedUpdateEVRATIX | tmpUpdateState == UpdateState.NeedUpdateMOBIL)
                         {
                             switch (_Modul)
                             {
@@ -952,37 +953,37 @@ namespace DrataTec.Function
                             {
                                 case InstalledModule.EVRATIX:
                                     {
-                                        UpdateState = CheckUpdateProject(_Modul, ref strOldVersion, ref strNewVersion, ref strInfoPDF, ref productEVRATIX);
+                                        tmpUpdateState = CheckUpdateProject(_Modul, ref strOldVersion, ref strNewVersion, ref strInfoPDF, ref productEVRATIX);
                                         break;
                                     }
 
                                 case InstalledModule.SKMOBIL:
                                     {
-                                        UpdateState = CheckUpdateProject(_Modul, ref strOldVersion, ref strNewVersion, ref strInfoPDF, ref productSKMOBIL);
+                                        tmpUpdateState = CheckUpdateProject(_Modul, ref strOldVersion, ref strNewVersion, ref strInfoPDF, ref productSKMOBIL);
                                         break;
                                     }
 
                                 case InstalledModule.PROJEKTVIEWER:
                                     {
-                                        UpdateState = CheckUpdateProject(_Modul, ref strOldVersion, ref strNewVersion, ref strInfoPDF, ref productPV);
+                                        tmpUpdateState = CheckUpdateProject(_Modul, ref strOldVersion, ref strNewVersion, ref strInfoPDF, ref productPV);
                                         break;
                                     }
 
                                 case InstalledModule.KBMOBIL:
                                     {
-                                        UpdateState = CheckUpdateProject(_Modul, ref strOldVersion, ref strNewVersion, ref strInfoPDF, ref productKBMOBIL);
+                                        tmpUpdateState = CheckUpdateProject(_Modul, ref strOldVersion, ref strNewVersion, ref strInfoPDF, ref productKBMOBIL);
                                         break;
                                     }
 
                                 case InstalledModule.TFCLOUDServer:
                                     {
-                                        UpdateState = CheckUpdateProject(_Modul, ref strOldVersion, ref strNewVersion, ref strInfoPDF, ref productTFClientServer);
+                                        tmpUpdateState = CheckUpdateProject(_Modul, ref strOldVersion, ref strNewVersion, ref strInfoPDF, ref productTFClientServer);
                                         break;
                                     }
 
                                 case InstalledModule.TFCLOUDClient:
                                     {
-                                        UpdateState = CheckUpdateProject(_Modul, ref strOldVersion, ref strNewVersion, ref strInfoPDF, ref productTFClientClient);
+                                        tmpUpdateState = CheckUpdateProject(_Modul, ref strOldVersion, ref strNewVersion, ref strInfoPDF, ref productTFClientClient);
                                         break;
                                     }
                             }
@@ -993,7 +994,7 @@ namespace DrataTec.Function
                 InfoPDF = strInfoPDF;
                 OldVersion = strOldVersion;
                 NewVersion = strNewVersion;
-                return UpdateState;
+                return tmpUpdateState;
             }
             catch (Exception ex)
             {
