@@ -170,6 +170,16 @@ namespace DrataTec.Function
             return functionReturnValue;
         }
 
+        private static int CompareVersion(string strAVersion, string strVersion)
+        {
+            // Versionen nach ihren Zahlen vergleichen (10.0 nach 9.0), sonst als Text
+            System.Version tmpAVersion;
+            System.Version tmpVersion;
+            if (System.Version.TryParse(strAVersion, out tmpAVersion) && System.Version.TryParse(strVersion, out tmpVersion))
+                return tmpAVersion.CompareTo(tmpVersion);
+            return strAVersion.CompareTo(strVersion);
+        }
+
         private static string GetFileDateOfList(List<Components.File> List, string strFile)
         {
             string functionReturnValue = Conversions.ToString(DateTime.MinValue);
@@ -2021,11 +2031,11 @@ namespace DrataTec.Function
                                                                     {
                                                                         if (Operators.CompareString(fileItem.Version, "", false) != 0)
                                                                         {
-                                                                            if (strAVersion.CompareTo(strVersion) < 0)
+                                                                            if (CompareVersion(strAVersion, strVersion) < 0)
                                                                             {
                                                                                 bAction = true;
                                                                             }
-                                                                            else if (strAVersion.CompareTo(strVersion) == 0 | Operators.CompareString(strAVersion, "", false) == 0)
+                                                                            else if (CompareVersion(strAVersion, strVersion) == 0 | Operators.CompareString(strAVersion, "", false) == 0)
                                                                             {
                                                                                 long argLength = new FileInfo(tmpPath).Length;
                                                                                 long argSize = fileItem.FileSize;
@@ -2067,11 +2077,11 @@ namespace DrataTec.Function
                                                                     {
                                                                         if (Operators.CompareString(fileItem.Version, "", false) != 0)
                                                                         {
-                                                                            if (strAVersion.CompareTo(strVersion) < 0)
+                                                                            if (CompareVersion(strAVersion, strVersion) < 0)
                                                                             {
                                                                                 bAction = true;
                                                                             }
-                                                                            else if (strAVersion.CompareTo(strVersion) == 0 | Operators.CompareString(strAVersion, "", false) == 0)
+                                                                            else if (CompareVersion(strAVersion, strVersion) == 0 | Operators.CompareString(strAVersion, "", false) == 0)
                                                                             {
                                                                                 long argLength2 = new FileInfo(tmpPath).Length;
                                                                                 long argSize2 = fileItem.FileSize;
@@ -2322,11 +2332,11 @@ namespace DrataTec.Function
                                                                     {
                                                                         if (Operators.CompareString(fileItem.Version, "", false) != 0)
                                                                         {
-                                                                            if (strAVersion.CompareTo(strVersion) < 0)
+                                                                            if (CompareVersion(strAVersion, strVersion) < 0)
                                                                             {
                                                                                 bAction = true;
                                                                             }
-                                                                            else if (strAVersion.CompareTo(strVersion) == 0 | Operators.CompareString(strAVersion, "", false) == 0)
+                                                                            else if (CompareVersion(strAVersion, strVersion) == 0 | Operators.CompareString(strAVersion, "", false) == 0)
                                                                             {
                                                                                 long argLength = new FileInfo(tmpPath).Length;
                                                                                 long argSize = fileItem.FileSize;
@@ -2368,11 +2378,11 @@ namespace DrataTec.Function
                                                                     {
                                                                         if (Operators.CompareString(fileItem.Version, "", false) != 0)
                                                                         {
-                                                                            if (strAVersion.CompareTo(strVersion) < 0)
+                                                                            if (CompareVersion(strAVersion, strVersion) < 0)
                                                                             {
                                                                                 bAction = true;
                                                                             }
-                                                                            else if (strAVersion.CompareTo(strVersion) == 0 | Operators.CompareString(strAVersion, "", false) == 0)
+                                                                            else if (CompareVersion(strAVersion, strVersion) == 0 | Operators.CompareString(strAVersion, "", false) == 0)
                                                                             {
                                                                                 long argLength2 = new FileInfo(tmpPath).Length;
                                                                                 long argSize2 = fileItem.FileSize;
