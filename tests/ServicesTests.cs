@@ -241,6 +241,7 @@ namespace Tests
 			Assert.Equal("93047", loc.Postleitzahl);
 			Assert.Equal("Bayern", loc.Region);
 			Assert.Equal("DE", loc.LaenderCode);
+			Assert.Equal("Germany", loc.Land);
 			Assert.Equal("Europe/Berlin", loc.Zeitzone);
 			Assert.Equal(49.0134, loc.Breitengrad, 4);
 			Assert.Equal(12.1016, loc.Laengengrad, 4);
@@ -254,6 +255,9 @@ namespace Tests
 			// The day's mean over all 24 hours, and the mean rain of the hours with rain, in 1/100 mm.
 			Assert.Equal(82, loc.Luftfeuchtigkeit);
 			Assert.Equal(40, loc.Niederschlag);
+
+			// Without the address lookup the place comes from the reverse geocoder.
+			Assert.Equal("Germany", new Location(true).Land);
 		}
 
 		[Fact]
@@ -264,6 +268,7 @@ namespace Tests
 			Assert.Equal("", loc.IP);
 			Assert.Equal("Berlin", loc.Stadt);
 			Assert.Equal("Land Berlin", loc.Region);
+			Assert.Equal("Germany", loc.Land);
 			Assert.Equal(WeatherState.LeichtBewoelkt, loc.WetterZustand);
 			Assert.Equal(0, loc.Niederschlag);
 			Assert.Equal(0, loc.WoeID);

@@ -438,6 +438,12 @@ namespace DrataTec.Function
                                 var Key = ParseIPData[0].Trim().ToLower();
                                 switch (Key)
                                 {
+                                    case "country":
+                                        {
+                                            Land = ParseIPData[1].Trim();
+                                            break;
+                                        }
+
                                     case "countrycode":
                                         {
                                             LaenderCode = ParseIPData[1].Trim();
@@ -516,6 +522,12 @@ namespace DrataTec.Function
                             var Key = ParseIPData[0].Trim().ToLower();
                             switch (Key)
                             {
+                                case "countryname":
+                                    {
+                                        Land = ParseIPData[1].Trim();
+                                        break;
+                                    }
+
                                 case "countrycode":
                                     {
                                         LaenderCode = ParseIPData[1].Trim();
@@ -591,6 +603,12 @@ namespace DrataTec.Function
                             var Key = ParseIPData[0].Trim().ToLower();
                             switch (Key)
                             {
+                                case "countryname":
+                                    {
+                                        Land = ParseIPData[1].Trim();
+                                        break;
+                                    }
+
                                 case "countrycode":
                                     {
                                         LaenderCode = ParseIPData[1].Trim();
