@@ -198,8 +198,8 @@ namespace Tests
 
 	/// <summary>
 	/// Location against the LocationServer stand-in (stubs/LocationServer), started on a free loopback
-	/// port with the setting "Location" pointing at it. The code reads numbers in German notation, as
-	/// on the machines it was written for, so the tests run under de-DE.
+	/// port with the setting "Location" pointing at it. The tests run under de-DE, as on the machines
+	/// the code was written for; one runs under en-US, where ',' is the group separator.
 	/// </summary>
 	public class ServicesLocationTests : IDisposable
 	{
@@ -275,6 +275,20 @@ namespace Tests
 
 			loc.SetWorldLocationID();
 			Assert.Equal(638242, loc.WoeID);
+		}
+
+		[Fact]
+		public void UnderEnglishCulture_ReadsNumbersWithPoint()
+		{
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+			var loc = new Location();
+
+			Assert.Equal(49.0134, loc.Breitengrad, 4);
+			Assert.Equal(12.1016, loc.Laengengrad, 4);
+			Assert.Equal(11, loc.Windstaerke);
+			Assert.Equal(2, loc.MinTemp);
+			Assert.Equal(8, loc.MaxTemp);
+			Assert.Equal(40, loc.Niederschlag);
 		}
 
 		[Fact]

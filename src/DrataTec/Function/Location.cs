@@ -472,7 +472,7 @@ namespace DrataTec.Function
                                         {
                                             {
                                                 if (Information.IsNumeric(ParseIPData[1]))
-                                                    Breitengrad = System.Convert.ToDouble(ParseIPData[1].Trim().Replace(".", ","));
+                                                    Breitengrad = System.Convert.ToDouble(ParseIPData[1].Trim(), System.Globalization.CultureInfo.InvariantCulture);
                                             }
 
                                             break;
@@ -482,7 +482,7 @@ namespace DrataTec.Function
                                         {
                                             {
                                                 if (Information.IsNumeric(ParseIPData[1]))
-                                                    Laengengrad = System.Convert.ToDouble(ParseIPData[1].Trim().Replace(".", ","));
+                                                    Laengengrad = System.Convert.ToDouble(ParseIPData[1].Trim(), System.Globalization.CultureInfo.InvariantCulture);
                                             }
 
                                             break;
@@ -556,7 +556,7 @@ namespace DrataTec.Function
                                     {
                                         {
                                             if (Information.IsNumeric(ParseIPData[1]))
-                                                Breitengrad = System.Convert.ToDouble(ParseIPData[1].Trim().Replace(".", ","));
+                                                Breitengrad = System.Convert.ToDouble(ParseIPData[1].Trim(), System.Globalization.CultureInfo.InvariantCulture);
                                         }
 
                                         break;
@@ -566,7 +566,7 @@ namespace DrataTec.Function
                                     {
                                         {
                                             if (Information.IsNumeric(ParseIPData[1]))
-                                                Laengengrad = System.Convert.ToDouble(ParseIPData[1].Trim().Replace(".", ","));
+                                                Laengengrad = System.Convert.ToDouble(ParseIPData[1].Trim(), System.Globalization.CultureInfo.InvariantCulture);
                                         }
 
                                         break;
@@ -637,7 +637,7 @@ namespace DrataTec.Function
                                     {
                                         {
                                             if (Information.IsNumeric(ParseIPData[1]))
-                                                Breitengrad = System.Convert.ToDouble(ParseIPData[1].Trim().Replace(".", ","));
+                                                Breitengrad = System.Convert.ToDouble(ParseIPData[1].Trim(), System.Globalization.CultureInfo.InvariantCulture);
                                         }
 
                                         break;
@@ -647,7 +647,7 @@ namespace DrataTec.Function
                                     {
                                         {
                                             if (Information.IsNumeric(ParseIPData[1]))
-                                                Laengengrad = System.Convert.ToDouble(ParseIPData[1].Trim().Replace(".", ","));
+                                                Laengengrad = System.Convert.ToDouble(ParseIPData[1].Trim(), System.Globalization.CultureInfo.InvariantCulture);
                                         }
 
                                         break;
@@ -799,7 +799,7 @@ namespace DrataTec.Function
                             if (CurrentData[1].Contains("temperature"))
                             {
                                 if (Information.IsNumeric(CurrentData[2].Trim()))
-                                    Temperatur = Conversions.ToInteger(CurrentData[2].Trim().Replace(".", ","));
+                                    Temperatur = Conversions.ToInteger(System.Convert.ToDouble(CurrentData[2].Trim(), System.Globalization.CultureInfo.InvariantCulture));
                             }
                         }
                         else
@@ -808,7 +808,7 @@ namespace DrataTec.Function
                             if (Key == "windspeed")
                             {
                                 if (Information.IsNumeric(CurrentData[1].Trim()))
-                                    Windstaerke = Conversions.ToInteger(CurrentData[1].Trim().Replace(".", ","));
+                                    Windstaerke = Conversions.ToInteger(System.Convert.ToDouble(CurrentData[1].Trim(), System.Globalization.CultureInfo.InvariantCulture));
                                 // Moves on so a windspeed entry is never checked against the
                                 // weathercode key.
                                 continue;
@@ -972,7 +972,7 @@ namespace DrataTec.Function
                             // Min and max both start at the first hour's value. Each of the next
                             // 23 values can only widen the range, so 3, 7, 5 gives MinTemp 3 and
                             // MaxTemp 7. Values are stored as whole degrees.
-                            MinTemp = Conversions.ToInteger(ergebnis[i].Split(new[] { "temperature_2m:[" }, System.StringSplitOptions.None)[1].Replace(".", ","));
+                            MinTemp = Conversions.ToInteger(System.Convert.ToDouble(ergebnis[i].Split(new[] { "temperature_2m:[" }, System.StringSplitOptions.None)[1], System.Globalization.CultureInfo.InvariantCulture));
                             MaxTemp = MinTemp;
                             bool bRun = false;
                             int n = 1;
@@ -980,18 +980,18 @@ namespace DrataTec.Function
                             {
                                 if (n >= 23)
                                 {
-                                    if (Conversions.ToInteger(ergebnis[i + n].Replace(".", ",")) < MinTemp)
-                                        MinTemp = Conversions.ToInteger(ergebnis[i + n].Replace(".", ","));
-                                    if (Conversions.ToInteger(ergebnis[i + n].Replace(".", ",")) > MaxTemp)
-                                        MaxTemp = Conversions.ToInteger(ergebnis[i + n].Replace(".", ","));
+                                    if (Conversions.ToInteger(System.Convert.ToDouble(ergebnis[i + n], System.Globalization.CultureInfo.InvariantCulture)) < MinTemp)
+                                        MinTemp = Conversions.ToInteger(System.Convert.ToDouble(ergebnis[i + n], System.Globalization.CultureInfo.InvariantCulture));
+                                    if (Conversions.ToInteger(System.Convert.ToDouble(ergebnis[i + n], System.Globalization.CultureInfo.InvariantCulture)) > MaxTemp)
+                                        MaxTemp = Conversions.ToInteger(System.Convert.ToDouble(ergebnis[i + n], System.Globalization.CultureInfo.InvariantCulture));
                                     bRun = true;
                                 }
                                 else
                                 {
-                                    if (Conversions.ToInteger(ergebnis[i + n].Replace(".", ",")) < MinTemp)
-                                        MinTemp = Conversions.ToInteger(ergebnis[i + n].Replace(".", ","));
-                                    if (Conversions.ToInteger(ergebnis[i + n].Replace(".", ",")) > MaxTemp)
-                                        MaxTemp = Conversions.ToInteger(ergebnis[i + n].Replace(".", ","));
+                                    if (Conversions.ToInteger(System.Convert.ToDouble(ergebnis[i + n], System.Globalization.CultureInfo.InvariantCulture)) < MinTemp)
+                                        MinTemp = Conversions.ToInteger(System.Convert.ToDouble(ergebnis[i + n], System.Globalization.CultureInfo.InvariantCulture));
+                                    if (Conversions.ToInteger(System.Convert.ToDouble(ergebnis[i + n], System.Globalization.CultureInfo.InvariantCulture)) > MaxTemp)
+                                        MaxTemp = Conversions.ToInteger(System.Convert.ToDouble(ergebnis[i + n], System.Globalization.CultureInfo.InvariantCulture));
                                     n += 1;
                                 }
                             }
@@ -1006,7 +1006,7 @@ namespace DrataTec.Function
                             nCount = 0;
                             // Scaled by 100 so hundredths survive the integer result: 0.3 becomes
                             // 30.
-                            var val = Conversions.ToDouble(ergebnis[i].Split(new[] { "precipitation:[" }, System.StringSplitOptions.None)[1].Replace(".", ",")) * 100d;
+                            var val = System.Convert.ToDouble(ergebnis[i].Split(new[] { "precipitation:[" }, System.StringSplitOptions.None)[1], System.Globalization.CultureInfo.InvariantCulture) * 100d;
                             if (val > 0)
                                 nCount += 1;
                             bool bRun = false;
@@ -1015,15 +1015,15 @@ namespace DrataTec.Function
                             {
                                 if (n >= 23)
                                 {
-                                    val += Conversions.ToDouble(ergebnis[i + n].Replace(".", ",")) * 100d;
-                                    if (Conversions.ToDouble(ergebnis[i + n].Replace(".", ",")) * 100d > 0)
+                                    val += System.Convert.ToDouble(ergebnis[i + n], System.Globalization.CultureInfo.InvariantCulture) * 100d;
+                                    if (System.Convert.ToDouble(ergebnis[i + n], System.Globalization.CultureInfo.InvariantCulture) * 100d > 0)
                                         nCount += 1;
                                     bRun = true;
                                 }
                                 else
                                 {
-                                    val += Conversions.ToDouble(ergebnis[i + n].Replace(".", ",")) * 100d;
-                                    if (Conversions.ToDouble(ergebnis[i + n].Replace(".", ",")) * 100d > 0)
+                                    val += System.Convert.ToDouble(ergebnis[i + n], System.Globalization.CultureInfo.InvariantCulture) * 100d;
+                                    if (System.Convert.ToDouble(ergebnis[i + n], System.Globalization.CultureInfo.InvariantCulture) * 100d > 0)
                                         nCount += 1;
                                     n += 1;
                                 }
