@@ -120,5 +120,17 @@ namespace Tests
 			Assert.Equal("8080", dwString.glGetParameter(strListe, "Port", ":=", ";"));
 			Assert.Equal("", dwString.glGetParameter(strListe, "Username", ":=", ";"));
 		}
+
+		[Fact]
+		public void PointBesideVerticalLineIsNotExact()
+		{
+			var ptAnf = new DrataTec.Components.Koords(3, 0);
+			var ptEnd = new DrataTec.Components.Koords(3, 10);
+
+			// As for a steep rising line, the left side is above and the right side below.
+			Assert.Equal(GeoObject.PointStatus.Above, GeoObject.PointAboveBelowLine(ptAnf, ptEnd, new DrataTec.Components.Koords(1, 5)));
+			Assert.Equal(GeoObject.PointStatus.Below, GeoObject.PointAboveBelowLine(ptAnf, ptEnd, new DrataTec.Components.Koords(5, 5)));
+			Assert.Equal(GeoObject.PointStatus.Exact, GeoObject.PointAboveBelowLine(ptAnf, ptEnd, new DrataTec.Components.Koords(3, 5)));
+		}
 	}
 }

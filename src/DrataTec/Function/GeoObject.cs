@@ -164,19 +164,20 @@ namespace DrataTec.Function
         }
 
         /// <summary>
-        /// Compares ptSearch.Y with the line's y = m*x + b at ptSearch.X. Above means a greater Y.
-        /// Double division does not throw, so a vertical line never reaches the catch block.
+        /// Compares ptSearch.Y with the line's y at ptSearch.X, taken from ptAnf and the slope m.
+        /// Above means a greater Y. Double division does not throw, so a vertical line never
+        /// reaches the catch block: its m is infinite, so a point beside it counts as for a very
+        /// steep line (left of a rising line is Above), and a point on it is Exact.
         /// </summary>
         public static PointStatus PointAboveBelowLine(Koords ptAnf, Koords ptEnd, Koords ptSearch)
         {
-            double m, b, y;
+            double m, y;
 
             try
             {
                 m = (ptEnd.Y - ptAnf.Y) / (ptEnd.X - ptAnf.X);
-                b = ptAnf.Y - m * ptAnf.X;
 
-                y = m * ptSearch.X + b;
+                y = m * (ptSearch.X - ptAnf.X) + ptAnf.Y;
                 if (ptSearch.Y > y)
                 {
                     return GeoObject.PointStatus.Above;
