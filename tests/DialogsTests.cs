@@ -82,29 +82,34 @@ namespace Tests
         }
 
         // A reserve field's name, changed in the reserve-field list of CTFFlds, is written to
-        // RESERVEFelder of the project and handed to the field (CTFFld.DispName).
+        // RESERVEFelder of the project and handed to the field (CTFFld.DispName); a field without
+        // a RESERVEFelder row is not written, so its field keeps its name.
         [Fact]
         public void ReservefeldBezeichnungWirdImProjektGespeichert()
         {
             Sql(mDir + "SYS.MDB", "INSERT INTO SYSTEMTabellen (SYSTABID, Tabellenname, TabDisplayName, Sichtbar) VALUES (1, 'HSTE', 'Haltungen', 1);" +
-                "INSERT INTO SYSTEMFelder (SYSFELDID, RELZUTAB, Feldname, Langtext, Kurztext, Feldtyp, Feldgröße, NACH, RsvFld, Sichtbar) VALUES (7, 1, 'RES1', 'Reservefeld 1', 'R1', 'Text', 50, 0, 1, 1)");
+                "INSERT INTO SYSTEMFelder (SYSFELDID, RELZUTAB, Feldname, Langtext, Kurztext, Feldtyp, Feldgröße, NACH, RsvFld, Sichtbar) VALUES (7, 1, 'RES1', 'Reservefeld 1', 'R1', 'Text', 50, 0, 1, 1), (8, 1, 'RES2', 'Reservefeld 2', 'R2', 'Text', 50, 0, 1, 1)");
             Sql(mDir + "NORD.mdb", "INSERT INTO RESERVEFelder (SYSFELDID, KURZTEXT, LANGTEXT) VALUES (7, 'R1', 'Reservefeld 1')");
 
             CTFFlds flds = new CTFSysObj().GetFldLst(CTFSysObj.Bezuege.BzgTab, 1);
             using (var frm = new frmRsvFldLst())
             {
                 Assert.True(frm.Init(flds, true));
-                Assert.Single(frm.lvwFelder.Items);
+                Assert.Equal(2, frm.lvwFelder.Items.Count);
                 frm.Show();
-                frm.lvwFelder.Items[0].Selected = true;
-                frm.txtBezeichnung.Text = "Schachttiefe";
-                Klick(frm, "cmdEditOK_Click");
-                Assert.Equal("Schachttiefe", frm.lvwFelder.Items[0].Text);
+                foreach (string strID in new[] { "7", "8" })
+                {
+                    frm.lvwFelder.Items[strID].Selected = true;
+                    frm.txtBezeichnung.Text = "Schachttiefe";
+                    Klick(frm, "cmdEditOK_Click");
+                }
+                Assert.Equal("Schachttiefe", frm.lvwFelder.Items["7"].Text);
                 Klick(frm, "cmdSave_Click");
             }
 
             Assert.Equal("Schachttiefe", Wert(mDir + "NORD.mdb", "SELECT LANGTEXT FROM RESERVEFelder WHERE SYSFELDID = 7"));
-            Assert.Equal("Schachttiefe", flds[0].DispName);
+            Assert.Equal("Schachttiefe", flds.Find(f => f.ID == 7).DispName);
+            Assert.Equal("Reservefeld 2", flds.Find(f => f.ID == 8).DispName);
             Assert.Equal("Reservefeld 1", Wert(mDir + "SYS.MDB", "SELECT Langtext FROM SYSTEMFelder WHERE SYSFELDID = 7"));
         }
 

@@ -71,7 +71,6 @@ namespace DrataTec.Formulare
 							// lower case counts as a change and is written.
 							if (Operators.CompareString(mFldLst.Find(f => f.ID == nID).DispName, objLitItem.Text, false) != 0)
 							{
-								mFldLst.Find(f => f.ID == nID).DispName = objLitItem.Text;
 								// Find searches forward from the current row, so the cursor is
 								// moved back to the first row before each search. Otherwise a row
 								// lying before the previous match would not be found. The BOF
@@ -103,6 +102,7 @@ namespace DrataTec.Formulare
 									{
 										rstRsvFld.Fields["LANGTEXT"].Value = objLitItem.Text;
 										((_Recordset)rstRsvFld).Update(Missing.Value, Missing.Value);
+										mFldLst.Find(f => f.ID == nID).DispName = objLitItem.Text;
 									}
 								}
 							}
