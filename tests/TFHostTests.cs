@@ -209,6 +209,37 @@ namespace Tests
             Assert.False(dlg.PWKorrekt);
         }
 
+        // frmSave archives when it is first activated. Without DWZip.exe in the program folder it
+        // says so once, though the form is activated again when the message closes, and the
+        // project does not count as saved.
+        [Fact]
+        public void SichernOhneDWZipMeldetEinmalUndIstNichtGesichert()
+        {
+            Directory.CreateDirectory(mDir + "PROG");
+            MAllgemein.dwRP.tfProgPfad = mDir + "PROG";
+            var aktivieren = typeof(Form).GetMethod("OnActivated", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            int meldungen = 0;
+            using (frmSave frm = new frmSave())
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form msg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
+                    if (msg == null)
+                        return;
+                    if (++meldungen == 1)
+                        frm.BeginInvoke(new Action(() => aktivieren.Invoke(frm, new object[] { EventArgs.Empty })));
+                    msg.DialogResult = DialogResult.OK;
+                };
+                timer.Start();
+                frm.Init(mDir + "NORD.mdb");
+                frm.Show();
+                aktivieren.Invoke(frm, new object[] { EventArgs.Empty });
+                Assert.Equal(1, meldungen);
+                Assert.False(frm.Gesichert);
+            }
+        }
+
         [Fact]
         public void LeerenLeertNurDieAngehaktenTabellen()
         {

@@ -165,6 +165,8 @@ namespace DrataTec.Formulare
         {
             try
             {
+                // The form is activated again when a message box or DWZip closes; it archives only on the first activation.
+                this.Activated -= new EventHandler(this.frmSave_Activated);
                 this.InitGo(this.gstrProj);
             }
 
@@ -200,7 +202,10 @@ namespace DrataTec.Formulare
                 if (System.IO.File.Exists(programm))
                 {
                     // The folder ends in the system's separator: Mono splits the arguments like a shell, where a closing backslash is an unfinished escape.
-                    System.Diagnostics.Process.Start(programm, "Proj:=" + System.IO.Path.GetFileNameWithoutExtension(strProj) + "||Pfad:=" + System.IO.Path.GetDirectoryName(strProj) + System.IO.Path.DirectorySeparatorChar).WaitForExit();
+                    System.Diagnostics.Process prozess = System.Diagnostics.Process.Start(programm, "Proj:=" + System.IO.Path.GetFileNameWithoutExtension(strProj) + "||Pfad:=" + System.IO.Path.GetDirectoryName(strProj) + System.IO.Path.DirectorySeparatorChar);
+                    prozess.WaitForExit();
+                    // The project counts as saved only when DWZip ends without an error code.
+                    mbGesichert = prozess.ExitCode == 0;
                 }
                 else
                 {
@@ -209,7 +214,6 @@ namespace DrataTec.Formulare
                 
                 System.Windows.Forms.Application.DoEvents();
                 this.Enabled = true;
-                mbGesichert = true;
                 this.pgbTotal.Visible = false;
                 this.Close();
                 
