@@ -240,6 +240,32 @@ namespace Tests
             }
         }
 
+        // The options' page "Benutzer Abmelden" is offered to the signed-in user (tfUser) only when
+        // TIFF_BENUTZER gives him system rights (B_GRUPPE).
+        [Fact]
+        public void OptionenBenutzerAbmeldenNurMitSystemrechten()
+        {
+            Ausfuehren(mDir + "TIFF.MDB", "INSERT INTO TIFF_BENUTZER (BNR, B_KURZ, B_GRUPPE) VALUES (2, 'GAST', 0)");
+            MAllgemein.dwRP.tfSYSPfad = mDir;
+            string strUser = MAllgemein.dwRP.tfUser;
+            try
+            {
+                foreach (string strBenutzer in new[] { "MASTER", "GAST" })
+                {
+                    MAllgemein.dwRP.tfUser = strBenutzer;
+                    using (var frm = new DrataTec.frmOption())
+                    {
+                        frm.Show();
+                        Assert.Equal(strBenutzer == "MASTER", frm.AdvancedMenu1.Items[4].Visible);
+                    }
+                }
+            }
+            finally
+            {
+                MAllgemein.dwRP.tfUser = strUser;
+            }
+        }
+
         [Fact]
         public void LeerenLeertNurDieAngehaktenTabellen()
         {

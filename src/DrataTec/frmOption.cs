@@ -41,7 +41,8 @@ namespace DrataTec
         {
             try
             {
-                this.isAdmin = true;
+                // The sign-out page is the system administrators' (TIFF_BENUTZER.B_GRUPPE), as its forced sign-out in UcBenutzerAbmelden.
+                this.isAdmin = new GFreischaltung().BenutzerIstSystemverwalter(this.gRetrieveParams.tfUser);
 
                 this.ucInfo.Visible = false;
                 this.ucVerbindungseinstellungen.Visible = false;
