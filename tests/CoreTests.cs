@@ -119,6 +119,11 @@ namespace Tests
 			Assert.Equal("proxy.local", dwString.glGetParameter(strListe, "server", ":=", ";"));
 			Assert.Equal("8080", dwString.glGetParameter(strListe, "Port", ":=", ";"));
 			Assert.Equal("", dwString.glGetParameter(strListe, "Username", ":=", ";"));
+
+			// A longer name ending in the one asked for is another parameter.
+			strListe = "ICONNAME:=viewer.png;NAME:=Projektviewer";
+			Assert.Equal("Projektviewer", dwString.glGetParameter(strListe, "NAME", ":=", ";"));
+			Assert.Equal("ICONNAME:=viewer.png;NAME:=Viewer", dwString.glChangeParameter(strListe, "NAME", "Viewer"));
 		}
 
 		[Fact]

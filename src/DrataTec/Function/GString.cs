@@ -331,6 +331,12 @@ namespace DrataTec.Function
 				a = Strings.UCase(strParameter + strParaDel);
 				
 				long start = Strings.InStr(Strings.UCase(strPListe), a);
+				// A hit inside a longer name ("ICONNAME:=" when "NAME" is asked) is passed over:
+				// the name must start the list or follow a character that is no letter or digit.
+				while (start > 1L && char.IsLetterOrDigit(strPListe, checked((int) start - 2)))
+				{
+					start = Strings.InStr(checked((int) start + 1), Strings.UCase(strPListe), a);
+				}
 				
 				if (start == 0L)
 				{
@@ -944,6 +950,11 @@ namespace DrataTec.Function
 				// are fixed. Example: "A:=1;B:=2" with A and 9 gives "A:=9;B:=2". A missing name
 				// returns "", not the input.
 				lgnPos = Strings.InStr(strPListe, strPara);
+				// As in glGetParameter, a hit inside a longer name is passed over.
+				while (lgnPos > 1 && char.IsLetterOrDigit(strPListe, checked(lgnPos - 2)))
+				{
+					lgnPos = Strings.InStr(checked(lgnPos + 1), strPListe, strPara);
+				}
 				
 				if (lgnPos == 0)
 				{
