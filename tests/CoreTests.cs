@@ -137,5 +137,16 @@ namespace Tests
 			Assert.Equal(GeoObject.PointStatus.Below, GeoObject.PointAboveBelowLine(ptAnf, ptEnd, new DrataTec.Components.Koords(5, 5)));
 			Assert.Equal(GeoObject.PointStatus.Exact, GeoObject.PointAboveBelowLine(ptAnf, ptEnd, new DrataTec.Components.Koords(3, 5)));
 		}
+
+		[Fact]
+		public void WordsAreCountedOnceAndTheLastIsFound()
+		{
+			var dwString = new GString();
+			string strRest = "";
+
+			Assert.Equal(3, dwString.glCountWords("Hallo, liebe  Welt"));
+			Assert.Equal("Welt", dwString.glLastWord("Hallo, liebe  Welt", ref strRest));
+			Assert.Equal("Hallo, liebe  ", strRest);
+		}
 	}
 }

@@ -988,8 +988,10 @@ namespace DrataTec.Function
 		{
 			try
 			{
-				int intWords = glCountWords(strText);
-				string retVal = glExtractString(strText, intWords, ",.!:;<>?");
+				// The last field follows the last separator, so its zero-based index is the number
+				// of separators (cTrennZ, space included): "a, b" gives "b".
+				int intLast = glCountIn(glTranslate(strText, cTrennZ, " "), " ");
+				string retVal = glExtractString(strText, intLast, cTrennZ);
 				
 				// strRest is everything before the returned part.
 				strRest = Strings.Left(strText, checked(Strings.Len(strText) - Strings.Len(retVal)));
@@ -1016,8 +1018,13 @@ namespace DrataTec.Function
 					return 0;
 				}
 				
-				// Separators are turned into spaces before counting, so "a,b c" counts 3.
+				// Separators are turned into spaces before counting, so "a,b c" counts 3. A run of
+				// separators counts once: "a,  b" counts 2.
 				strText = Strings.Trim(glTranslate(strText, cTrennZ, " "));
+				while (Strings.InStr(strText, "  ") > 0)
+				{
+					strText = Strings.Replace(strText, "  ", " ");
+				}
 				return checked(glCountIn(strText, " ") + 1);
 			}
 			catch (Exception exc)
