@@ -148,5 +148,14 @@ namespace Tests
 			Assert.Equal("Welt", dwString.glLastWord("Hallo, liebe  Welt", ref strRest));
 			Assert.Equal("Hallo, liebe  ", strRest);
 		}
+
+		[Fact]
+		public void LineWrapCutsAWordLongerThanTheLine()
+		{
+			var dwString = new GString();
+
+			Assert.Equal("abcde\r\nfgh\r\nij", dwString.glLineWrap("abcdefgh ij", 5));
+			Assert.Equal("ab", dwString.glLineWrap("ab", 0));
+		}
 	}
 }

@@ -555,9 +555,10 @@ namespace DrataTec.Function
 				int lngLen = Strings.Len(strText);
 				int i = 1;
 				int lngStart = 0;
+				int lngSkip = 0;
 				
-				// A negative intMax returns the text unchanged.
-				if (intMax < 0)
+				// An intMax below 1 returns the text unchanged.
+				if (intMax < 1)
 				{
 					return strText;
 				}
@@ -573,9 +574,18 @@ namespace DrataTec.Function
 						break;
 					}
 					
-					while (Operators.CompareString(Strings.Mid(strText, i, 1), " ", false) != 0)
+					lngSkip = 1;
+					while (i > lngStart & Operators.CompareString(Strings.Mid(strText, i, 1), " ", false) != 0)
 					{
 						i = checked(i - 1);
+					}
+					
+					// A word longer than intMax has no space to break at: it is cut after intMax
+					// characters, and no character is left out.
+					if (Operators.CompareString(Strings.Mid(strText, i, 1), " ", false) != 0)
+					{
+						i = checked(lngStart + intMax);
+						lngSkip = 0;
 					}
 					
 					// A CRLF that lies less than intMax characters from the line start takes
@@ -590,9 +600,9 @@ namespace DrataTec.Function
 					}
 					
 					// The break character at i is left out of the line and replaced by CRLF. The
-					// next line starts after it.
+					// next line starts after it, or at i where a word was cut.
 					retVal = retVal + Strings.Mid(strText, lngStart, checked(i - lngStart)) + "\r\n";
-					i = checked(i + 1);
+					i = checked(i + lngSkip);
 				}
 				
 				return retVal;
