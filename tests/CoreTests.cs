@@ -150,12 +150,13 @@ namespace Tests
 		}
 
 		[Fact]
-		public void LineWrapCutsAWordLongerThanTheLine()
+		public void LineWrapCutsAWordLongerThanTheLineAndKeepsItsLineBreaks()
 		{
 			var dwString = new GString();
 
 			Assert.Equal("abcde\r\nfgh\r\nij", dwString.glLineWrap("abcdefgh ij", 5));
 			Assert.Equal("ab", dwString.glLineWrap("ab", 0));
+			Assert.Equal("ab cd\r\nef gh", dwString.glLineWrap("ab cd\r\nef gh", 8));
 		}
 	}
 }

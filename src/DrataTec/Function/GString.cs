@@ -589,13 +589,15 @@ namespace DrataTec.Function
 					}
 					
 					// A CRLF that lies less than intMax characters from the line start takes
-					// precedence over the space found above as the break point.
+					// precedence over the space found above as the break point; both of its
+					// characters are left out.
 					int lngPosCrLf = Strings.InStr(lngStart, strText, "\r\n");
 					if (lngPosCrLf != 0)
 					{
 						if (checked(lngPosCrLf - lngStart) < intMax)
 						{
 							i = lngPosCrLf;
+							lngSkip = 2;
 						}
 					}
 					
