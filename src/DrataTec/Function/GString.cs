@@ -1032,11 +1032,7 @@ namespace DrataTec.Function
 				
 				// Separators are turned into spaces before counting, so "a,b c" counts 3. A run of
 				// separators counts once: "a,  b" counts 2.
-				strText = Strings.Trim(glTranslate(strText, cTrennZ, " "));
-				while (Strings.InStr(strText, "  ") > 0)
-				{
-					strText = Strings.Replace(strText, "  ", " ");
-				}
+				strText = glTrimAll(glTranslate(strText, cTrennZ, " "), true, false, false);
 				return checked(glCountIn(strText, " ") + 1);
 			}
 			catch (Exception exc)
