@@ -92,8 +92,6 @@ namespace DrataTec.Model
                 Function.ErrorF.Show(Constants.MessageTyp.MessageBox, cProjectName, cClassName, Function.ErrorF.GetCalledMethod(cClassName, 1), ex, "DEV-WORKSTATION");
                 throw;
             }
-
-            return 0;
         }
 
     }
